@@ -1,0 +1,17 @@
+using Newtonsoft.Json;
+
+using Xamarin.Forms;
+
+using CommonLib;
+using static CommonLib.CommonLib;
+
+namespace VelroRo
+{
+    /// <summary>
+    /// Empty class with no members of its own.
+    /// </summary>
+    public class Plugin
+    {
+
+    }
+}
