@@ -63,6 +63,16 @@ namespace IO.Galvifen.Vitamio
 		}
 
 		IntPtr id_addNoMediaFolder_Ljava_lang_String_;
+		public unsafe void AddNoMediaFolder (string p0)
+		{
+			if (id_addNoMediaFolder_Ljava_lang_String_ == IntPtr.Zero)
+				id_addNoMediaFolder_Ljava_lang_String_ = JNIEnv.GetMethodID (class_ref, "addNoMediaFolder", "(Ljava/lang/String;)V");
+			IntPtr native_p0 = JNIEnv.NewString (p0);
+			JValue* __args = stackalloc JValue [1];
+			__args [0] = new JValue (native_p0);
+			JNIEnv.CallVoidMethod (((global::Java.Lang.Object) this).Handle, id_addNoMediaFolder_Ljava_lang_String_, __args);
+			JNIEnv.DeleteLocalRef (native_p0);
+		}
 
 		static Delegate cb_handleStringTag_Ljava_lang_String_arrayBLjava_lang_String_;
 		static Delegate GetHandleStringTag_Ljava_lang_String_arrayBLjava_lang_String_Handler ()
@@ -84,6 +94,25 @@ namespace IO.Galvifen.Vitamio
 		}
 
 		IntPtr id_handleStringTag_Ljava_lang_String_arrayBLjava_lang_String_;
+		public unsafe void HandleStringTag (string p0, byte[] p1, string p2)
+		{
+			if (id_handleStringTag_Ljava_lang_String_arrayBLjava_lang_String_ == IntPtr.Zero)
+				id_handleStringTag_Ljava_lang_String_arrayBLjava_lang_String_ = JNIEnv.GetMethodID (class_ref, "handleStringTag", "(Ljava/lang/String;[BLjava/lang/String;)V");
+			IntPtr native_p0 = JNIEnv.NewString (p0);
+			IntPtr native_p1 = JNIEnv.NewArray (p1);
+			IntPtr native_p2 = JNIEnv.NewString (p2);
+			JValue* __args = stackalloc JValue [3];
+			__args [0] = new JValue (native_p0);
+			__args [1] = new JValue (native_p1);
+			__args [2] = new JValue (native_p2);
+			JNIEnv.CallVoidMethod (((global::Java.Lang.Object) this).Handle, id_handleStringTag_Ljava_lang_String_arrayBLjava_lang_String_, __args);
+			JNIEnv.DeleteLocalRef (native_p0);
+			if (p1 != null) {
+				JNIEnv.CopyArray (native_p1, p1);
+				JNIEnv.DeleteLocalRef (native_p1);
+			}
+			JNIEnv.DeleteLocalRef (native_p2);
+		}
 
 		static Delegate cb_scanFile_Ljava_lang_String_JJ;
 		static Delegate GetScanFile_Ljava_lang_String_JJHandler ()
@@ -101,6 +130,18 @@ namespace IO.Galvifen.Vitamio
 		}
 
 		IntPtr id_scanFile_Ljava_lang_String_JJ;
+		public unsafe void ScanFile (string p0, long p1, long p2)
+		{
+			if (id_scanFile_Ljava_lang_String_JJ == IntPtr.Zero)
+				id_scanFile_Ljava_lang_String_JJ = JNIEnv.GetMethodID (class_ref, "scanFile", "(Ljava/lang/String;JJ)V");
+			IntPtr native_p0 = JNIEnv.NewString (p0);
+			JValue* __args = stackalloc JValue [3];
+			__args [0] = new JValue (native_p0);
+			__args [1] = new JValue (p1);
+			__args [2] = new JValue (p2);
+			JNIEnv.CallVoidMethod (((global::Java.Lang.Object) this).Handle, id_scanFile_Ljava_lang_String_JJ, __args);
+			JNIEnv.DeleteLocalRef (native_p0);
+		}
 
 		static Delegate cb_setMimeType_Ljava_lang_String_;
 		static Delegate GetSetMimeType_Ljava_lang_String_Handler ()
@@ -118,5 +159,15 @@ namespace IO.Galvifen.Vitamio
 		}
 
 		IntPtr id_setMimeType_Ljava_lang_String_;
+		public unsafe void SetMimeType (string p0)
+		{
+			if (id_setMimeType_Ljava_lang_String_ == IntPtr.Zero)
+				id_setMimeType_Ljava_lang_String_ = JNIEnv.GetMethodID (class_ref, "setMimeType", "(Ljava/lang/String;)V");
+			IntPtr native_p0 = JNIEnv.NewString (p0);
+			JValue* __args = stackalloc JValue [1];
+			__args [0] = new JValue (native_p0);
+			JNIEnv.CallVoidMethod (((global::Java.Lang.Object) this).Handle, id_setMimeType_Ljava_lang_String_, __args);
+			JNIEnv.DeleteLocalRef (native_p0);
+		}
 	}
 }

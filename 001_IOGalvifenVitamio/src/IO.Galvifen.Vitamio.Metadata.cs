@@ -94,20 +94,161 @@ namespace IO.Galvifen.Vitamio {
 		static IntPtr id_ctor;
 		static Delegate cb_getBoolean_I;
 		static IntPtr id_getBoolean_I;
+		[Register ("getBoolean", "(I)Z", "GetGetBoolean_IHandler")]
+		public unsafe virtual bool GetBoolean (int p0)
+		{
+			if (id_getBoolean_I == IntPtr.Zero)
+				id_getBoolean_I = JNIEnv.GetMethodID (class_ref, "getBoolean", "(I)Z");
+			bool __ret;
+			try {
+				JValue* __args = stackalloc JValue [1];
+				__args [0] = new JValue (p0);
+				if (GetType () == ThresholdType)
+					__ret = JNIEnv.CallBooleanMethod (Handle, id_getBoolean_I, __args);
+				else
+					__ret = JNIEnv.CallNonvirtualBooleanMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "getBoolean", "(I)Z"), __args);
+			} finally {
+			}
+			return __ret;
+		}
 		static Delegate cb_getByteArray_I;
 		static IntPtr id_getByteArray_I;
+		[Register ("getByteArray", "(I)[B", "GetGetByteArray_IHandler")]
+		public unsafe virtual byte[] GetByteArray (int p0)
+		{
+			if (id_getByteArray_I == IntPtr.Zero)
+				id_getByteArray_I = JNIEnv.GetMethodID (class_ref, "getByteArray", "(I)[B");
+			byte[] __ret;
+			try {
+				JValue* __args = stackalloc JValue [1];
+				__args [0] = new JValue (p0);
+				if (GetType () == ThresholdType)
+					__ret = (byte[]) JNIEnv.GetArray (JNIEnv.CallObjectMethod (Handle, id_getByteArray_I, __args), JniHandleOwnership.TransferLocalRef, typeof (byte));
+				else
+					__ret = (byte[]) JNIEnv.GetArray (JNIEnv.CallNonvirtualObjectMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "getByteArray", "(I)[B"), __args), JniHandleOwnership.TransferLocalRef, typeof (byte));
+			} finally {
+			}
+			return __ret;
+		}
 		static Delegate cb_getDouble_I;
 		static IntPtr id_getDouble_I;
+		[Register ("getDouble", "(I)D", "GetGetDouble_IHandler")]
+		public unsafe virtual double GetDouble (int p0)
+		{
+			if (id_getDouble_I == IntPtr.Zero)
+				id_getDouble_I = JNIEnv.GetMethodID (class_ref, "getDouble", "(I)D");
+			double __ret;
+			try {
+				JValue* __args = stackalloc JValue [1];
+				__args [0] = new JValue (p0);
+				if (GetType () == ThresholdType)
+					__ret = JNIEnv.CallDoubleMethod (Handle, id_getDouble_I, __args);
+				else
+					__ret = JNIEnv.CallNonvirtualDoubleMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "getDouble", "(I)D"), __args);
+			} finally {
+			}
+			return __ret;
+		}
 		static Delegate cb_getInt_I;
 		static IntPtr id_getInt_I;
+		[Register ("getInt", "(I)I", "GetGetInt_IHandler")]
+		public unsafe virtual int GetInt (int p0)
+		{
+			if (id_getInt_I == IntPtr.Zero)
+				id_getInt_I = JNIEnv.GetMethodID (class_ref, "getInt", "(I)I");
+			int __ret;
+			try {
+				JValue* __args = stackalloc JValue [1];
+				__args [0] = new JValue (p0);
+				if (GetType () == ThresholdType)
+					__ret = JNIEnv.CallIntMethod (Handle, id_getInt_I, __args);
+				else
+					__ret = JNIEnv.CallNonvirtualIntMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "getInt", "(I)I"), __args);
+			} finally {
+			}
+			return __ret;
+		}
 		static Delegate cb_getLong_I;
 		static IntPtr id_getLong_I;
+		[Register ("getLong", "(I)J", "GetGetLong_IHandler")]
+		public unsafe virtual long GetLong (int p0)
+		{
+			if (id_getLong_I == IntPtr.Zero)
+				id_getLong_I = JNIEnv.GetMethodID (class_ref, "getLong", "(I)J");
+			long __ret;
+			try {
+				JValue* __args = stackalloc JValue [1];
+				__args [0] = new JValue (p0);
+				if (GetType () == ThresholdType)
+					__ret = JNIEnv.CallLongMethod (Handle, id_getLong_I, __args);
+				else
+					__ret = JNIEnv.CallNonvirtualLongMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "getLong", "(I)J"), __args);
+			} finally {
+			}
+			return __ret;
+		}
 		static Delegate cb_getString_I;
 		static IntPtr id_getString_I;
+		[Register ("getString", "(I)Ljava/lang/String;", "GetGetString_IHandler")]
+		public unsafe virtual string GetString (int p0)
+		{
+			if (id_getString_I == IntPtr.Zero)
+				id_getString_I = JNIEnv.GetMethodID (class_ref, "getString", "(I)Ljava/lang/String;");
+			string __ret;
+			try {
+				JValue* __args = stackalloc JValue [1];
+				__args [0] = new JValue (p0);
+				if (GetType () == ThresholdType)
+					__ret = JNIEnv.GetString (JNIEnv.CallObjectMethod (Handle, id_getString_I, __args), JniHandleOwnership.TransferLocalRef);
+				else
+					__ret = JNIEnv.GetString (JNIEnv.CallNonvirtualObjectMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "getString", "(I)Ljava/lang/String;"), __args), JniHandleOwnership.TransferLocalRef);
+			} finally {
+			}
+			return __ret;
+		}
 		static Delegate cb_has_I;
 		static IntPtr id_has_I;
+		[Register ("has", "(I)Z", "GetHas_IHandler")]
+		public unsafe virtual bool Has (int p0)
+		{
+			if (id_has_I == IntPtr.Zero)
+				id_has_I = JNIEnv.GetMethodID (class_ref, "has", "(I)Z");
+			bool __ret;
+			try {
+				JValue* __args = stackalloc JValue [1];
+				__args [0] = new JValue (p0);
+				if (GetType () == ThresholdType)
+					__ret = JNIEnv.CallBooleanMethod (Handle, id_has_I, __args);
+				else
+					__ret = JNIEnv.CallNonvirtualBooleanMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "has", "(I)Z"), __args);
+			} finally {
+			}
+			return __ret;
+		}
 		static Delegate cb_parse_Ljava_util_Map_Ljava_lang_String_;
 		static IntPtr id_parse_Ljava_util_Map_Ljava_lang_String_;
+		[Register ("parse", "(Ljava/util/Map;Ljava/lang/String;)Z", "GetParse_Ljava_util_Map_Ljava_lang_String_Handler")]
+		public unsafe virtual bool Parse (IDictionary<byte[], byte[]> p0, string p1)
+		{
+			if (id_parse_Ljava_util_Map_Ljava_lang_String_ == IntPtr.Zero)
+				id_parse_Ljava_util_Map_Ljava_lang_String_ = JNIEnv.GetMethodID (class_ref, "parse", "(Ljava/util/Map;Ljava/lang/String;)Z");
+			bool __ret;
+			IntPtr native_p0 = JavaDictionary<byte[], byte[]>.ToLocalJniHandle (p0);
+			IntPtr native_p1 = JNIEnv.NewString (p1);
+			try {
+				JValue* __args = stackalloc JValue [2];
+				__args [0] = new JValue (native_p0);
+				__args [1] = new JValue (native_p1);
+				if (GetType () == ThresholdType)
+					__ret = JNIEnv.CallBooleanMethod (Handle, id_parse_Ljava_util_Map_Ljava_lang_String_, __args);
+				else
+					__ret = JNIEnv.CallNonvirtualBooleanMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "parse", "(Ljava/util/Map;Ljava/lang/String;)Z"), __args);
+			} finally {
+				JNIEnv.DeleteLocalRef (native_p0);
+				JNIEnv.DeleteLocalRef (native_p1);
+			}
+			return __ret;
+		}
 
 		#endregion
 

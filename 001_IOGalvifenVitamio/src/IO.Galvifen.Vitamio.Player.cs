@@ -4,7 +4,6 @@ using Java.Interop;
 using Java.Lang;
 
 namespace IO.Galvifen.Vitamio {
-    [global::Android.Runtime.Register ("io/galvifen/vitamio/MediaPlayer", DoNotGenerateAcw=true)]
     public partial class MediaPlayer : global::Java.Lang.Object {
         public event EventHandler<BufferingUpdateEventArgs> BufferingUpdate {
             // EventHelper keeps the implementor behind a weak reference. Repeated subscriptions
@@ -452,5 +451,333 @@ namespace IO.Galvifen.Vitamio {
             }
         }
 
+        global::IO.Galvifen.Vitamio.MediaPlayer.IOnCachingUpdateListenerImplementor __CreateIOnCachingUpdateListenerImplementor ()
+        {
+            return new global::IO.Galvifen.Vitamio.MediaPlayer.IOnCachingUpdateListenerImplementor (this);
+        }
+
+        [Register ("setOnBufferingUpdateListener", "(Lio/galvifen/vitamio/MediaPlayer$OnBufferingUpdateListener;)V", "GetSetOnBufferingUpdateListener_Lio_galvifen_vitamio_MediaPlayer_OnBufferingUpdateListener_Handler")]
+        public unsafe virtual void SetOnBufferingUpdateListener (global::IO.Galvifen.Vitamio.MediaPlayer.IOnBufferingUpdateListener p0)
+        {
+            if (id_setOnBufferingUpdateListener_Lio_galvifen_vitamio_MediaPlayer_OnBufferingUpdateListener_ == IntPtr.Zero)
+                id_setOnBufferingUpdateListener_Lio_galvifen_vitamio_MediaPlayer_OnBufferingUpdateListener_ = JNIEnv.GetMethodID (class_ref, "setOnBufferingUpdateListener", "(Lio/galvifen/vitamio/MediaPlayer$OnBufferingUpdateListener;)V");
+            try {
+                JValue* __args = stackalloc JValue [1];
+                __args [0] = new JValue (p0);
+                if (GetType () == ThresholdType)
+                    JNIEnv.CallVoidMethod (Handle, id_setOnBufferingUpdateListener_Lio_galvifen_vitamio_MediaPlayer_OnBufferingUpdateListener_, __args);
+                else
+                    JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setOnBufferingUpdateListener", "(Lio/galvifen/vitamio/MediaPlayer$OnBufferingUpdateListener;)V"), __args);
+            } finally {
+            }
+        }
+
+        [Register ("setOnCachingUpdateListener", "(Lio/galvifen/vitamio/MediaPlayer$OnCachingUpdateListener;)V", "GetSetOnCachingUpdateListener_Lio_galvifen_vitamio_MediaPlayer_OnCachingUpdateListener_Handler")]
+        public unsafe virtual void SetOnCachingUpdateListener (global::IO.Galvifen.Vitamio.MediaPlayer.IOnCachingUpdateListener p0)
+        {
+            if (id_setOnCachingUpdateListener_Lio_galvifen_vitamio_MediaPlayer_OnCachingUpdateListener_ == IntPtr.Zero)
+                id_setOnCachingUpdateListener_Lio_galvifen_vitamio_MediaPlayer_OnCachingUpdateListener_ = JNIEnv.GetMethodID (class_ref, "setOnCachingUpdateListener", "(Lio/galvifen/vitamio/MediaPlayer$OnCachingUpdateListener;)V");
+            try {
+                JValue* __args = stackalloc JValue [1];
+                __args [0] = new JValue (p0);
+                if (GetType () == ThresholdType)
+                    JNIEnv.CallVoidMethod (Handle, id_setOnCachingUpdateListener_Lio_galvifen_vitamio_MediaPlayer_OnCachingUpdateListener_, __args);
+                else
+                    JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setOnCachingUpdateListener", "(Lio/galvifen/vitamio/MediaPlayer$OnCachingUpdateListener;)V"), __args);
+            } finally {
+            }
+        }
+
+        [Register ("setOnCompletionListener", "(Lio/galvifen/vitamio/MediaPlayer$OnCompletionListener;)V", "GetSetOnCompletionListener_Lio_galvifen_vitamio_MediaPlayer_OnCompletionListener_Handler")]
+        public unsafe virtual void SetOnCompletionListener (global::IO.Galvifen.Vitamio.MediaPlayer.IOnCompletionListener p0)
+        {
+            if (id_setOnCompletionListener_Lio_galvifen_vitamio_MediaPlayer_OnCompletionListener_ == IntPtr.Zero)
+                id_setOnCompletionListener_Lio_galvifen_vitamio_MediaPlayer_OnCompletionListener_ = JNIEnv.GetMethodID (class_ref, "setOnCompletionListener", "(Lio/galvifen/vitamio/MediaPlayer$OnCompletionListener;)V");
+            try {
+                JValue* __args = stackalloc JValue [1];
+                __args [0] = new JValue (p0);
+                if (GetType () == ThresholdType)
+                    JNIEnv.CallVoidMethod (Handle, id_setOnCompletionListener_Lio_galvifen_vitamio_MediaPlayer_OnCompletionListener_, __args);
+                else
+                    JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setOnCompletionListener", "(Lio/galvifen/vitamio/MediaPlayer$OnCompletionListener;)V"), __args);
+            } finally {
+            }
+        }
+
+        [Register ("setOnErrorListener", "(Lio/galvifen/vitamio/MediaPlayer$OnErrorListener;)V", "GetSetOnErrorListener_Lio_galvifen_vitamio_MediaPlayer_OnErrorListener_Handler")]
+        public unsafe virtual void SetOnErrorListener (global::IO.Galvifen.Vitamio.MediaPlayer.IOnErrorListener p0)
+        {
+            if (id_setOnErrorListener_Lio_galvifen_vitamio_MediaPlayer_OnErrorListener_ == IntPtr.Zero)
+                id_setOnErrorListener_Lio_galvifen_vitamio_MediaPlayer_OnErrorListener_ = JNIEnv.GetMethodID (class_ref, "setOnErrorListener", "(Lio/galvifen/vitamio/MediaPlayer$OnErrorListener;)V");
+            try {
+                JValue* __args = stackalloc JValue [1];
+                __args [0] = new JValue (p0);
+                if (GetType () == ThresholdType)
+                    JNIEnv.CallVoidMethod (Handle, id_setOnErrorListener_Lio_galvifen_vitamio_MediaPlayer_OnErrorListener_, __args);
+                else
+                    JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setOnErrorListener", "(Lio/galvifen/vitamio/MediaPlayer$OnErrorListener;)V"), __args);
+            } finally {
+            }
+        }
+
+        [Register ("setOnHWRenderFailedListener", "(Lio/galvifen/vitamio/MediaPlayer$OnHWRenderFailedListener;)V", "GetSetOnHWRenderFailedListener_Lio_galvifen_vitamio_MediaPlayer_OnHWRenderFailedListener_Handler")]
+        public unsafe virtual void SetOnHWRenderFailedListener (global::IO.Galvifen.Vitamio.MediaPlayer.IOnHWRenderFailedListener p0)
+        {
+            if (id_setOnHWRenderFailedListener_Lio_galvifen_vitamio_MediaPlayer_OnHWRenderFailedListener_ == IntPtr.Zero)
+                id_setOnHWRenderFailedListener_Lio_galvifen_vitamio_MediaPlayer_OnHWRenderFailedListener_ = JNIEnv.GetMethodID (class_ref, "setOnHWRenderFailedListener", "(Lio/galvifen/vitamio/MediaPlayer$OnHWRenderFailedListener;)V");
+            try {
+                JValue* __args = stackalloc JValue [1];
+                __args [0] = new JValue (p0);
+                if (GetType () == ThresholdType)
+                    JNIEnv.CallVoidMethod (Handle, id_setOnHWRenderFailedListener_Lio_galvifen_vitamio_MediaPlayer_OnHWRenderFailedListener_, __args);
+                else
+                    JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setOnHWRenderFailedListener", "(Lio/galvifen/vitamio/MediaPlayer$OnHWRenderFailedListener;)V"), __args);
+            } finally {
+            }
+        }
+
+        [Register ("setOnInfoListener", "(Lio/galvifen/vitamio/MediaPlayer$OnInfoListener;)V", "GetSetOnInfoListener_Lio_galvifen_vitamio_MediaPlayer_OnInfoListener_Handler")]
+        public unsafe virtual void SetOnInfoListener (global::IO.Galvifen.Vitamio.MediaPlayer.IOnInfoListener p0)
+        {
+            if (id_setOnInfoListener_Lio_galvifen_vitamio_MediaPlayer_OnInfoListener_ == IntPtr.Zero)
+                id_setOnInfoListener_Lio_galvifen_vitamio_MediaPlayer_OnInfoListener_ = JNIEnv.GetMethodID (class_ref, "setOnInfoListener", "(Lio/galvifen/vitamio/MediaPlayer$OnInfoListener;)V");
+            try {
+                JValue* __args = stackalloc JValue [1];
+                __args [0] = new JValue (p0);
+                if (GetType () == ThresholdType)
+                    JNIEnv.CallVoidMethod (Handle, id_setOnInfoListener_Lio_galvifen_vitamio_MediaPlayer_OnInfoListener_, __args);
+                else
+                    JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setOnInfoListener", "(Lio/galvifen/vitamio/MediaPlayer$OnInfoListener;)V"), __args);
+            } finally {
+            }
+        }
+
+        [Register ("setOnPreparedListener", "(Lio/galvifen/vitamio/MediaPlayer$OnPreparedListener;)V", "GetSetOnPreparedListener_Lio_galvifen_vitamio_MediaPlayer_OnPreparedListener_Handler")]
+        public unsafe virtual void SetOnPreparedListener (global::IO.Galvifen.Vitamio.MediaPlayer.IOnPreparedListener p0)
+        {
+            if (id_setOnPreparedListener_Lio_galvifen_vitamio_MediaPlayer_OnPreparedListener_ == IntPtr.Zero)
+                id_setOnPreparedListener_Lio_galvifen_vitamio_MediaPlayer_OnPreparedListener_ = JNIEnv.GetMethodID (class_ref, "setOnPreparedListener", "(Lio/galvifen/vitamio/MediaPlayer$OnPreparedListener;)V");
+            try {
+                JValue* __args = stackalloc JValue [1];
+                __args [0] = new JValue (p0);
+                if (GetType () == ThresholdType)
+                    JNIEnv.CallVoidMethod (Handle, id_setOnPreparedListener_Lio_galvifen_vitamio_MediaPlayer_OnPreparedListener_, __args);
+                else
+                    JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setOnPreparedListener", "(Lio/galvifen/vitamio/MediaPlayer$OnPreparedListener;)V"), __args);
+            } finally {
+            }
+        }
+
+        [Register ("setOnSeekCompleteListener", "(Lio/galvifen/vitamio/MediaPlayer$OnSeekCompleteListener;)V", "GetSetOnSeekCompleteListener_Lio_galvifen_vitamio_MediaPlayer_OnSeekCompleteListener_Handler")]
+        public unsafe virtual void SetOnSeekCompleteListener (global::IO.Galvifen.Vitamio.MediaPlayer.IOnSeekCompleteListener p0)
+        {
+            if (id_setOnSeekCompleteListener_Lio_galvifen_vitamio_MediaPlayer_OnSeekCompleteListener_ == IntPtr.Zero)
+                id_setOnSeekCompleteListener_Lio_galvifen_vitamio_MediaPlayer_OnSeekCompleteListener_ = JNIEnv.GetMethodID (class_ref, "setOnSeekCompleteListener", "(Lio/galvifen/vitamio/MediaPlayer$OnSeekCompleteListener;)V");
+            try {
+                JValue* __args = stackalloc JValue [1];
+                __args [0] = new JValue (p0);
+                if (GetType () == ThresholdType)
+                    JNIEnv.CallVoidMethod (Handle, id_setOnSeekCompleteListener_Lio_galvifen_vitamio_MediaPlayer_OnSeekCompleteListener_, __args);
+                else
+                    JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setOnSeekCompleteListener", "(Lio/galvifen/vitamio/MediaPlayer$OnSeekCompleteListener;)V"), __args);
+            } finally {
+            }
+        }
+
+        [Register ("setOnTimedTextListener", "(Lio/galvifen/vitamio/MediaPlayer$OnTimedTextListener;)V", "GetSetOnTimedTextListener_Lio_galvifen_vitamio_MediaPlayer_OnTimedTextListener_Handler")]
+        public unsafe virtual void SetOnTimedTextListener (global::IO.Galvifen.Vitamio.MediaPlayer.IOnTimedTextListener p0)
+        {
+            if (id_setOnTimedTextListener_Lio_galvifen_vitamio_MediaPlayer_OnTimedTextListener_ == IntPtr.Zero)
+                id_setOnTimedTextListener_Lio_galvifen_vitamio_MediaPlayer_OnTimedTextListener_ = JNIEnv.GetMethodID (class_ref, "setOnTimedTextListener", "(Lio/galvifen/vitamio/MediaPlayer$OnTimedTextListener;)V");
+            try {
+                JValue* __args = stackalloc JValue [1];
+                __args [0] = new JValue (p0);
+                if (GetType () == ThresholdType)
+                    JNIEnv.CallVoidMethod (Handle, id_setOnTimedTextListener_Lio_galvifen_vitamio_MediaPlayer_OnTimedTextListener_, __args);
+                else
+                    JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setOnTimedTextListener", "(Lio/galvifen/vitamio/MediaPlayer$OnTimedTextListener;)V"), __args);
+            } finally {
+            }
+        }
+
+        [Register ("setOnVideoSizeChangedListener", "(Lio/galvifen/vitamio/MediaPlayer$OnVideoSizeChangedListener;)V", "GetSetOnVideoSizeChangedListener_Lio_galvifen_vitamio_MediaPlayer_OnVideoSizeChangedListener_Handler")]
+        public unsafe virtual void SetOnVideoSizeChangedListener (global::IO.Galvifen.Vitamio.MediaPlayer.IOnVideoSizeChangedListener p0)
+        {
+            if (id_setOnVideoSizeChangedListener_Lio_galvifen_vitamio_MediaPlayer_OnVideoSizeChangedListener_ == IntPtr.Zero)
+                id_setOnVideoSizeChangedListener_Lio_galvifen_vitamio_MediaPlayer_OnVideoSizeChangedListener_ = JNIEnv.GetMethodID (class_ref, "setOnVideoSizeChangedListener", "(Lio/galvifen/vitamio/MediaPlayer$OnVideoSizeChangedListener;)V");
+            try {
+                JValue* __args = stackalloc JValue [1];
+                __args [0] = new JValue (p0);
+                if (GetType () == ThresholdType)
+                    JNIEnv.CallVoidMethod (Handle, id_setOnVideoSizeChangedListener_Lio_galvifen_vitamio_MediaPlayer_OnVideoSizeChangedListener_, __args);
+                else
+                    JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setOnVideoSizeChangedListener", "(Lio/galvifen/vitamio/MediaPlayer$OnVideoSizeChangedListener;)V"), __args);
+            } finally {
+            }
+        }
+
+        [Register ("setPlaybackSpeed", "(F)V", "GetSetPlaybackSpeed_FHandler")]
+        public unsafe virtual void SetPlaybackSpeed (float p0)
+        {
+            if (id_setPlaybackSpeed_F == IntPtr.Zero)
+                id_setPlaybackSpeed_F = JNIEnv.GetMethodID (class_ref, "setPlaybackSpeed", "(F)V");
+            try {
+                JValue* __args = stackalloc JValue [1];
+                __args [0] = new JValue (p0);
+                if (GetType () == ThresholdType)
+                    JNIEnv.CallVoidMethod (Handle, id_setPlaybackSpeed_F, __args);
+                else
+                    JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setPlaybackSpeed", "(F)V"), __args);
+            } finally {
+            }
+        }
+
+        [Register ("setScreenOnWhilePlaying", "(Z)V", "GetSetScreenOnWhilePlaying_ZHandler")]
+        public unsafe virtual void SetScreenOnWhilePlaying (bool p0)
+        {
+            if (id_setScreenOnWhilePlaying_Z == IntPtr.Zero)
+                id_setScreenOnWhilePlaying_Z = JNIEnv.GetMethodID (class_ref, "setScreenOnWhilePlaying", "(Z)V");
+            try {
+                JValue* __args = stackalloc JValue [1];
+                __args [0] = new JValue (p0);
+                if (GetType () == ThresholdType)
+                    JNIEnv.CallVoidMethod (Handle, id_setScreenOnWhilePlaying_Z, __args);
+                else
+                    JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setScreenOnWhilePlaying", "(Z)V"), __args);
+            } finally {
+            }
+        }
+
+        [Register ("setSurface", "(Landroid/view/Surface;)V", "GetSetSurface_Landroid_view_Surface_Handler")]
+        public unsafe virtual void SetSurface (global::Android.Views.Surface p0)
+        {
+            if (id_setSurface_Landroid_view_Surface_ == IntPtr.Zero)
+                id_setSurface_Landroid_view_Surface_ = JNIEnv.GetMethodID (class_ref, "setSurface", "(Landroid/view/Surface;)V");
+            try {
+                JValue* __args = stackalloc JValue [1];
+                __args [0] = new JValue (p0);
+                if (GetType () == ThresholdType)
+                    JNIEnv.CallVoidMethod (Handle, id_setSurface_Landroid_view_Surface_, __args);
+                else
+                    JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setSurface", "(Landroid/view/Surface;)V"), __args);
+            } finally {
+            }
+        }
+
+        [Register ("setTimedTextEncoding", "(Ljava/lang/String;)V", "GetSetTimedTextEncoding_Ljava_lang_String_Handler")]
+        public unsafe virtual void SetTimedTextEncoding (string p0)
+        {
+            if (id_setTimedTextEncoding_Ljava_lang_String_ == IntPtr.Zero)
+                id_setTimedTextEncoding_Ljava_lang_String_ = JNIEnv.GetMethodID (class_ref, "setTimedTextEncoding", "(Ljava/lang/String;)V");
+            IntPtr native_p0 = JNIEnv.NewString (p0);
+            try {
+                JValue* __args = stackalloc JValue [1];
+                __args [0] = new JValue (native_p0);
+                if (GetType () == ThresholdType)
+                    JNIEnv.CallVoidMethod (Handle, id_setTimedTextEncoding_Ljava_lang_String_, __args);
+                else
+                    JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setTimedTextEncoding", "(Ljava/lang/String;)V"), __args);
+            } finally {
+                JNIEnv.DeleteLocalRef (native_p0);
+            }
+        }
+
+        [Register ("setTimedTextShown", "(Z)V", "GetSetTimedTextShown_ZHandler")]
+        public unsafe virtual void SetTimedTextShown (bool p0)
+        {
+            if (id_setTimedTextShown_Z == IntPtr.Zero)
+                id_setTimedTextShown_Z = JNIEnv.GetMethodID (class_ref, "setTimedTextShown", "(Z)V");
+            try {
+                JValue* __args = stackalloc JValue [1];
+                __args [0] = new JValue (p0);
+                if (GetType () == ThresholdType)
+                    JNIEnv.CallVoidMethod (Handle, id_setTimedTextShown_Z, __args);
+                else
+                    JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setTimedTextShown", "(Z)V"), __args);
+            } finally {
+            }
+        }
+
+        [Register ("setUseCache", "(Z)V", "GetSetUseCache_ZHandler")]
+        public unsafe virtual void SetUseCache (bool p0)
+        {
+            if (id_setUseCache_Z == IntPtr.Zero)
+                id_setUseCache_Z = JNIEnv.GetMethodID (class_ref, "setUseCache", "(Z)V");
+            try {
+                JValue* __args = stackalloc JValue [1];
+                __args [0] = new JValue (p0);
+                if (GetType () == ThresholdType)
+                    JNIEnv.CallVoidMethod (Handle, id_setUseCache_Z, __args);
+                else
+                    JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setUseCache", "(Z)V"), __args);
+            } finally {
+            }
+        }
+
+        [Register ("setVideoChroma", "(I)V", "GetSetVideoChroma_IHandler")]
+        public unsafe virtual void SetVideoChroma (int p0)
+        {
+            if (id_setVideoChroma_I == IntPtr.Zero)
+                id_setVideoChroma_I = JNIEnv.GetMethodID (class_ref, "setVideoChroma", "(I)V");
+            try {
+                JValue* __args = stackalloc JValue [1];
+                __args [0] = new JValue (p0);
+                if (GetType () == ThresholdType)
+                    JNIEnv.CallVoidMethod (Handle, id_setVideoChroma_I, __args);
+                else
+                    JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setVideoChroma", "(I)V"), __args);
+            } finally {
+            }
+        }
+
+        [Register ("setVideoQuality", "(I)V", "GetSetVideoQuality_IHandler")]
+        public unsafe virtual void SetVideoQuality (int p0)
+        {
+            if (id_setVideoQuality_I == IntPtr.Zero)
+                id_setVideoQuality_I = JNIEnv.GetMethodID (class_ref, "setVideoQuality", "(I)V");
+            try {
+                JValue* __args = stackalloc JValue [1];
+                __args [0] = new JValue (p0);
+                if (GetType () == ThresholdType)
+                    JNIEnv.CallVoidMethod (Handle, id_setVideoQuality_I, __args);
+                else
+                    JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setVideoQuality", "(I)V"), __args);
+            } finally {
+            }
+        }
+
+        [Register ("setVolume", "(FF)V", "GetSetVolume_FFHandler")]
+        public unsafe virtual void SetVolume (float p0, float p1)
+        {
+            if (id_setVolume_FF == IntPtr.Zero)
+                id_setVolume_FF = JNIEnv.GetMethodID (class_ref, "setVolume", "(FF)V");
+            try {
+                JValue* __args = stackalloc JValue [2];
+                __args [0] = new JValue (p0);
+                __args [1] = new JValue (p1);
+                if (GetType () == ThresholdType)
+                    JNIEnv.CallVoidMethod (Handle, id_setVolume_FF, __args);
+                else
+                    JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setVolume", "(FF)V"), __args);
+            } finally {
+            }
+        }
+
+        [Register ("setWakeMode", "(Landroid/content/Context;I)V", "GetSetWakeMode_Landroid_content_Context_IHandler")]
+        public unsafe virtual void SetWakeMode (global::Android.Content.Context p0, int p1)
+        {
+            if (id_setWakeMode_Landroid_content_Context_I == IntPtr.Zero)
+                id_setWakeMode_Landroid_content_Context_I = JNIEnv.GetMethodID (class_ref, "setWakeMode", "(Landroid/content/Context;I)V");
+            try {
+                JValue* __args = stackalloc JValue [2];
+                __args [0] = new JValue (p0);
+                __args [1] = new JValue (p1);
+                if (GetType () == ThresholdType)
+                    JNIEnv.CallVoidMethod (Handle, id_setWakeMode_Landroid_content_Context_I, __args);
+                else
+                    JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setWakeMode", "(Landroid/content/Context;I)V"), __args);
+            } finally {
+            }
+        }
     }
 }

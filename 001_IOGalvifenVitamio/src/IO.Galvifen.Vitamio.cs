@@ -289,7 +289,7 @@ namespace IO.Galvifen.Vitamio {
         /// Only isLooping is registered on the getter. The setter is reached from Java through
         /// n_SetLooping_Z.
         /// </summary>
-        public virtual bool Looping {
+        public virtual unsafe bool Looping {
             [Register ("isLooping", "()Z", "GetIsLoopingHandler")]
             get {
                 if (id_isLooping == IntPtr.Zero)
@@ -300,6 +300,20 @@ namespace IO.Galvifen.Vitamio {
                         return JNIEnv.CallBooleanMethod  (Handle, id_isLooping);
                     else
                         return JNIEnv.CallNonvirtualBooleanMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "isLooping", "()Z"));
+                } finally {
+                }
+            }
+            [Register ("setLooping", "(Z)V", "GetSetLooping_ZHandler")]
+            set {
+                if (id_setLooping_Z == IntPtr.Zero)
+                    id_setLooping_Z = JNIEnv.GetMethodID (class_ref, "setLooping", "(Z)V");
+                try {
+                    JValue* __args = stackalloc JValue [1];
+                    __args [0] = new JValue (value);
+                    if (GetType () == ThresholdType)
+                        JNIEnv.CallVoidMethod (Handle, id_setLooping_Z, __args);
+                    else
+                        JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setLooping", "(Z)V"), __args);
                 } finally {
                 }
             }
@@ -358,6 +372,22 @@ namespace IO.Galvifen.Vitamio {
                     else
                         return JNIEnv.GetString (JNIEnv.CallNonvirtualObjectMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "getMetaEncoding", "()Ljava/lang/String;")), JniHandleOwnership.TransferLocalRef);
                 } finally {
+                }
+            }
+            [Register ("setMetaEncoding", "(Ljava/lang/String;)V", "GetSetMetaEncoding_Ljava_lang_String_Handler")]
+            set {
+                if (id_setMetaEncoding_Ljava_lang_String_ == IntPtr.Zero)
+                    id_setMetaEncoding_Ljava_lang_String_ = JNIEnv.GetMethodID (class_ref, "setMetaEncoding", "(Ljava/lang/String;)V");
+                IntPtr native_value = JNIEnv.NewString (value);
+                try {
+                    JValue* __args = stackalloc JValue [1];
+                    __args [0] = new JValue (native_value);
+                    if (GetType () == ThresholdType)
+                        JNIEnv.CallVoidMethod (Handle, id_setMetaEncoding_Ljava_lang_String_, __args);
+                    else
+                        JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setMetaEncoding", "(Ljava/lang/String;)V"), __args);
+                } finally {
+                    JNIEnv.DeleteLocalRef (native_value);
                 }
             }
         }
@@ -722,5 +752,54 @@ namespace IO.Galvifen.Vitamio {
             return __this.AudioTrackInit ();
         }
 
+        [Register ("addTimedTextSource", "(Ljava/lang/String;)V", "GetAddTimedTextSource_Ljava_lang_String_Handler")]
+        public unsafe virtual void AddTimedTextSource (string p0)
+        {
+            if (id_addTimedTextSource_Ljava_lang_String_ == IntPtr.Zero)
+                id_addTimedTextSource_Ljava_lang_String_ = JNIEnv.GetMethodID (class_ref, "addTimedTextSource", "(Ljava/lang/String;)V");
+            IntPtr native_p0 = JNIEnv.NewString (p0);
+            try {
+                JValue* __args = stackalloc JValue [1];
+                __args [0] = new JValue (native_p0);
+                if (GetType () == ThresholdType)
+                    JNIEnv.CallVoidMethod (Handle, id_addTimedTextSource_Ljava_lang_String_, __args);
+                else
+                    JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "addTimedTextSource", "(Ljava/lang/String;)V"), __args);
+            } finally {
+                JNIEnv.DeleteLocalRef (native_p0);
+            }
+        }
+
+        [Register ("audioInitedOk", "(J)V", "GetAudioInitedOk_JHandler")]
+        public unsafe virtual void AudioInitedOk (long p0)
+        {
+            if (id_audioInitedOk_J == IntPtr.Zero)
+                id_audioInitedOk_J = JNIEnv.GetMethodID (class_ref, "audioInitedOk", "(J)V");
+            try {
+                JValue* __args = stackalloc JValue [1];
+                __args [0] = new JValue (p0);
+                if (GetType () == ThresholdType)
+                    JNIEnv.CallVoidMethod (Handle, id_audioInitedOk_J, __args);
+                else
+                    JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "audioInitedOk", "(J)V"), __args);
+            } finally {
+            }
+        }
+
+        [Register ("audioTrackInit", "()I", "GetAudioTrackInitHandler")]
+        public unsafe virtual int AudioTrackInit ()
+        {
+            if (id_audioTrackInit == IntPtr.Zero)
+                id_audioTrackInit = JNIEnv.GetMethodID (class_ref, "audioTrackInit", "()I");
+            int __ret;
+            try {
+                if (GetType () == ThresholdType)
+                    __ret = JNIEnv.CallIntMethod (Handle, id_audioTrackInit);
+                else
+                    __ret = JNIEnv.CallNonvirtualIntMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "audioTrackInit", "()I"));
+            } finally {
+            }
+            return __ret;
+        }
     }
 }

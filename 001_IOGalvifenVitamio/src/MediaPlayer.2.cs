@@ -98,6 +98,110 @@ namespace IO.Galvifen.Vitamio
             /// </summary>
             static IntPtr java_class_ref = global::Android.Runtime.JNIEnv.FindClass ("io/galvifen/vitamio/MediaPlayer$OnCachingUpdateListener");
 
+
+            IntPtr class_ref;
+
+            public IOnCachingUpdateListenerInvoker (IntPtr handle, JniHandleOwnership transfer) : base (Validate (handle), transfer)
+            {
+                IntPtr local_ref = global::Android.Runtime.JNIEnv.GetObjectClass (((global::Java.Lang.Object) this).Handle);
+                this.class_ref = global::Android.Runtime.JNIEnv.NewGlobalRef (local_ref);
+                global::Android.Runtime.JNIEnv.DeleteLocalRef (local_ref);
+            }
+
+            protected override IntPtr ThresholdClass {
+                get { return class_ref; }
+            }
+
+            protected override global::System.Type ThresholdType {
+                get { return typeof (IOnCachingUpdateListenerInvoker); }
+            }
+
+            static IntPtr Validate (IntPtr handle)
+            {
+                if (!global::Android.Runtime.JNIEnv.IsInstanceOf (handle, java_class_ref))
+                    throw new InvalidCastException (string.Format ("Unable to convert instance of type '{0}' to type '{1}'.",
+                            global::Android.Runtime.JNIEnv.GetClassNameFromInstance (handle), "io.galvifen.vitamio.MediaPlayer.OnCachingUpdateListener"));
+                return handle;
+            }
+
+            protected override void Dispose (bool disposing)
+            {
+                if (this.class_ref != IntPtr.Zero)
+                    global::Android.Runtime.JNIEnv.DeleteGlobalRef (this.class_ref);
+                this.class_ref = IntPtr.Zero;
+                base.Dispose (disposing);
+            }
+
+            static global::System.Delegate cb_onCachingComplete_Lio_galvifen_vitamio_MediaPlayer_;
+            static global::System.Delegate cb_onCachingNotAvailable_Lio_galvifen_vitamio_MediaPlayer_I;
+            static global::System.Delegate cb_onCachingSpeed_Lio_galvifen_vitamio_MediaPlayer_I;
+            static global::System.Delegate cb_onCachingStart_Lio_galvifen_vitamio_MediaPlayer_;
+            static global::System.Delegate cb_onCachingUpdate_Lio_galvifen_vitamio_MediaPlayer_arrayJ;
+
+            private static global::System.Delegate GetOnCachingComplete_Lio_galvifen_vitamio_MediaPlayer_Handler ()
+            {
+                if (cb_onCachingComplete_Lio_galvifen_vitamio_MediaPlayer_ == null)
+                    cb_onCachingComplete_Lio_galvifen_vitamio_MediaPlayer_ = global::Android.Runtime.JNINativeWrapper.CreateDelegate ((global::System.Action<global::System.IntPtr, global::System.IntPtr, global::System.IntPtr>) n_OnCachingComplete_Lio_galvifen_vitamio_MediaPlayer_);
+                return cb_onCachingComplete_Lio_galvifen_vitamio_MediaPlayer_;
+            }
+
+            IntPtr id_onCachingComplete_Lio_galvifen_vitamio_MediaPlayer_;
+            public unsafe void OnCachingComplete (global::IO.Galvifen.Vitamio.MediaPlayer p0)
+            {
+                if (id_onCachingComplete_Lio_galvifen_vitamio_MediaPlayer_ == IntPtr.Zero)
+                    id_onCachingComplete_Lio_galvifen_vitamio_MediaPlayer_ = global::Android.Runtime.JNIEnv.GetMethodID (class_ref, "onCachingComplete", "(Lio/galvifen/vitamio/MediaPlayer;)V");
+                global::Android.Runtime.JValue* __args = stackalloc global::Android.Runtime.JValue [1];
+                __args [0] = new global::Android.Runtime.JValue (p0);
+                global::Android.Runtime.JNIEnv.CallVoidMethod (((global::Java.Lang.Object) this).Handle, id_onCachingComplete_Lio_galvifen_vitamio_MediaPlayer_, __args);
+            }
+
+            IntPtr id_onCachingNotAvailable_Lio_galvifen_vitamio_MediaPlayer_I;
+            public unsafe void OnCachingNotAvailable (global::IO.Galvifen.Vitamio.MediaPlayer p0, int p1)
+            {
+                if (id_onCachingNotAvailable_Lio_galvifen_vitamio_MediaPlayer_I == IntPtr.Zero)
+                    id_onCachingNotAvailable_Lio_galvifen_vitamio_MediaPlayer_I = global::Android.Runtime.JNIEnv.GetMethodID (class_ref, "onCachingNotAvailable", "(Lio/galvifen/vitamio/MediaPlayer;I)V");
+                global::Android.Runtime.JValue* __args = stackalloc global::Android.Runtime.JValue [2];
+                __args [0] = new global::Android.Runtime.JValue (p0);
+                __args [1] = new global::Android.Runtime.JValue (p1);
+                global::Android.Runtime.JNIEnv.CallVoidMethod (((global::Java.Lang.Object) this).Handle, id_onCachingNotAvailable_Lio_galvifen_vitamio_MediaPlayer_I, __args);
+            }
+
+            IntPtr id_onCachingSpeed_Lio_galvifen_vitamio_MediaPlayer_I;
+            public unsafe void OnCachingSpeed (global::IO.Galvifen.Vitamio.MediaPlayer p0, int p1)
+            {
+                if (id_onCachingSpeed_Lio_galvifen_vitamio_MediaPlayer_I == IntPtr.Zero)
+                    id_onCachingSpeed_Lio_galvifen_vitamio_MediaPlayer_I = global::Android.Runtime.JNIEnv.GetMethodID (class_ref, "onCachingSpeed", "(Lio/galvifen/vitamio/MediaPlayer;I)V");
+                global::Android.Runtime.JValue* __args = stackalloc global::Android.Runtime.JValue [2];
+                __args [0] = new global::Android.Runtime.JValue (p0);
+                __args [1] = new global::Android.Runtime.JValue (p1);
+                global::Android.Runtime.JNIEnv.CallVoidMethod (((global::Java.Lang.Object) this).Handle, id_onCachingSpeed_Lio_galvifen_vitamio_MediaPlayer_I, __args);
+            }
+
+            IntPtr id_onCachingStart_Lio_galvifen_vitamio_MediaPlayer_;
+            public unsafe void OnCachingStart (global::IO.Galvifen.Vitamio.MediaPlayer p0)
+            {
+                if (id_onCachingStart_Lio_galvifen_vitamio_MediaPlayer_ == IntPtr.Zero)
+                    id_onCachingStart_Lio_galvifen_vitamio_MediaPlayer_ = global::Android.Runtime.JNIEnv.GetMethodID (class_ref, "onCachingStart", "(Lio/galvifen/vitamio/MediaPlayer;)V");
+                global::Android.Runtime.JValue* __args = stackalloc global::Android.Runtime.JValue [1];
+                __args [0] = new global::Android.Runtime.JValue (p0);
+                global::Android.Runtime.JNIEnv.CallVoidMethod (((global::Java.Lang.Object) this).Handle, id_onCachingStart_Lio_galvifen_vitamio_MediaPlayer_, __args);
+            }
+
+            IntPtr id_onCachingUpdate_Lio_galvifen_vitamio_MediaPlayer_arrayJ;
+            public unsafe void OnCachingUpdate (global::IO.Galvifen.Vitamio.MediaPlayer p0, long[] p1)
+            {
+                if (id_onCachingUpdate_Lio_galvifen_vitamio_MediaPlayer_arrayJ == IntPtr.Zero)
+                    id_onCachingUpdate_Lio_galvifen_vitamio_MediaPlayer_arrayJ = global::Android.Runtime.JNIEnv.GetMethodID (class_ref, "onCachingUpdate", "(Lio/galvifen/vitamio/MediaPlayer;[J)V");
+                IntPtr native_p1 = global::Android.Runtime.JNIEnv.NewArray (p1);
+                global::Android.Runtime.JValue* __args = stackalloc global::Android.Runtime.JValue [2];
+                __args [0] = new global::Android.Runtime.JValue (p0);
+                __args [1] = new global::Android.Runtime.JValue (native_p1);
+                global::Android.Runtime.JNIEnv.CallVoidMethod (((global::Java.Lang.Object) this).Handle, id_onCachingUpdate_Lio_galvifen_vitamio_MediaPlayer_arrayJ, __args);
+                if (p1 != null) {
+                    global::Android.Runtime.JNIEnv.CopyArray (native_p1, p1);
+                    global::Android.Runtime.JNIEnv.DeleteLocalRef (native_p1);
+                }
+            }
         }
 
         public class CachingCompleteEventArgs : global::System.EventArgs
@@ -448,6 +552,14 @@ namespace IO.Galvifen.Vitamio
 
             IntPtr id_onCompletion_Lio_galvifen_vitamio_MediaPlayer_;
 
+			public unsafe void OnCompletion (global::IO.Galvifen.Vitamio.MediaPlayer p0)
+			{
+				if (id_onCompletion_Lio_galvifen_vitamio_MediaPlayer_ == IntPtr.Zero)
+					id_onCompletion_Lio_galvifen_vitamio_MediaPlayer_ = JNIEnv.GetMethodID (class_ref, "onCompletion", "(Lio/galvifen/vitamio/MediaPlayer;)V");
+				JValue* __args = stackalloc JValue [1];
+				__args [0] = new JValue (p0);
+				JNIEnv.CallVoidMethod (((global::Java.Lang.Object) this).Handle, id_onCompletion_Lio_galvifen_vitamio_MediaPlayer_, __args);
+			}
         }
 
         public class ErrorEventArgs : global::System.EventArgs
@@ -593,6 +705,16 @@ namespace IO.Galvifen.Vitamio
 
             IntPtr id_onError_Lio_galvifen_vitamio_MediaPlayer_II;
 
+			public unsafe bool OnError (global::IO.Galvifen.Vitamio.MediaPlayer p0, int p1, int p2)
+			{
+				if (id_onError_Lio_galvifen_vitamio_MediaPlayer_II == IntPtr.Zero)
+					id_onError_Lio_galvifen_vitamio_MediaPlayer_II = JNIEnv.GetMethodID (class_ref, "onError", "(Lio/galvifen/vitamio/MediaPlayer;II)Z");
+				JValue* __args = stackalloc JValue [3];
+				__args [0] = new JValue (p0);
+				__args [1] = new JValue (p1);
+				__args [2] = new JValue (p2);
+				return JNIEnv.CallBooleanMethod (((global::Java.Lang.Object) this).Handle, id_onError_Lio_galvifen_vitamio_MediaPlayer_II, __args);
+			}
         }
 
         [global::Android.Runtime.Register ("mono/io/galvifen/vitamio/MediaPlayer_OnHWRenderFailedListenerImplementor")]
@@ -820,6 +942,16 @@ namespace IO.Galvifen.Vitamio
 
             IntPtr id_onInfo_Lio_galvifen_vitamio_MediaPlayer_II;
 
+			public unsafe bool OnInfo (global::IO.Galvifen.Vitamio.MediaPlayer p0, int p1, int p2)
+			{
+				if (id_onInfo_Lio_galvifen_vitamio_MediaPlayer_II == IntPtr.Zero)
+					id_onInfo_Lio_galvifen_vitamio_MediaPlayer_II = JNIEnv.GetMethodID (class_ref, "onInfo", "(Lio/galvifen/vitamio/MediaPlayer;II)Z");
+				JValue* __args = stackalloc JValue [3];
+				__args [0] = new JValue (p0);
+				__args [1] = new JValue (p1);
+				__args [2] = new JValue (p2);
+				return JNIEnv.CallBooleanMethod (((global::Java.Lang.Object) this).Handle, id_onInfo_Lio_galvifen_vitamio_MediaPlayer_II, __args);
+			}
         }
     }
 }

@@ -786,5 +786,127 @@ namespace IO.Galvifen.Vitamio {
 			[Register ("MEDIA_TRACK_TYPE_VIDEO")]
 			public const int MediaTrackTypeVideo = (int) 1;
 		}
+
+		[Register ("io/galvifen/vitamio/MediaPlayer$OnBufferingUpdateListener", DoNotGenerateAcw=true)]
+		internal class IOnBufferingUpdateListenerInvoker : Java.Lang.Object, IOnBufferingUpdateListener {
+
+			static IntPtr java_class_ref = JNIEnv.FindClass ("io/galvifen/vitamio/MediaPlayer$OnBufferingUpdateListener");
+
+			IntPtr class_ref;
+
+			public static IOnBufferingUpdateListener GetObject (IntPtr handle, JniHandleOwnership transfer)
+			{
+				return Java.Lang.Object.GetObject<IOnBufferingUpdateListener> (handle, transfer);
+			}
+
+			public IOnBufferingUpdateListenerInvoker (IntPtr handle, JniHandleOwnership transfer) : base (Validate (handle), transfer)
+			{
+				IntPtr local_ref = JNIEnv.GetObjectClass (Handle);
+				class_ref = JNIEnv.NewGlobalRef (local_ref);
+				JNIEnv.DeleteLocalRef (local_ref);
+			}
+
+			static IntPtr Validate (IntPtr handle)
+			{
+				if (!JNIEnv.IsInstanceOf (handle, java_class_ref))
+					throw new InvalidCastException (string.Format ("Unable to convert instance of type '{0}' to type '{1}'.",
+							JNIEnv.GetClassNameFromInstance (handle), "io.galvifen.vitamio.MediaPlayer.OnBufferingUpdateListener"));
+				return handle;
+			}
+
+			protected override void Dispose (bool disposing)
+			{
+				if (class_ref != IntPtr.Zero)
+					JNIEnv.DeleteGlobalRef (class_ref);
+				class_ref = IntPtr.Zero;
+				base.Dispose (disposing);
+			}
+
+			protected override IntPtr ThresholdClass {
+				get { return class_ref; }
+			}
+
+			protected override Type ThresholdType {
+				get { return typeof (IOnBufferingUpdateListenerInvoker); }
+			}
+
+			static Delegate cb_onBufferingUpdate_Lio_galvifen_vitamio_MediaPlayer_I;
+#pragma warning disable 0169
+			static Delegate GetOnBufferingUpdate_Lio_galvifen_vitamio_MediaPlayer_IHandler ()
+			{
+				if (cb_onBufferingUpdate_Lio_galvifen_vitamio_MediaPlayer_I == null)
+					cb_onBufferingUpdate_Lio_galvifen_vitamio_MediaPlayer_I = JNINativeWrapper.CreateDelegate ((Action<IntPtr, IntPtr, IntPtr, int>) n_OnBufferingUpdate_Lio_galvifen_vitamio_MediaPlayer_I);
+				return cb_onBufferingUpdate_Lio_galvifen_vitamio_MediaPlayer_I;
+			}
+
+			static void n_OnBufferingUpdate_Lio_galvifen_vitamio_MediaPlayer_I (IntPtr jnienv, IntPtr native__this, IntPtr native_p0, int p1)
+			{
+				var __this = Java.Lang.Object.GetObject<IOnBufferingUpdateListener> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+				var p0 = Java.Lang.Object.GetObject<global::IO.Galvifen.Vitamio.MediaPlayer> (native_p0, JniHandleOwnership.DoNotTransfer);
+				__this.OnBufferingUpdate (p0, p1);
+			}
+#pragma warning restore 0169
+
+			IntPtr id_onBufferingUpdate_Lio_galvifen_vitamio_MediaPlayer_I;
+			public unsafe void OnBufferingUpdate (IO.Galvifen.Vitamio.MediaPlayer p0, int p1)
+			{
+				if (id_onBufferingUpdate_Lio_galvifen_vitamio_MediaPlayer_I == IntPtr.Zero)
+					id_onBufferingUpdate_Lio_galvifen_vitamio_MediaPlayer_I = JNIEnv.GetMethodID (class_ref, "onBufferingUpdate", "(Lio/galvifen/vitamio/MediaPlayer;I)V");
+				JValue* __args = stackalloc JValue [2];
+				__args [0] = new JValue (p0);
+				__args [1] = new JValue (p1);
+				JNIEnv.CallVoidMethod (((Java.Lang.Object) this).Handle, id_onBufferingUpdate_Lio_galvifen_vitamio_MediaPlayer_I, __args);
+			}
+		}
+
+		public class BufferingUpdateEventArgs : EventArgs {
+
+			public BufferingUpdateEventArgs (IO.Galvifen.Vitamio.MediaPlayer p0, int p1)
+			{
+				this.p0 = p0;
+				this.p1 = p1;
+			}
+
+			IO.Galvifen.Vitamio.MediaPlayer p0;
+			public IO.Galvifen.Vitamio.MediaPlayer P0 {
+				get { return p0; }
+			}
+
+			int p1;
+			public int P1 {
+				get { return p1; }
+			}
+		}
+
+		[Register ("mono/io/galvifen/vitamio/MediaPlayer_OnBufferingUpdateListenerImplementor")]
+		internal sealed class IOnBufferingUpdateListenerImplementor : Java.Lang.Object, IOnBufferingUpdateListener
+		{
+			object sender;
+
+			public IOnBufferingUpdateListenerImplementor (object sender)
+				: base (
+					Android.Runtime.JNIEnv.StartCreateInstance ("mono/io/galvifen/vitamio/MediaPlayer_OnBufferingUpdateListenerImplementor", "()V"),
+					JniHandleOwnership.TransferLocalRef)
+			{
+				Android.Runtime.JNIEnv.FinishCreateInstance (((Java.Lang.Object) this).Handle, "()V");
+				this.sender = sender;
+			}
+
+#pragma warning disable 0649
+			public EventHandler<BufferingUpdateEventArgs> Handler;
+#pragma warning restore 0649
+
+			public void OnBufferingUpdate (IO.Galvifen.Vitamio.MediaPlayer p0, int p1)
+			{
+				var __h = Handler;
+				if (__h != null)
+					__h (sender, new BufferingUpdateEventArgs (p0, p1));
+			}
+
+			internal static bool __IsEmpty (IOnBufferingUpdateListenerImplementor value)
+			{
+				return value.Handler == null;
+			}
+		}
 	}
 }

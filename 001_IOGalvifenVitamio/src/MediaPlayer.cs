@@ -55,6 +55,9 @@ namespace IO.Galvifen.Vitamio {
 		[Register ("MEDIA_ERROR_UNKNOWN")]
 		public const int MediaErrorUnknown = 1;
 
+		[Register ("MEDIA_ERROR_SERVER_DIED")]
+		public const int MediaErrorServerDied = 100;
+
 		[Register ("MEDIA_ERROR_UNSUPPORTED")]
 		public const int MediaErrorUnsupported = -1010;
 

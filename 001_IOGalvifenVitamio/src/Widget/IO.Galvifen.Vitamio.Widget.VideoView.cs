@@ -158,6 +158,20 @@ namespace IO.Galvifen.Vitamio.Widget
 				} finally {
 				}
 			}
+			[Register ("setAudioTrack", "(I)V", "GetSetAudioTrack_IHandler")]
+			set {
+				if (id_setAudioTrack_I == IntPtr.Zero)
+					id_setAudioTrack_I = JNIEnv.GetMethodID (class_ref, "setAudioTrack", "(I)V");
+				try {
+					JValue* __args = stackalloc JValue [1];
+					__args [0] = new JValue (value);
+					if (GetType () == ThresholdType)
+						JNIEnv.CallVoidMethod (Handle, id_setAudioTrack_I, __args);
+					else
+						JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setAudioTrack", "(I)V"), __args);
+				} finally {
+				}
+			}
 		}
 
 		static Delegate cb_getBufferPercentage;
@@ -464,6 +478,22 @@ namespace IO.Galvifen.Vitamio.Widget
 				} finally {
 				}
 			}
+			[Register ("setMetaEncoding", "(Ljava/lang/String;)V", "GetSetMetaEncoding_Ljava_lang_String_Handler")]
+			set {
+				if (id_setMetaEncoding_Ljava_lang_String_ == IntPtr.Zero)
+					id_setMetaEncoding_Ljava_lang_String_ = JNIEnv.GetMethodID (class_ref, "setMetaEncoding", "(Ljava/lang/String;)V");
+				IntPtr native_value = JNIEnv.NewString (value);
+				try {
+					JValue* __args = stackalloc JValue [1];
+					__args [0] = new JValue (native_value);
+					if (GetType () == ThresholdType)
+						JNIEnv.CallVoidMethod (Handle, id_setMetaEncoding_Ljava_lang_String_, __args);
+					else
+						JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setMetaEncoding", "(Ljava/lang/String;)V"), __args);
+				} finally {
+					JNIEnv.DeleteLocalRef (native_value);
+				}
+			}
 		}
 
 		static Delegate cb_getTimedTextLocation;
@@ -694,6 +724,23 @@ namespace IO.Galvifen.Vitamio.Widget
 		/// this partial class. It is IntPtr.Zero until that member is first called.
 		/// </summary>
 		static IntPtr id_addTimedTextSource_Ljava_lang_String_;
+		[Register ("addTimedTextSource", "(Ljava/lang/String;)V", "GetAddTimedTextSource_Ljava_lang_String_Handler")]
+		public unsafe virtual void AddTimedTextSource (string p0)
+		{
+			if (id_addTimedTextSource_Ljava_lang_String_ == IntPtr.Zero)
+				id_addTimedTextSource_Ljava_lang_String_ = JNIEnv.GetMethodID (class_ref, "addTimedTextSource", "(Ljava/lang/String;)V");
+			IntPtr native_p0 = JNIEnv.NewString (p0);
+			try {
+				JValue* __args = stackalloc JValue [1];
+				__args [0] = new JValue (native_p0);
+				if (GetType () == ThresholdType)
+					JNIEnv.CallVoidMethod (Handle, id_addTimedTextSource_Ljava_lang_String_, __args);
+				else
+					JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "addTimedTextSource", "(Ljava/lang/String;)V"), __args);
+			} finally {
+				JNIEnv.DeleteLocalRef (native_p0);
+			}
+		}
 
 		static Delegate cb_getAudioTrackMap_Ljava_lang_String_;
 #pragma warning disable 0169
@@ -718,6 +765,25 @@ namespace IO.Galvifen.Vitamio.Widget
 #pragma warning restore 0169
 
 		static IntPtr id_getAudioTrackMap_Ljava_lang_String_;
+		[Register ("getAudioTrackMap", "(Ljava/lang/String;)Landroid/util/SparseArray;", "GetGetAudioTrackMap_Ljava_lang_String_Handler")]
+		public unsafe virtual global::Android.Util.SparseArray GetAudioTrackMap (string p0)
+		{
+			if (id_getAudioTrackMap_Ljava_lang_String_ == IntPtr.Zero)
+				id_getAudioTrackMap_Ljava_lang_String_ = JNIEnv.GetMethodID (class_ref, "getAudioTrackMap", "(Ljava/lang/String;)Landroid/util/SparseArray;");
+			global::Android.Util.SparseArray __ret;
+			IntPtr native_p0 = JNIEnv.NewString (p0);
+			try {
+				JValue* __args = stackalloc JValue [1];
+				__args [0] = new JValue (native_p0);
+				if (GetType () == ThresholdType)
+					__ret = global::Java.Lang.Object.GetObject<global::Android.Util.SparseArray> (JNIEnv.CallObjectMethod (Handle, id_getAudioTrackMap_Ljava_lang_String_, __args), JniHandleOwnership.TransferLocalRef);
+				else
+					__ret = global::Java.Lang.Object.GetObject<global::Android.Util.SparseArray> (JNIEnv.CallNonvirtualObjectMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "getAudioTrackMap", "(Ljava/lang/String;)Landroid/util/SparseArray;"), __args), JniHandleOwnership.TransferLocalRef);
+			} finally {
+				JNIEnv.DeleteLocalRef (native_p0);
+			}
+			return __ret;
+		}
 
 		static Delegate cb_getSubTrackMap_Ljava_lang_String_;
 #pragma warning disable 0169
@@ -742,6 +808,25 @@ namespace IO.Galvifen.Vitamio.Widget
 #pragma warning restore 0169
 
 		static IntPtr id_getSubTrackMap_Ljava_lang_String_;
+		[Register ("getSubTrackMap", "(Ljava/lang/String;)Landroid/util/SparseArray;", "GetGetSubTrackMap_Ljava_lang_String_Handler")]
+		public unsafe virtual global::Android.Util.SparseArray GetSubTrackMap (string p0)
+		{
+			if (id_getSubTrackMap_Ljava_lang_String_ == IntPtr.Zero)
+				id_getSubTrackMap_Ljava_lang_String_ = JNIEnv.GetMethodID (class_ref, "getSubTrackMap", "(Ljava/lang/String;)Landroid/util/SparseArray;");
+			global::Android.Util.SparseArray __ret;
+			IntPtr native_p0 = JNIEnv.NewString (p0);
+			try {
+				JValue* __args = stackalloc JValue [1];
+				__args [0] = new JValue (native_p0);
+				if (GetType () == ThresholdType)
+					__ret = global::Java.Lang.Object.GetObject<global::Android.Util.SparseArray> (JNIEnv.CallObjectMethod (Handle, id_getSubTrackMap_Ljava_lang_String_, __args), JniHandleOwnership.TransferLocalRef);
+				else
+					__ret = global::Java.Lang.Object.GetObject<global::Android.Util.SparseArray> (JNIEnv.CallNonvirtualObjectMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "getSubTrackMap", "(Ljava/lang/String;)Landroid/util/SparseArray;"), __args), JniHandleOwnership.TransferLocalRef);
+			} finally {
+				JNIEnv.DeleteLocalRef (native_p0);
+			}
+			return __ret;
+		}
 
 		static Delegate cb_pause;
 #pragma warning disable 0169
@@ -834,6 +919,21 @@ namespace IO.Galvifen.Vitamio.Widget
 #pragma warning restore 0169
 
 		static IntPtr id_seekTo_J;
+		[Register ("seekTo", "(J)V", "GetSeekTo_JHandler")]
+		public unsafe virtual void SeekTo (long p0)
+		{
+			if (id_seekTo_J == IntPtr.Zero)
+				id_seekTo_J = JNIEnv.GetMethodID (class_ref, "seekTo", "(J)V");
+			try {
+				JValue* __args = stackalloc JValue [1];
+				__args [0] = new JValue (p0);
+				if (GetType () == ThresholdType)
+					JNIEnv.CallVoidMethod (Handle, id_seekTo_J, __args);
+				else
+					JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "seekTo", "(J)V"), __args);
+			} finally {
+			}
+		}
 
 		static Delegate cb_setBufferSize_I;
 #pragma warning disable 0169
@@ -852,6 +952,21 @@ namespace IO.Galvifen.Vitamio.Widget
 #pragma warning restore 0169
 
 		static IntPtr id_setBufferSize_I;
+		[Register ("setBufferSize", "(I)V", "GetSetBufferSize_IHandler")]
+		public unsafe virtual void SetBufferSize (int p0)
+		{
+			if (id_setBufferSize_I == IntPtr.Zero)
+				id_setBufferSize_I = JNIEnv.GetMethodID (class_ref, "setBufferSize", "(I)V");
+			try {
+				JValue* __args = stackalloc JValue [1];
+				__args [0] = new JValue (p0);
+				if (GetType () == ThresholdType)
+					JNIEnv.CallVoidMethod (Handle, id_setBufferSize_I, __args);
+				else
+					JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setBufferSize", "(I)V"), __args);
+			} finally {
+			}
+		}
 
 		static Delegate cb_setHardwareDecoder_Z;
 #pragma warning disable 0169
@@ -870,6 +985,21 @@ namespace IO.Galvifen.Vitamio.Widget
 #pragma warning restore 0169
 
 		static IntPtr id_setHardwareDecoder_Z;
+		[Register ("setHardwareDecoder", "(Z)V", "GetSetHardwareDecoder_ZHandler")]
+		public unsafe virtual void SetHardwareDecoder (bool p0)
+		{
+			if (id_setHardwareDecoder_Z == IntPtr.Zero)
+				id_setHardwareDecoder_Z = JNIEnv.GetMethodID (class_ref, "setHardwareDecoder", "(Z)V");
+			try {
+				JValue* __args = stackalloc JValue [1];
+				__args [0] = new JValue (p0);
+				if (GetType () == ThresholdType)
+					JNIEnv.CallVoidMethod (Handle, id_setHardwareDecoder_Z, __args);
+				else
+					JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setHardwareDecoder", "(Z)V"), __args);
+			} finally {
+			}
+		}
 
 		static Delegate cb_setMediaBufferingIndicator_Landroid_view_View_;
 #pragma warning disable 0169
@@ -893,6 +1023,21 @@ namespace IO.Galvifen.Vitamio.Widget
 #pragma warning restore 0169
 
 		static IntPtr id_setMediaBufferingIndicator_Landroid_view_View_;
+		[Register ("setMediaBufferingIndicator", "(Landroid/view/View;)V", "GetSetMediaBufferingIndicator_Landroid_view_View_Handler")]
+		public unsafe virtual void SetMediaBufferingIndicator (global::Android.Views.View p0)
+		{
+			if (id_setMediaBufferingIndicator_Landroid_view_View_ == IntPtr.Zero)
+				id_setMediaBufferingIndicator_Landroid_view_View_ = JNIEnv.GetMethodID (class_ref, "setMediaBufferingIndicator", "(Landroid/view/View;)V");
+			try {
+				JValue* __args = stackalloc JValue [1];
+				__args [0] = new JValue (p0);
+				if (GetType () == ThresholdType)
+					JNIEnv.CallVoidMethod (Handle, id_setMediaBufferingIndicator_Landroid_view_View_, __args);
+				else
+					JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setMediaBufferingIndicator", "(Landroid/view/View;)V"), __args);
+			} finally {
+			}
+		}
 
 		static Delegate cb_setMediaController_Lio_galvifen_vitamio_widget_MediaController_;
 #pragma warning disable 0169
@@ -916,6 +1061,21 @@ namespace IO.Galvifen.Vitamio.Widget
 #pragma warning restore 0169
 
 		static IntPtr id_setMediaController_Lio_galvifen_vitamio_widget_MediaController_;
+		[Register ("setMediaController", "(Lio/galvifen/vitamio/widget/MediaController;)V", "GetSetMediaController_Lio_galvifen_vitamio_widget_MediaController_Handler")]
+		public unsafe virtual void SetMediaController (global::IO.Galvifen.Vitamio.Widget.MediaController p0)
+		{
+			if (id_setMediaController_Lio_galvifen_vitamio_widget_MediaController_ == IntPtr.Zero)
+				id_setMediaController_Lio_galvifen_vitamio_widget_MediaController_ = JNIEnv.GetMethodID (class_ref, "setMediaController", "(Lio/galvifen/vitamio/widget/MediaController;)V");
+			try {
+				JValue* __args = stackalloc JValue [1];
+				__args [0] = new JValue (p0);
+				if (GetType () == ThresholdType)
+					JNIEnv.CallVoidMethod (Handle, id_setMediaController_Lio_galvifen_vitamio_widget_MediaController_, __args);
+				else
+					JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setMediaController", "(Lio/galvifen/vitamio/widget/MediaController;)V"), __args);
+			} finally {
+			}
+		}
 
 		static Delegate cb_setOnBufferingUpdateListener_Lio_galvifen_vitamio_MediaPlayer_OnBufferingUpdateListener_;
 #pragma warning disable 0169
@@ -940,6 +1100,21 @@ namespace IO.Galvifen.Vitamio.Widget
 #pragma warning restore 0169
 
 		static IntPtr id_setOnBufferingUpdateListener_Lio_galvifen_vitamio_MediaPlayer_OnBufferingUpdateListener_;
+		[Register ("setOnBufferingUpdateListener", "(Lio/galvifen/vitamio/MediaPlayer$OnBufferingUpdateListener;)V", "GetSetOnBufferingUpdateListener_Lio_galvifen_vitamio_MediaPlayer_OnBufferingUpdateListener_Handler")]
+		public unsafe virtual void SetOnBufferingUpdateListener (global::IO.Galvifen.Vitamio.MediaPlayer.IOnBufferingUpdateListener p0)
+		{
+			if (id_setOnBufferingUpdateListener_Lio_galvifen_vitamio_MediaPlayer_OnBufferingUpdateListener_ == IntPtr.Zero)
+				id_setOnBufferingUpdateListener_Lio_galvifen_vitamio_MediaPlayer_OnBufferingUpdateListener_ = JNIEnv.GetMethodID (class_ref, "setOnBufferingUpdateListener", "(Lio/galvifen/vitamio/MediaPlayer$OnBufferingUpdateListener;)V");
+			try {
+				JValue* __args = stackalloc JValue [1];
+				__args [0] = new JValue (p0);
+				if (GetType () == ThresholdType)
+					JNIEnv.CallVoidMethod (Handle, id_setOnBufferingUpdateListener_Lio_galvifen_vitamio_MediaPlayer_OnBufferingUpdateListener_, __args);
+				else
+					JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setOnBufferingUpdateListener", "(Lio/galvifen/vitamio/MediaPlayer$OnBufferingUpdateListener;)V"), __args);
+			} finally {
+			}
+		}
 
 		static Delegate cb_setOnCompletionListener_Lio_galvifen_vitamio_MediaPlayer_OnCompletionListener_;
 #pragma warning disable 0169
@@ -959,6 +1134,21 @@ namespace IO.Galvifen.Vitamio.Widget
 #pragma warning restore 0169
 
 		static IntPtr id_setOnCompletionListener_Lio_galvifen_vitamio_MediaPlayer_OnCompletionListener_;
+		[Register ("setOnCompletionListener", "(Lio/galvifen/vitamio/MediaPlayer$OnCompletionListener;)V", "GetSetOnCompletionListener_Lio_galvifen_vitamio_MediaPlayer_OnCompletionListener_Handler")]
+		public unsafe virtual void SetOnCompletionListener (global::IO.Galvifen.Vitamio.MediaPlayer.IOnCompletionListener p0)
+		{
+			if (id_setOnCompletionListener_Lio_galvifen_vitamio_MediaPlayer_OnCompletionListener_ == IntPtr.Zero)
+				id_setOnCompletionListener_Lio_galvifen_vitamio_MediaPlayer_OnCompletionListener_ = JNIEnv.GetMethodID (class_ref, "setOnCompletionListener", "(Lio/galvifen/vitamio/MediaPlayer$OnCompletionListener;)V");
+			try {
+				JValue* __args = stackalloc JValue [1];
+				__args [0] = new JValue (p0);
+				if (GetType () == ThresholdType)
+					JNIEnv.CallVoidMethod (Handle, id_setOnCompletionListener_Lio_galvifen_vitamio_MediaPlayer_OnCompletionListener_, __args);
+				else
+					JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setOnCompletionListener", "(Lio/galvifen/vitamio/MediaPlayer$OnCompletionListener;)V"), __args);
+			} finally {
+			}
+		}
 
 		static Delegate cb_setOnErrorListener_Lio_galvifen_vitamio_MediaPlayer_OnErrorListener_;
 #pragma warning disable 0169
@@ -978,6 +1168,21 @@ namespace IO.Galvifen.Vitamio.Widget
 #pragma warning restore 0169
 
 		static IntPtr id_setOnErrorListener_Lio_galvifen_vitamio_MediaPlayer_OnErrorListener_;
+		[Register ("setOnErrorListener", "(Lio/galvifen/vitamio/MediaPlayer$OnErrorListener;)V", "GetSetOnErrorListener_Lio_galvifen_vitamio_MediaPlayer_OnErrorListener_Handler")]
+		public unsafe virtual void SetOnErrorListener (global::IO.Galvifen.Vitamio.MediaPlayer.IOnErrorListener p0)
+		{
+			if (id_setOnErrorListener_Lio_galvifen_vitamio_MediaPlayer_OnErrorListener_ == IntPtr.Zero)
+				id_setOnErrorListener_Lio_galvifen_vitamio_MediaPlayer_OnErrorListener_ = JNIEnv.GetMethodID (class_ref, "setOnErrorListener", "(Lio/galvifen/vitamio/MediaPlayer$OnErrorListener;)V");
+			try {
+				JValue* __args = stackalloc JValue [1];
+				__args [0] = new JValue (p0);
+				if (GetType () == ThresholdType)
+					JNIEnv.CallVoidMethod (Handle, id_setOnErrorListener_Lio_galvifen_vitamio_MediaPlayer_OnErrorListener_, __args);
+				else
+					JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setOnErrorListener", "(Lio/galvifen/vitamio/MediaPlayer$OnErrorListener;)V"), __args);
+			} finally {
+			}
+		}
 
 		static Delegate cb_setOnInfoListener_Lio_galvifen_vitamio_MediaPlayer_OnInfoListener_;
 #pragma warning disable 0169
@@ -997,6 +1202,21 @@ namespace IO.Galvifen.Vitamio.Widget
 #pragma warning restore 0169
 
 		static IntPtr id_setOnInfoListener_Lio_galvifen_vitamio_MediaPlayer_OnInfoListener_;
+		[Register ("setOnInfoListener", "(Lio/galvifen/vitamio/MediaPlayer$OnInfoListener;)V", "GetSetOnInfoListener_Lio_galvifen_vitamio_MediaPlayer_OnInfoListener_Handler")]
+		public unsafe virtual void SetOnInfoListener (global::IO.Galvifen.Vitamio.MediaPlayer.IOnInfoListener p0)
+		{
+			if (id_setOnInfoListener_Lio_galvifen_vitamio_MediaPlayer_OnInfoListener_ == IntPtr.Zero)
+				id_setOnInfoListener_Lio_galvifen_vitamio_MediaPlayer_OnInfoListener_ = JNIEnv.GetMethodID (class_ref, "setOnInfoListener", "(Lio/galvifen/vitamio/MediaPlayer$OnInfoListener;)V");
+			try {
+				JValue* __args = stackalloc JValue [1];
+				__args [0] = new JValue (p0);
+				if (GetType () == ThresholdType)
+					JNIEnv.CallVoidMethod (Handle, id_setOnInfoListener_Lio_galvifen_vitamio_MediaPlayer_OnInfoListener_, __args);
+				else
+					JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setOnInfoListener", "(Lio/galvifen/vitamio/MediaPlayer$OnInfoListener;)V"), __args);
+			} finally {
+			}
+		}
 
 		static Delegate cb_setOnPreparedListener_Lio_galvifen_vitamio_MediaPlayer_OnPreparedListener_;
 #pragma warning disable 0169
@@ -1016,6 +1236,21 @@ namespace IO.Galvifen.Vitamio.Widget
 #pragma warning restore 0169
 
 		static IntPtr id_setOnPreparedListener_Lio_galvifen_vitamio_MediaPlayer_OnPreparedListener_;
+		[Register ("setOnPreparedListener", "(Lio/galvifen/vitamio/MediaPlayer$OnPreparedListener;)V", "GetSetOnPreparedListener_Lio_galvifen_vitamio_MediaPlayer_OnPreparedListener_Handler")]
+		public unsafe virtual void SetOnPreparedListener (global::IO.Galvifen.Vitamio.MediaPlayer.IOnPreparedListener p0)
+		{
+			if (id_setOnPreparedListener_Lio_galvifen_vitamio_MediaPlayer_OnPreparedListener_ == IntPtr.Zero)
+				id_setOnPreparedListener_Lio_galvifen_vitamio_MediaPlayer_OnPreparedListener_ = JNIEnv.GetMethodID (class_ref, "setOnPreparedListener", "(Lio/galvifen/vitamio/MediaPlayer$OnPreparedListener;)V");
+			try {
+				JValue* __args = stackalloc JValue [1];
+				__args [0] = new JValue (p0);
+				if (GetType () == ThresholdType)
+					JNIEnv.CallVoidMethod (Handle, id_setOnPreparedListener_Lio_galvifen_vitamio_MediaPlayer_OnPreparedListener_, __args);
+				else
+					JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setOnPreparedListener", "(Lio/galvifen/vitamio/MediaPlayer$OnPreparedListener;)V"), __args);
+			} finally {
+			}
+		}
 
 		static Delegate cb_setOnSeekCompleteListener_Lio_galvifen_vitamio_MediaPlayer_OnSeekCompleteListener_;
 #pragma warning disable 0169
@@ -1035,6 +1270,21 @@ namespace IO.Galvifen.Vitamio.Widget
 #pragma warning restore 0169
 
 		static IntPtr id_setOnSeekCompleteListener_Lio_galvifen_vitamio_MediaPlayer_OnSeekCompleteListener_;
+		[Register ("setOnSeekCompleteListener", "(Lio/galvifen/vitamio/MediaPlayer$OnSeekCompleteListener;)V", "GetSetOnSeekCompleteListener_Lio_galvifen_vitamio_MediaPlayer_OnSeekCompleteListener_Handler")]
+		public unsafe virtual void SetOnSeekCompleteListener (global::IO.Galvifen.Vitamio.MediaPlayer.IOnSeekCompleteListener p0)
+		{
+			if (id_setOnSeekCompleteListener_Lio_galvifen_vitamio_MediaPlayer_OnSeekCompleteListener_ == IntPtr.Zero)
+				id_setOnSeekCompleteListener_Lio_galvifen_vitamio_MediaPlayer_OnSeekCompleteListener_ = JNIEnv.GetMethodID (class_ref, "setOnSeekCompleteListener", "(Lio/galvifen/vitamio/MediaPlayer$OnSeekCompleteListener;)V");
+			try {
+				JValue* __args = stackalloc JValue [1];
+				__args [0] = new JValue (p0);
+				if (GetType () == ThresholdType)
+					JNIEnv.CallVoidMethod (Handle, id_setOnSeekCompleteListener_Lio_galvifen_vitamio_MediaPlayer_OnSeekCompleteListener_, __args);
+				else
+					JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setOnSeekCompleteListener", "(Lio/galvifen/vitamio/MediaPlayer$OnSeekCompleteListener;)V"), __args);
+			} finally {
+			}
+		}
 
 		static Delegate cb_setOnTimedTextListener_Lio_galvifen_vitamio_MediaPlayer_OnTimedTextListener_;
 #pragma warning disable 0169
@@ -1054,6 +1304,21 @@ namespace IO.Galvifen.Vitamio.Widget
 #pragma warning restore 0169
 
 		static IntPtr id_setOnTimedTextListener_Lio_galvifen_vitamio_MediaPlayer_OnTimedTextListener_;
+		[Register ("setOnTimedTextListener", "(Lio/galvifen/vitamio/MediaPlayer$OnTimedTextListener;)V", "GetSetOnTimedTextListener_Lio_galvifen_vitamio_MediaPlayer_OnTimedTextListener_Handler")]
+		public unsafe virtual void SetOnTimedTextListener (global::IO.Galvifen.Vitamio.MediaPlayer.IOnTimedTextListener p0)
+		{
+			if (id_setOnTimedTextListener_Lio_galvifen_vitamio_MediaPlayer_OnTimedTextListener_ == IntPtr.Zero)
+				id_setOnTimedTextListener_Lio_galvifen_vitamio_MediaPlayer_OnTimedTextListener_ = JNIEnv.GetMethodID (class_ref, "setOnTimedTextListener", "(Lio/galvifen/vitamio/MediaPlayer$OnTimedTextListener;)V");
+			try {
+				JValue* __args = stackalloc JValue [1];
+				__args [0] = new JValue (p0);
+				if (GetType () == ThresholdType)
+					JNIEnv.CallVoidMethod (Handle, id_setOnTimedTextListener_Lio_galvifen_vitamio_MediaPlayer_OnTimedTextListener_, __args);
+				else
+					JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setOnTimedTextListener", "(Lio/galvifen/vitamio/MediaPlayer$OnTimedTextListener;)V"), __args);
+			} finally {
+			}
+		}
 
 		static Delegate cb_setSubTrack_I;
 #pragma warning disable 0169
@@ -1072,6 +1337,21 @@ namespace IO.Galvifen.Vitamio.Widget
 #pragma warning restore 0169
 
 		static IntPtr id_setSubTrack_I;
+		[Register ("setSubTrack", "(I)V", "GetSetSubTrack_IHandler")]
+		public unsafe virtual void SetSubTrack (int p0)
+		{
+			if (id_setSubTrack_I == IntPtr.Zero)
+				id_setSubTrack_I = JNIEnv.GetMethodID (class_ref, "setSubTrack", "(I)V");
+			try {
+				JValue* __args = stackalloc JValue [1];
+				__args [0] = new JValue (p0);
+				if (GetType () == ThresholdType)
+					JNIEnv.CallVoidMethod (Handle, id_setSubTrack_I, __args);
+				else
+					JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setSubTrack", "(I)V"), __args);
+			} finally {
+			}
+		}
 
 		static Delegate cb_setTimedTextEncoding_Ljava_lang_String_;
 #pragma warning disable 0169
@@ -1091,6 +1371,23 @@ namespace IO.Galvifen.Vitamio.Widget
 #pragma warning restore 0169
 
 		static IntPtr id_setTimedTextEncoding_Ljava_lang_String_;
+		[Register ("setTimedTextEncoding", "(Ljava/lang/String;)V", "GetSetTimedTextEncoding_Ljava_lang_String_Handler")]
+		public unsafe virtual void SetTimedTextEncoding (string p0)
+		{
+			if (id_setTimedTextEncoding_Ljava_lang_String_ == IntPtr.Zero)
+				id_setTimedTextEncoding_Ljava_lang_String_ = JNIEnv.GetMethodID (class_ref, "setTimedTextEncoding", "(Ljava/lang/String;)V");
+			IntPtr native_p0 = JNIEnv.NewString (p0);
+			try {
+				JValue* __args = stackalloc JValue [1];
+				__args [0] = new JValue (native_p0);
+				if (GetType () == ThresholdType)
+					JNIEnv.CallVoidMethod (Handle, id_setTimedTextEncoding_Ljava_lang_String_, __args);
+				else
+					JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setTimedTextEncoding", "(Ljava/lang/String;)V"), __args);
+			} finally {
+				JNIEnv.DeleteLocalRef (native_p0);
+			}
+		}
 
 		static Delegate cb_setTimedTextShown_Z;
 #pragma warning disable 0169
@@ -1109,6 +1406,21 @@ namespace IO.Galvifen.Vitamio.Widget
 #pragma warning restore 0169
 
 		static IntPtr id_setTimedTextShown_Z;
+		[Register ("setTimedTextShown", "(Z)V", "GetSetTimedTextShown_ZHandler")]
+		public unsafe virtual void SetTimedTextShown (bool p0)
+		{
+			if (id_setTimedTextShown_Z == IntPtr.Zero)
+				id_setTimedTextShown_Z = JNIEnv.GetMethodID (class_ref, "setTimedTextShown", "(Z)V");
+			try {
+				JValue* __args = stackalloc JValue [1];
+				__args [0] = new JValue (p0);
+				if (GetType () == ThresholdType)
+					JNIEnv.CallVoidMethod (Handle, id_setTimedTextShown_Z, __args);
+				else
+					JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setTimedTextShown", "(Z)V"), __args);
+			} finally {
+			}
+		}
 
 		static Delegate cb_setVideoChroma_I;
 #pragma warning disable 0169
@@ -1127,6 +1439,21 @@ namespace IO.Galvifen.Vitamio.Widget
 #pragma warning restore 0169
 
 		static IntPtr id_setVideoChroma_I;
+		[Register ("setVideoChroma", "(I)V", "GetSetVideoChroma_IHandler")]
+		public unsafe virtual void SetVideoChroma (int p0)
+		{
+			if (id_setVideoChroma_I == IntPtr.Zero)
+				id_setVideoChroma_I = JNIEnv.GetMethodID (class_ref, "setVideoChroma", "(I)V");
+			try {
+				JValue* __args = stackalloc JValue [1];
+				__args [0] = new JValue (p0);
+				if (GetType () == ThresholdType)
+					JNIEnv.CallVoidMethod (Handle, id_setVideoChroma_I, __args);
+				else
+					JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setVideoChroma", "(I)V"), __args);
+			} finally {
+			}
+		}
 
 		static Delegate cb_setVideoLayout_IF;
 #pragma warning disable 0169
@@ -1149,6 +1476,22 @@ namespace IO.Galvifen.Vitamio.Widget
 #pragma warning restore 0169
 
 		static IntPtr id_setVideoLayout_IF;
+		[Register ("setVideoLayout", "(IF)V", "GetSetVideoLayout_IFHandler")]
+		public unsafe virtual void SetVideoLayout (int p0, float p1)
+		{
+			if (id_setVideoLayout_IF == IntPtr.Zero)
+				id_setVideoLayout_IF = JNIEnv.GetMethodID (class_ref, "setVideoLayout", "(IF)V");
+			try {
+				JValue* __args = stackalloc JValue [2];
+				__args [0] = new JValue (p0);
+				__args [1] = new JValue (p1);
+				if (GetType () == ThresholdType)
+					JNIEnv.CallVoidMethod (Handle, id_setVideoLayout_IF, __args);
+				else
+					JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setVideoLayout", "(IF)V"), __args);
+			} finally {
+			}
+		}
 
 		static Delegate cb_setVideoPath_Ljava_lang_String_;
 #pragma warning disable 0169
@@ -1168,6 +1511,23 @@ namespace IO.Galvifen.Vitamio.Widget
 #pragma warning restore 0169
 
 		static IntPtr id_setVideoPath_Ljava_lang_String_;
+		[Register ("setVideoPath", "(Ljava/lang/String;)V", "GetSetVideoPath_Ljava_lang_String_Handler")]
+		public unsafe virtual void SetVideoPath (string p0)
+		{
+			if (id_setVideoPath_Ljava_lang_String_ == IntPtr.Zero)
+				id_setVideoPath_Ljava_lang_String_ = JNIEnv.GetMethodID (class_ref, "setVideoPath", "(Ljava/lang/String;)V");
+			IntPtr native_p0 = JNIEnv.NewString (p0);
+			try {
+				JValue* __args = stackalloc JValue [1];
+				__args [0] = new JValue (native_p0);
+				if (GetType () == ThresholdType)
+					JNIEnv.CallVoidMethod (Handle, id_setVideoPath_Ljava_lang_String_, __args);
+				else
+					JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setVideoPath", "(Ljava/lang/String;)V"), __args);
+			} finally {
+				JNIEnv.DeleteLocalRef (native_p0);
+			}
+		}
 
 		static Delegate cb_setVideoQuality_I;
 #pragma warning disable 0169
@@ -1186,6 +1546,21 @@ namespace IO.Galvifen.Vitamio.Widget
 #pragma warning restore 0169
 
 		static IntPtr id_setVideoQuality_I;
+		[Register ("setVideoQuality", "(I)V", "GetSetVideoQuality_IHandler")]
+		public unsafe virtual void SetVideoQuality (int p0)
+		{
+			if (id_setVideoQuality_I == IntPtr.Zero)
+				id_setVideoQuality_I = JNIEnv.GetMethodID (class_ref, "setVideoQuality", "(I)V");
+			try {
+				JValue* __args = stackalloc JValue [1];
+				__args [0] = new JValue (p0);
+				if (GetType () == ThresholdType)
+					JNIEnv.CallVoidMethod (Handle, id_setVideoQuality_I, __args);
+				else
+					JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setVideoQuality", "(I)V"), __args);
+			} finally {
+			}
+		}
 
 		static Delegate cb_setVideoURI_Landroid_net_Uri_;
 #pragma warning disable 0169
@@ -1205,6 +1580,21 @@ namespace IO.Galvifen.Vitamio.Widget
 #pragma warning restore 0169
 
 		static IntPtr id_setVideoURI_Landroid_net_Uri_;
+		[Register ("setVideoURI", "(Landroid/net/Uri;)V", "GetSetVideoURI_Landroid_net_Uri_Handler")]
+		public unsafe virtual void SetVideoURI (global::Android.Net.Uri p0)
+		{
+			if (id_setVideoURI_Landroid_net_Uri_ == IntPtr.Zero)
+				id_setVideoURI_Landroid_net_Uri_ = JNIEnv.GetMethodID (class_ref, "setVideoURI", "(Landroid/net/Uri;)V");
+			try {
+				JValue* __args = stackalloc JValue [1];
+				__args [0] = new JValue (p0);
+				if (GetType () == ThresholdType)
+					JNIEnv.CallVoidMethod (Handle, id_setVideoURI_Landroid_net_Uri_, __args);
+				else
+					JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setVideoURI", "(Landroid/net/Uri;)V"), __args);
+			} finally {
+			}
+		}
 
 		static Delegate cb_setVideoURI_Landroid_net_Uri_Ljava_util_Map_;
 #pragma warning disable 0169
@@ -1229,6 +1619,24 @@ namespace IO.Galvifen.Vitamio.Widget
 #pragma warning restore 0169
 
 		static IntPtr id_setVideoURI_Landroid_net_Uri_Ljava_util_Map_;
+		[Register ("setVideoURI", "(Landroid/net/Uri;Ljava/util/Map;)V", "GetSetVideoURI_Landroid_net_Uri_Ljava_util_Map_Handler")]
+		public unsafe virtual void SetVideoURI (global::Android.Net.Uri p0, IDictionary<string, string> p1)
+		{
+			if (id_setVideoURI_Landroid_net_Uri_Ljava_util_Map_ == IntPtr.Zero)
+				id_setVideoURI_Landroid_net_Uri_Ljava_util_Map_ = JNIEnv.GetMethodID (class_ref, "setVideoURI", "(Landroid/net/Uri;Ljava/util/Map;)V");
+			IntPtr native_p1 = JavaDictionary<string, string>.ToLocalJniHandle (p1);
+			try {
+				JValue* __args = stackalloc JValue [2];
+				__args [0] = new JValue (p0);
+				__args [1] = new JValue (native_p1);
+				if (GetType () == ThresholdType)
+					JNIEnv.CallVoidMethod (Handle, id_setVideoURI_Landroid_net_Uri_Ljava_util_Map_, __args);
+				else
+					JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setVideoURI", "(Landroid/net/Uri;Ljava/util/Map;)V"), __args);
+			} finally {
+				JNIEnv.DeleteLocalRef (native_p1);
+			}
+		}
 
 		static Delegate cb_setVolume_FF;
 #pragma warning disable 0169
@@ -1251,6 +1659,22 @@ namespace IO.Galvifen.Vitamio.Widget
 #pragma warning restore 0169
 
 		static IntPtr id_setVolume_FF;
+		[Register ("setVolume", "(FF)V", "GetSetVolume_FFHandler")]
+		public unsafe virtual void SetVolume (float p0, float p1)
+		{
+			if (id_setVolume_FF == IntPtr.Zero)
+				id_setVolume_FF = JNIEnv.GetMethodID (class_ref, "setVolume", "(FF)V");
+			try {
+				JValue* __args = stackalloc JValue [2];
+				__args [0] = new JValue (p0);
+				__args [1] = new JValue (p1);
+				if (GetType () == ThresholdType)
+					JNIEnv.CallVoidMethod (Handle, id_setVolume_FF, __args);
+				else
+					JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setVolume", "(FF)V"), __args);
+			} finally {
+			}
+		}
 
 		static Delegate cb_start;
 #pragma warning disable 0169

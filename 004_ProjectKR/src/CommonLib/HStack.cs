@@ -13,5 +13,14 @@ namespace CommonLib
 			this.Orientation = StackOrientation.Horizontal;
 			this.HorizontalOptions = LayoutOptions.FillAndExpand;
 		}
+
+		/// <summary>
+		/// Adds the view and returns this stack, so that adds can be chained.
+		/// </summary>
+		public HStack Add(View view)
+		{
+			Children.Add(view);
+			return this;
+		}
 	}
 }

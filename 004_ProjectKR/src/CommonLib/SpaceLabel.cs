@@ -7,6 +7,10 @@ namespace CommonLib
 	/// </summary>
 	public class SpaceLabel : Label
 	{
+		public SpaceLabel(int w) : this(w, 0)
+		{
+		}
+
 		public SpaceLabel(int w, int h)
 		{
 			Text = string.Empty;

@@ -204,7 +204,7 @@ namespace ProjectKR
 		/// </summary>
 		protected override void OnSleep()
 		{
-			account.Save();
+			account.Save(true);
 			System.Console.WriteLine ("OnSleep");
 			base.OnSleep();
 		}

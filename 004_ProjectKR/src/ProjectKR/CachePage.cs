@@ -13,7 +13,7 @@ namespace ProjectKR
     {
         VStack offlineVideoStack;
         public SmallLabel title;
-        VStack stack;
+        HStack stack;
         public CachePage()
         {
             this.WidthRequest = App.PageWidth;

@@ -20,5 +20,15 @@ namespace ProjectKR
 		/// </summary>
 		public static double TopNavPadding = Device.OnPlatform<int>(20,0,0);
 
+		/// <summary>
+		/// Video quality levels; a requested level picks that quality or a lower one.
+		/// </summary>
+		public enum VideoHD
+		{
+			VCD = 1,
+			DVD = 2,
+			HD = 3
+		}
+
 	}
 }

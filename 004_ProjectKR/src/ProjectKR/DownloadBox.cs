@@ -57,7 +57,7 @@ namespace ProjectKR
                 
                 pos.X = 0;
                 pos.Y = Config.TopNavPadding;
-                await LayoutTo(pos, 500, Easing.SpringIn);
+                await this.LayoutTo(pos, 500, Easing.SpringIn);
 
             }
             else
@@ -65,12 +65,12 @@ namespace ProjectKR
                 pos.X = InitX;
                 pos.Y = InitY;                
                 // The panel stays visible until the slide-out finishes, then hides.
-                await LayoutTo(pos, 500, Easing.SpringOut);
+                await this.LayoutTo(pos, 500, Easing.SpringOut);
 
                 IsVisible = false;
             }
             // Records the final position in the absolute layout so the next layout pass keeps it.
-            SetLayoutBounds(this, new Rectangle(pos.X, pos.Y, AutoSize, AutoSize)); 
+            AbsoluteLayout.SetLayoutBounds(this, new Rectangle(pos.X, pos.Y, AbsoluteLayout.AutoSize, AbsoluteLayout.AutoSize)); 
         } 
     }
 }

@@ -56,7 +56,7 @@ namespace ProjectKR
             };
             TapGestureRecognizer tapR = new TapGestureRecognizer
             {
-                Command = new Command(async delegate
+                Command = new Command(async () =>
                 {
 
                     var cache = (Cache)BindingContext;

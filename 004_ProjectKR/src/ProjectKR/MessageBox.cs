@@ -24,7 +24,7 @@ namespace ProjectKR
                 Text = string.Empty,
                 GestureRecognizers = {
                     new TapGestureRecognizer{
-                        Command = new Command(delegate{
+                        Command = new Command((Action)delegate{
                             // A tap opens the menu only when the text contains the marker word.
                             if(this.message.Text.IndexOf("推廣")>=0)
                             {

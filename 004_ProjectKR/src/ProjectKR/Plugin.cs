@@ -9,13 +9,10 @@ using Newtonsoft.Json;
 using System.Runtime.CompilerServices;
 using Android.Graphics;
 using Android.Media;
-using Android.Animation;
-using Android.Views.Animations;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 using Android.Webkit;
 using Android.Content.PM;
-using Android.Locations;
 
 namespace ProjectKR
 {

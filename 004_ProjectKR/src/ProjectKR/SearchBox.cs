@@ -113,7 +113,7 @@ namespace ProjectKR
                 App.root.screenMask.IsVisible = true;
                 pos.X = 0;
                 pos.Y = Config.TopNavPadding;
-                await LayoutTo(pos, 500, Easing.SpringIn);
+                await this.LayoutTo(pos, 500, Easing.SpringIn);
                 // Focus is given only after the slide ends, when the entry is in its final place.
                 entry.Focus();
             }
@@ -121,7 +121,7 @@ namespace ProjectKR
             {
                 pos.X = InitX;
                 pos.Y = InitY;
-                await LayoutTo(pos, 500, Easing.SpringOut);
+                await this.LayoutTo(pos, 500, Easing.SpringOut);
                 // The mask is turned off only when the panel was visible, so hiding an already
                 // hidden panel leaves the mask as it is.
                 if(IsVisible != show) App.root.screenMask.IsVisible = false;
@@ -129,7 +129,7 @@ namespace ProjectKR
             }
             // Stores the final position in the absolute layout so later layout passes do not undo
             // the animation.
-            SetLayoutBounds(this, new Rectangle(pos.X, pos.Y, AutoSize, AutoSize)); 
+            AbsoluteLayout.SetLayoutBounds(this, new Rectangle(pos.X, pos.Y, AbsoluteLayout.AutoSize, AbsoluteLayout.AutoSize)); 
         } 
     }
 }

@@ -45,7 +45,7 @@ namespace ProjectKR.Android
 				App.account.facebookToken = string.Empty;
 				App.account.facebookName = string.Empty;
 				App.account.facebookId = string.Empty;
-				App.account.Save();
+				App.account.Save(true);
 				parentActivity.Finish ();
 				// The menu is refreshed after the fields are cleared so that it shows the
 				// signed-out state.

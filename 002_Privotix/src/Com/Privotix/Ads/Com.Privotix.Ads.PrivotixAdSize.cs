@@ -471,6 +471,28 @@ namespace Com.Privotix.Ads
 #pragma warning restore 0169
 
 		static IntPtr id_findBestSize_arrayLcom_privotix_ads_PrivotixAdSize_;
+		[Register ("findBestSize", "([Lcom/privotix/ads/PrivotixAdSize;)Lcom/privotix/ads/PrivotixAdSize;", "GetFindBestSize_arrayLcom_privotix_ads_PrivotixAdSize_Handler")]
+		public unsafe virtual global::Com.Privotix.Ads.PrivotixAdSize FindBestSize (global::Com.Privotix.Ads.PrivotixAdSize[] p0)
+		{
+			if (id_findBestSize_arrayLcom_privotix_ads_PrivotixAdSize_ == IntPtr.Zero)
+				id_findBestSize_arrayLcom_privotix_ads_PrivotixAdSize_ = JNIEnv.GetMethodID (class_ref, "findBestSize", "([Lcom/privotix/ads/PrivotixAdSize;)Lcom/privotix/ads/PrivotixAdSize;");
+			global::Com.Privotix.Ads.PrivotixAdSize __ret;
+			IntPtr native_p0 = JNIEnv.NewArray (p0);
+			try {
+				JValue* __args = stackalloc JValue [1];
+				__args [0] = new JValue (native_p0);
+				if (GetType () == ThresholdType)
+					__ret = global::Java.Lang.Object.GetObject<global::Com.Privotix.Ads.PrivotixAdSize> (JNIEnv.CallObjectMethod (Handle, id_findBestSize_arrayLcom_privotix_ads_PrivotixAdSize_, __args), JniHandleOwnership.TransferLocalRef);
+				else
+					__ret = global::Java.Lang.Object.GetObject<global::Com.Privotix.Ads.PrivotixAdSize> (JNIEnv.CallNonvirtualObjectMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "findBestSize", "([Lcom/privotix/ads/PrivotixAdSize;)Lcom/privotix/ads/PrivotixAdSize;"), __args), JniHandleOwnership.TransferLocalRef);
+			} finally {
+				if (p0 != null) {
+					JNIEnv.CopyArray (native_p0, p0);
+					JNIEnv.DeleteLocalRef (native_p0);
+				}
+			}
+			return __ret;
+		}
 
 		static Delegate cb_getHeightInPixels_Landroid_content_Context_;
 #pragma warning disable 0169
@@ -493,6 +515,23 @@ namespace Com.Privotix.Ads
 #pragma warning restore 0169
 
 		static IntPtr id_getHeightInPixels_Landroid_content_Context_;
+		[Register ("getHeightInPixels", "(Landroid/content/Context;)I", "GetGetHeightInPixels_Landroid_content_Context_Handler")]
+		public unsafe virtual int GetHeightInPixels (global::Android.Content.Context p0)
+		{
+			if (id_getHeightInPixels_Landroid_content_Context_ == IntPtr.Zero)
+				id_getHeightInPixels_Landroid_content_Context_ = JNIEnv.GetMethodID (class_ref, "getHeightInPixels", "(Landroid/content/Context;)I");
+			int __ret;
+			try {
+				JValue* __args = stackalloc JValue [1];
+				__args [0] = new JValue (p0);
+				if (GetType () == ThresholdType)
+					__ret = JNIEnv.CallIntMethod (Handle, id_getHeightInPixels_Landroid_content_Context_, __args);
+				else
+					__ret = JNIEnv.CallNonvirtualIntMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "getHeightInPixels", "(Landroid/content/Context;)I"), __args);
+			} finally {
+			}
+			return __ret;
+		}
 
 		static Delegate cb_getWidthInPixels_Landroid_content_Context_;
 #pragma warning disable 0169
@@ -515,6 +554,23 @@ namespace Com.Privotix.Ads
 #pragma warning restore 0169
 
 		static IntPtr id_getWidthInPixels_Landroid_content_Context_;
+		[Register ("getWidthInPixels", "(Landroid/content/Context;)I", "GetGetWidthInPixels_Landroid_content_Context_Handler")]
+		public unsafe virtual int GetWidthInPixels (global::Android.Content.Context p0)
+		{
+			if (id_getWidthInPixels_Landroid_content_Context_ == IntPtr.Zero)
+				id_getWidthInPixels_Landroid_content_Context_ = JNIEnv.GetMethodID (class_ref, "getWidthInPixels", "(Landroid/content/Context;)I");
+			int __ret;
+			try {
+				JValue* __args = stackalloc JValue [1];
+				__args [0] = new JValue (p0);
+				if (GetType () == ThresholdType)
+					__ret = JNIEnv.CallIntMethod (Handle, id_getWidthInPixels_Landroid_content_Context_, __args);
+				else
+					__ret = JNIEnv.CallNonvirtualIntMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "getWidthInPixels", "(Landroid/content/Context;)I"), __args);
+			} finally {
+			}
+			return __ret;
+		}
 
 		static Delegate cb_isSizeAppropriate_II;
 #pragma warning disable 0169
@@ -538,5 +594,23 @@ namespace Com.Privotix.Ads
 #pragma warning restore 0169
 
 		static IntPtr id_isSizeAppropriate_II;
+		[Register ("isSizeAppropriate", "(II)Z", "GetIsSizeAppropriate_IIHandler")]
+		public unsafe virtual bool IsSizeAppropriate (int p0, int p1)
+		{
+			if (id_isSizeAppropriate_II == IntPtr.Zero)
+				id_isSizeAppropriate_II = JNIEnv.GetMethodID (class_ref, "isSizeAppropriate", "(II)Z");
+			bool __ret;
+			try {
+				JValue* __args = stackalloc JValue [2];
+				__args [0] = new JValue (p0);
+				__args [1] = new JValue (p1);
+				if (GetType () == ThresholdType)
+					__ret = JNIEnv.CallBooleanMethod (Handle, id_isSizeAppropriate_II, __args);
+				else
+					__ret = JNIEnv.CallNonvirtualBooleanMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "isSizeAppropriate", "(II)Z"), __args);
+			} finally {
+			}
+			return __ret;
+		}
 	}
 }

@@ -1,0 +1,116 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
+using Android.App;
+using Android.Content;
+using Android.OS;
+using Android.Runtime;
+using Microsoft.AspNetCore.Builder;
+using Xamarin.Forms;
+using Xunit;
+
+namespace ProjectKR.Tests
+{
+	/// <summary>
+	/// One phone for the whole run: its own home folder, the server stand-in on loopback reached
+	/// through the proxy setting, and the host's main thread. Start launches the app as the icon does.
+	/// </summary>
+	public sealed class Phone : IDisposable
+	{
+		public readonly string Home = Path.Combine (Path.GetTempPath (), "projectkr-tests-" + Guid.NewGuid ().ToString ("N"));
+		public string DataFile;
+		WebApplication server;
+		int port;
+		readonly Thread main;
+
+		public Phone ()
+		{
+			Directory.CreateDirectory (Home);
+			System.Environment.SetEnvironmentVariable ("HOME", Home);
+			DataFile = Path.Combine (Home, "server-data.json");
+			File.Copy (Path.Combine (AppContext.BaseDirectory, "data.json"), DataFile);
+			StartServer ();
+			System.Environment.SetEnvironmentVariable ("http_proxy", "http://127.0.0.1:" + port);
+			main = new Thread (Looper.MainLooper.Loop) { IsBackground = true, Name = "main" };
+			main.Start ();
+		}
+
+		public void StartServer ()
+		{
+			server = AppServer.Server.Start (DataFile, Path.Combine (AppContext.BaseDirectory, "media"), "http://127.0.0.1:" + port);
+			port = new Uri (server.Urls.First ()).Port;
+		}
+
+		public void StopServer ()
+		{
+			server.StopAsync ().Wait ();
+		}
+
+		/// <summary>Ends what runs, clears the app's files, and taps the icon.</summary>
+		public void Start (bool clearFiles = true)
+		{
+			OnMain (() => {
+				while (ActivityManager.Current != null)
+					ActivityManager.Current.Finish ();
+				foreach (var d in Dialogs.Pending)
+					d.Answer (null);
+			});
+			if (clearFiles)
+				foreach (var f in Directory.GetFiles (Home).Where (f => f != DataFile))
+					File.Delete (f);
+			App.root = null;
+			App.albums = App.albumsNew = App.albumsName = null;
+			App.DetailCodeNow = string.Empty;
+			OnMain (() => ActivityManager.Start (new Intent (null, typeof (ProjectKR.Android.MainActivity))));
+		}
+
+		public T OnMain<T> (Func<T> f)
+		{
+			var done = new TaskCompletionSource<T> ();
+			Looper.MainLooper.Post (() => {
+				try { done.SetResult (f ()); } catch (Exception e) { done.SetException (e); }
+			});
+			return done.Task.GetAwaiter ().GetResult ();
+		}
+
+		public void OnMain (Action a)
+		{
+			OnMain (() => { a (); return 0; });
+		}
+
+		/// <summary>Waits, as a person watching the screen would, until the condition holds on the main thread.</summary>
+		public void WaitFor (Func<bool> condition, string what, int seconds = 15)
+		{
+			var end = DateTime.UtcNow.AddSeconds (seconds);
+			while (!OnMain (() => { try { return condition (); } catch (NullReferenceException) { return false; } })) {
+				if (DateTime.UtcNow > end)
+					throw new TimeoutException ("waited for " + what);
+				Thread.Sleep (50);
+			}
+		}
+
+		/// <summary>The next dialog the app shows, answered with the given button.</summary>
+		public string Answer (string button, string containing = "")
+		{
+			Dialogs.Dialog d = null;
+			WaitFor (() => (d = Dialogs.Pending.FirstOrDefault (x => (x.Title + x.Message).Contains (containing))) != null, "a dialog with " + containing);
+			OnMain (() => d.Answer (button));
+			return d.Title + "|" + d.Message;
+		}
+
+		public bool Logged (string text)
+		{
+			return Logcat.Lines.Any (l => l.Contains (text));
+		}
+
+		public void Dispose ()
+		{
+			server.StopAsync ().Wait ();
+		}
+	}
+
+	[CollectionDefinition ("phone")]
+	public class PhoneCollection : ICollectionFixture<Phone> { }
+}
