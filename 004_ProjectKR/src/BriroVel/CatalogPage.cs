@@ -6,6 +6,7 @@ using System.Threading.Tasks;
 
 using Xamarin.Forms;
 using CommonLib;
+using ProjectKR;
 
 
 namespace BriroVel
@@ -205,8 +206,8 @@ namespace BriroVel
 			// name search are saved.
 			if( index != "type" )
 			{
-				App.account.defaultSort = index;
-				App.account.defaultSortArg = args;
+				App.account.dramasDefaultSort = index;
+				App.account.dramasDefaultSortArg = args;
 			}
 
 			try
@@ -339,8 +340,8 @@ namespace BriroVel
 			await searchBtn.FadeTo(0.8,100);
 			if(isSearch==1)
 			{
-				App.account.defaultSort = "default";
-				App.account.defaultSortArg = string.Empty;
+				App.account.dramasDefaultSort = "default";
+				App.account.dramasDefaultSortArg = string.Empty;
 				isSearch = 0;
 				refreshBtn.Source=null;
 				refreshBtn.Source = ImageSource.FromFile("refresh.png");

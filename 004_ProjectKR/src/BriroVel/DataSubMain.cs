@@ -6,6 +6,7 @@ using Newtonsoft.Json;
 
 
 using CommonLib;
+using ProjectKR;
 
 namespace BriroVel
 {
@@ -64,7 +65,7 @@ namespace BriroVel
 				// After a one-second wait, images are dropped if the row is still hidden or the
 				// catalogue page itself is hidden. A row that reappears within that second keeps
 				// its images.
-				if (!visible || !App.root.catalogPage.IsVisible)
+				if (!visible || !App.root.dramasPage.IsVisible)
 				{
 					for (int i = 0; i < mainStack.Children.Count; i++)
 					{
@@ -175,7 +176,7 @@ namespace BriroVel
 			var touchLayout = new AbsoluteLayout{ MinimumHeightRequest = 80, WidthRequest = w};
 			Children.Add(touchLayout, new Point(0,0));
 
-			var tapGes = new TapGestureRecognizer{Command = new Command(async delegate{
+			var tapGes = new TapGestureRecognizer{Command = new Command(async () => {
 					try
 					{
 						// A code holding "nav=" links to a section instead of an album; the rest
@@ -372,7 +373,7 @@ namespace BriroVel
 			{
 				BackgroundColor = Color.Green
 				, Text = "Readme"
-				, Command = new Command(delegate{
+				, Command = new Command((Action)delegate{
 					DisplayAlert("Readme","Press Play Icon below to Play Demo!","OK");
 				})
 			};
@@ -385,7 +386,7 @@ namespace BriroVel
 					{
 						new TapGestureRecognizer
 						{
-							Command = new Command(delegate{
+							Command = new Command((Action)delegate{
 								App.playerTitle = "Player Demo";
 								App.playerSource = "Cache";
 								var v = new Video();

@@ -6,6 +6,7 @@ using System.Threading.Tasks;
 using CommonLib;
 using System.Web;
 using Newtonsoft.Json;
+using ProjectKR;
 
 namespace BriroVel
 {

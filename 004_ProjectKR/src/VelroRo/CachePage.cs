@@ -1,5 +1,6 @@
 namespace VelroRo {
     using CommonLib;
+    using ProjectKR;
     using System;
     using System.Collections.Generic;
     using System.IO;
@@ -48,7 +49,7 @@ namespace VelroRo {
                             Cache cache = App.account.caches[i];
                             cache.Cancle();
                         }
-                        string path=DependencyService.Get<LocalIO>().GetDir(1);
+                        string path=DependencyService.Get<LocalIO>().GetDir(1, string.Empty);
                         string[] files=Directory.GetFiles(path);
                         foreach(var file in files){
                             // Files whose path contains "account" are kept, so this loop never
@@ -64,7 +65,7 @@ namespace VelroRo {
                         App.account.caches.Clear();
                         App.account.IsCacheUpdated = true;
                         App.root.cachePage.Showed();
-                        App.account.Save();
+                        App.account.Save(true);
                     }
                 })
 
@@ -152,7 +153,7 @@ namespace VelroRo {
                     cache.BindingContext = App.account.caches[i];
                     this.offlineVideoStack.Children.Add (cache);
                 }
-                string downdir = DependencyService.Get<LocalIO> ().GetDir (1);
+                string downdir = DependencyService.Get<LocalIO> ().GetDir (1, string.Empty);
                 IList<View> tmpStack = this.offlineVideoStack.Children;
                 // The note naming the download folder is added only when there is at least one
                 // download.

@@ -4,6 +4,7 @@ using System.Threading.Tasks;
 using Xamarin.Forms;
 using Android;
 using CommonLib;
+using ProjectKR;
 
 namespace VelroRo
 {      

@@ -4,6 +4,7 @@ using System.Linq;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using CommonLib;
+using ProjectKR;
 
 namespace VelroRo
 {
@@ -62,7 +63,7 @@ namespace VelroRo
 
                     // Save runs after the rebuild, so the grid is already empty by the time the
                     // account is persisted.
-                    App.account.Save ();
+                    App.account.Save (true);
 
 
 

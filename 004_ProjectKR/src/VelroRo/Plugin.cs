@@ -3,7 +3,6 @@ using Newtonsoft.Json;
 using Xamarin.Forms;
 
 using CommonLib;
-using static CommonLib.CommonLib;
 
 namespace VelroRo
 {

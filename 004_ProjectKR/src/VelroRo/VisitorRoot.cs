@@ -4,6 +4,7 @@ namespace VelroRo {
     using System.Threading.Tasks;
     using Xamarin.Forms;
     using CommonLib;
+    using ProjectKR;
 
     /// <summary>
     /// Page that lists the files in the device's Media folder and plays the chosen one, with an ad
