@@ -212,6 +212,9 @@ namespace Android.Runtime
 				return "null";
 			if (e.Value is string)
 				return (string) e.Value;
+			object peer = e.Peer == null ? null : e.Peer.Target;
+			if (peer != null && peer.GetType ().GetMethod ("ToString", Type.EmptyTypes).DeclaringType != typeof (object))
+				return peer.ToString ();
 			if (e.Value != null)
 				return e.Class;
 			return e.Class + "@" + v.l.ToString ("x");
