@@ -57,9 +57,12 @@ namespace ProjectKR.Tests
 				foreach (var d in Dialogs.Pending)
 					d.Answer (null);
 			});
-			if (clearFiles)
+			if (clearFiles) {
 				foreach (var f in Directory.GetFiles (Home).Where (f => f != DataFile))
 					File.Delete (f);
+				foreach (var d in Directory.GetDirectories (Home))
+					Directory.Delete (d, true);
+			}
 			App.root = null;
 			App.albums = App.albumsNew = App.albumsName = null;
 			App.DetailCodeNow = string.Empty;

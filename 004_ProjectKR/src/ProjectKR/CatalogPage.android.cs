@@ -335,7 +335,7 @@ namespace ProjectKR
             }
         }
 
-        public async Task Showed(string index = "default", string args = null)
+        public async Task Showed(string index = "default", string args = "")
         {
             searchCnt = -1;
 
