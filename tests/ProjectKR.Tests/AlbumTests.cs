@@ -17,6 +17,81 @@ namespace ProjectKR.Tests
 			phone.WaitFor (() => App.albumsNew != null && App.root.homePage.IsVisible, "the home list");
 		}
 
+		void OpenAlbum (int row)
+		{
+			OpenHome ();
+			phone.OnMain (() => TapRow (Find<ListView> (App.root.homePage), row));
+			phone.WaitFor (() => App.root.detailPage.IsVisible && App.detailAlbum != null, "the album page");
+		}
+
+		static string[] Codes (Element page)
+		{
+			var rows = (System.Collections.Generic.IEnumerable<ListRow>) Find<ListView> (page).ItemsSource;
+			return rows.SelectMany (r => r.albums).Select (a => a.code).ToArray ();
+		}
+
+		[Fact]
+		public void FavouritesAreAddedRemovedListedAndCleared ()
+		{
+			OpenAlbum (0);
+			var like = phone.OnMain (() => Find<Image> (App.root.detailPage, i => ((FileImageSource) i.Source).File == "sub.png"));
+			phone.OnMain (() => Tap (like));
+			phone.Answer ("OK", "favourite list");
+			Assert.Equal ("add.png", ((FileImageSource) like.Source).File);
+			Assert.Contains ("\"code\":\"A1\"", System.IO.File.ReadAllText (DependencyService.Get<LocalIO> ().GetDir (1, "account.json")));
+			phone.OnMain (() => App.root.NavTo ("favourite"));
+			phone.WaitFor (() => App.root.favouritePage.IsVisible, "the favourites");
+			Assert.Equal (new[] { "A1" }, phone.OnMain (() => Codes (App.root.favouritePage)));
+
+			phone.OnMain (() => App.root.NavTo ("album"));
+			phone.OnMain (() => Tap (like));
+			Assert.Empty (App.account.favourite);
+			phone.OnMain (() => Tap (like));
+			phone.Answer ("OK", "favourite list");
+			phone.OnMain (() => App.root.NavTo ("favourite"));
+			phone.OnMain (() => Tap (Find<Image> (App.root.favouritePage, i => ((FileImageSource) i.Source).File == "clear.png")));
+			phone.Answer ("Yes", "Delete all favourite");
+			phone.WaitFor (() => Codes (App.root.favouritePage).Length == 0, "an empty list");
+			Assert.Empty (App.account.favourite);
+		}
+
+		[Fact]
+		public void CommentsArePostedRepliedLikedAndDeleted ()
+		{
+			OpenAlbum (0);
+			phone.WaitFor (() => Find<CommentFrame> (App.root.detailPage) != null, "the comments");
+			phone.OnMain (() => Tap (Find<Label> (App.root.detailPage, l => l.Text == "Comment")));
+			phone.WaitFor (() => App.root.commentBox.IsVisible, "the comment box");
+			var name = Find<Entry> (App.root.commentBox, e => e.Placeholder == "Name");
+			phone.OnMain (() => { name.Text = "A"; App.root.commentBox.entry.Text = "A lovely first episode"; Tap (App.root.commentBox.btnok); });
+			phone.WaitFor (() => App.root.messageBox.message.Text == "Your name too short / long", "the name rule");
+			phone.OnMain (() => { name.Text = "Sora"; App.root.commentBox.entry.Text = "short"; Tap (App.root.commentBox.btnok); });
+			phone.WaitFor (() => App.root.messageBox.message.Text == "The content is too short", "the content rule");
+			phone.OnMain (() => { App.root.commentBox.entry.Text = "A lovely first episode"; Tap (App.root.commentBox.btnok); });
+			phone.WaitFor (() => App.detailAlbum != null && App.detailAlbum.comments.Any (c => c.author == "Sora"), "the posted comment");
+			var mine = App.detailAlbum.comments.First (c => c.author == "Sora");
+			Assert.True (mine.isAuthor);
+
+			phone.WaitFor (() => Find<CommentFrame> (App.root.detailPage, f => Find<Label> (f, l => l.Text == "Best drama this year!") != null) != null, "Mina's comment");
+			phone.OnMain (() => Tap (Find<CommentFrame> (App.root.detailPage, f => Find<Label> (f, l => l.Text == "Best drama this year!") != null)));
+			phone.Answer ("〉Like", "Mina's comment");
+			phone.WaitFor (() => App.detailAlbum != null && App.detailAlbum.comments.First (c => c.id == "1").like == 4, "the like");
+
+			phone.WaitFor (() => !App.root.commentBox.AnimationIsRunning ("LayoutTo"), "the comment box to close");
+			phone.OnMain (() => Tap (Find<CommentFrame> (App.root.detailPage, f => Find<Label> (f, l => l.Text == "Best drama this year!") != null)));
+			phone.Answer ("〉Reply", "Mina's comment");
+			phone.WaitFor (() => App.root.commentBox.IsVisible, "the reply box");
+			phone.OnMain (() => { App.root.commentBox.entry.Text = "This reply is far longer than the limit"; Tap (App.root.commentBox.btnok); });
+			phone.WaitFor (() => App.root.messageBox.message.Text.StartsWith ("Reply content is too long"), "the reply rule");
+			phone.OnMain (() => { App.root.commentBox.entry.Text = "Me too, so good"; Tap (App.root.commentBox.btnok); });
+			phone.WaitFor (() => App.detailAlbum != null && App.detailAlbum.comments.First (c => c.id == "1").replys.Any (r => r.author == "Sora"), "the reply");
+
+			phone.WaitFor (() => Find<CommentFrame> (App.root.detailPage, f => Find<Label> (f, l => l.Text == "A lovely first episode") != null) != null, "my comment");
+			phone.OnMain (() => Tap (Find<CommentFrame> (App.root.detailPage, f => Find<Label> (f, l => l.Text == "A lovely first episode") != null)));
+			phone.Answer ("〉Delete", "Sora's comment");
+			phone.WaitFor (() => App.detailAlbum != null && !App.detailAlbum.comments.Any (c => c.author == "Sora"), "the deletion");
+		}
+
 		[Fact]
 		public void HomeBannerOpensItsAlbumOrFollowsItsRoute ()
 		{
@@ -34,9 +109,7 @@ namespace ProjectKR.Tests
 		[Fact]
 		public void EpisodeAndSourcePlayTheVideoThroughVitamio ()
 		{
-			OpenHome ();
-			phone.OnMain (() => TapRow (Find<ListView> (App.root.homePage), 0));
-			phone.WaitFor (() => App.root.detailPage.IsVisible, "the album page");
+			OpenAlbum (0);
 			phone.OnMain (() => Tap (Find<ChapterFrame> (App.root.detailPage, f => f.Text == "1")));
 			Assert.Contains ("Pick video Source", phone.Answer ("KR2", "Pick video Source"));
 			phone.Answer ("〉Play Now", "Next");
