@@ -87,7 +87,7 @@ namespace ProjectKR.Tests
 		public void WaitFor (Func<bool> condition, string what, int seconds = 15)
 		{
 			var end = DateTime.UtcNow.AddSeconds (seconds);
-			while (!OnMain (() => { try { return condition (); } catch (NullReferenceException) { return false; } })) {
+			while (!OnMain (() => { try { return condition (); } catch (Exception) { return false; } })) {
 				if (DateTime.UtcNow > end)
 					throw new TimeoutException ("waited for " + what);
 				Thread.Sleep (50);
