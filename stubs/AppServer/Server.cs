@@ -88,6 +88,12 @@ namespace AppServer
 					answer = Page ((string) data ["pages"] [q ["action"] ?? "announce"] ?? "No page.");
 					break;
 				case "updates.example":
+					string apk = Path.Combine (mediaDir, Path.GetFileName (req.Path.Value ?? string.Empty));
+					if (req.Path.Value.EndsWith (".apk") && File.Exists (apk)) {
+						media = apk;
+						answer = null;
+						break;
+					}
 					string ver = (string) data ["config"] ["verNow"];
 					answer = Page (q ["ver"] == ver ? "This is the latest version." : "New version " + ver + " is out.");
 					break;
@@ -110,7 +116,7 @@ namespace AppServer
 				}
 			}
 			if (media != null) {
-				ctx.Response.ContentType = "video/mp4";
+				ctx.Response.ContentType = media.EndsWith (".apk") ? "application/vnd.android.package-archive" : "video/mp4";
 				await ctx.Response.SendFileAsync (media);
 				return;
 			}

@@ -150,7 +150,7 @@ namespace Xamarin.Forms
 
 			public IIsolatedStorageFile GetUserStoreForApplication ()
 			{
-				throw new NotSupportedException ();
+				return new AppStorage ();
 			}
 
 			public void OpenUriAction (Uri uri)
@@ -199,6 +199,47 @@ namespace Xamarin.Forms
 				}
 				return new SizeRequest (new Size (width, lines * font * 1.3));
 			}
+		}
+	}
+
+	/// <summary>The app's own storage, a folder in its files folder.</summary>
+	class AppStorage : IIsolatedStorageFile
+	{
+		static string Full (string path)
+		{
+			return Path.Combine (System.Environment.GetFolderPath (System.Environment.SpecialFolder.Personal, System.Environment.SpecialFolderOption.Create), ".isolated", path);
+		}
+
+		public Task CreateDirectoryAsync (string path)
+		{
+			Directory.CreateDirectory (Full (path));
+			return Task.CompletedTask;
+		}
+
+		public Task<bool> GetDirectoryExistsAsync (string path)
+		{
+			return Task.FromResult (Directory.Exists (Full (path)));
+		}
+
+		public Task<bool> GetFileExistsAsync (string path)
+		{
+			return Task.FromResult (File.Exists (Full (path)));
+		}
+
+		public Task<DateTimeOffset> GetLastWriteTimeAsync (string path)
+		{
+			return Task.FromResult ((DateTimeOffset) File.GetLastWriteTimeUtc (Full (path)));
+		}
+
+		public Task<Stream> OpenFileAsync (string path, FileMode mode, FileAccess access)
+		{
+			return OpenFileAsync (path, mode, access, FileShare.Read);
+		}
+
+		public Task<Stream> OpenFileAsync (string path, FileMode mode, FileAccess access, FileShare share)
+		{
+			Directory.CreateDirectory (Path.GetDirectoryName (Full (path)));
+			return Task.FromResult ((Stream) new FileStream (Full (path), mode, access, share));
 		}
 	}
 
