@@ -25,10 +25,32 @@ namespace Android.OS
 			queue.Add (action);
 		}
 
+		// Continuations of the main thread's awaits come back to it, as on Android.
+		sealed class MainContext : SynchronizationContext
+		{
+			public override void Post (SendOrPostCallback d, object state)
+			{
+				MainLooper.Post (() => d (state));
+			}
+
+			public override void Send (SendOrPostCallback d, object state)
+			{
+				if (MainLooper.IsCurrentThread) {
+					d (state);
+					return;
+				}
+				using (var done = new ManualResetEventSlim ()) {
+					MainLooper.Post (() => { try { d (state); } finally { done.Set (); } });
+					done.Wait ();
+				}
+			}
+		}
+
 		/// <summary>Runs the queue on the calling thread, which becomes the main thread, until Quit.</summary>
 		public void Loop ()
 		{
 			thread = Thread.CurrentThread;
+			SynchronizationContext.SetSynchronizationContext (new MainContext ());
 			foreach (var action in queue.GetConsumingEnumerable ()) {
 				try {
 					action ();

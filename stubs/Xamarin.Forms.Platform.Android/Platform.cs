@@ -22,13 +22,14 @@ namespace Xamarin.Forms
 	[AttributeUsage (AttributeTargets.Assembly, AllowMultiple = true)]
 	public sealed class ExportRendererAttribute : HandlerAttribute
 	{
+		// As in Forms, the first type is the view's and the second its renderer's.
 		public ExportRendererAttribute (Type handler, Type target) : base (handler, target)
 		{
-			Handler = handler;
-			Target = target;
+			View = handler;
+			Renderer = target;
 		}
-		internal Type Handler { get; private set; }
-		internal Type Target { get; private set; }
+		internal Type View { get; private set; }
+		internal Type Renderer { get; private set; }
 	}
 
 	public static class Forms
@@ -301,7 +302,7 @@ namespace Xamarin.Forms.Platform.Android
 			Application.SetCurrentApplication (application);
 			foreach (var asm in AppDomain.CurrentDomain.GetAssemblies ())
 				foreach (var a in asm.GetCustomAttributes<ExportRendererAttribute> ())
-					renderers [a.Target] = a.Handler;
+					renderers [a.View] = a.Renderer;
 			application.DescendantAdded += (s, e) => {
 				Render (e.Element);
 				if (e.Element is Page)

@@ -48,6 +48,29 @@ namespace ProjectKR.Tests
 			server.StopAsync ().Wait ();
 		}
 
+		/// <summary>Restarts the server stand-in on data changed by the test; Dispose of the result restores it.</summary>
+		public IDisposable Serve (Action<System.Text.Json.Nodes.JsonObject> edit)
+		{
+			StopServer ();
+			string saved = File.ReadAllText (DataFile);
+			var data = System.Text.Json.Nodes.JsonNode.Parse (saved).AsObject ();
+			edit (data);
+			File.WriteAllText (DataFile, data.ToJsonString ());
+			StartServer ();
+			return new Restore (() => { StopServer (); File.WriteAllText (DataFile, saved); StartServer (); });
+		}
+
+		class Restore : IDisposable
+		{
+			readonly Action action;
+			public Restore (Action action) { this.action = action; }
+			public void Dispose () { action (); }
+		}
+
+		public string ServerData {
+			get { return File.ReadAllText (DataFile); }
+		}
+
 		/// <summary>Ends what runs, clears the app's files, and taps the icon.</summary>
 		public void Start (bool clearFiles = true)
 		{
@@ -63,7 +86,6 @@ namespace ProjectKR.Tests
 				foreach (var d in Directory.GetDirectories (Home))
 					Directory.Delete (d, true);
 			}
-			App.root = null;
 			App.albums = App.albumsNew = App.albumsName = null;
 			App.DetailCodeNow = string.Empty;
 			OnMain (() => ActivityManager.Start (new Intent (null, typeof (ProjectKR.Android.MainActivity))));

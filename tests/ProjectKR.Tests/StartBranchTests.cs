@@ -1,0 +1,57 @@
+using System.Linq;
+using Xamarin.Forms;
+using Xunit;
+using static ProjectKR.Tests.Screen;
+
+namespace ProjectKR.Tests
+{
+	[Collection ("phone")]
+	public class StartBranchTests
+	{
+		readonly Phone phone;
+		public StartBranchTests (Phone phone) { this.phone = phone; }
+
+		[Fact]
+		public void WithoutServerAndHistoryTheFirstPageSaysNoConnection ()
+		{
+			phone.StopServer ();
+			try {
+				phone.Start ();
+				phone.WaitFor (() => Application.Current.MainPage is ContentPage && ((ContentPage) Application.Current.MainPage).Content is Label, "the first page");
+				Assert.StartsWith ("No Connection!", ((Label) ((ContentPage) Application.Current.MainPage).Content).Text);
+			} finally {
+				phone.StartServer ();
+			}
+		}
+
+		[Fact]
+		public void VisitorPageIsShownWhereTheLocationIsLocked ()
+		{
+			using (phone.Serve (d => d ["config"] ["location"] = "NA")) {
+				phone.Start ();
+				phone.WaitFor (() => Application.Current.MainPage is VisitorRoot, "the visitor page");
+				Assert.True (App.isLocked);
+				var web = Find<WebView> (Application.Current.MainPage);
+				phone.WaitFor (() => ((HtmlWebViewSource) web.Source).Html.Contains ("Spring Days"), "the visitor list");
+				var link = "http://content.com/" + System.Web.HttpUtility.UrlEncode ("<h1>Spring Days</h1>");
+				phone.OnMain (() => ((IWebViewController) web).SendNavigating (new WebNavigatingEventArgs (WebNavigationEvent.NewPage, null, link)));
+				Assert.Equal ("<h1>spring days</h1>", ((HtmlWebViewSource) web.Source).Html);
+				var back = Find<Button> (Application.Current.MainPage);
+				Assert.Equal ("Back to list", back.Text);
+				phone.OnMain (() => Tap (back));
+				phone.WaitFor (() => ((HtmlWebViewSource) web.Source).Html.Contains ("Love in Seoul") && back.Text == "Refresh", "the list again");
+			}
+		}
+
+		[Fact]
+		public void UpdateLocationOpensTheUpdatePage ()
+		{
+			using (phone.Serve (d => d ["config"] ["location"] = "TW-update")) {
+				phone.Start ();
+				phone.WaitFor (() => App.root != null && App.root.webPage.IsVisible, "the update page");
+				Assert.Equal ("web@http://announce.example/v1/announce.php?action=update", App.account.lastPage);
+				Assert.Equal ("http://announce.example/v1/announce.php?action=update", ((UrlWebViewSource) Find<WebView> (App.root.webPage).Source).Url);
+			}
+		}
+	}
+}
