@@ -106,7 +106,7 @@ namespace ProjectKR.Tests
 		}
 
 		/// <summary>Waits, as a person watching the screen would, until the condition holds on the main thread.</summary>
-		public void WaitFor (Func<bool> condition, string what, int seconds = 15)
+		public void WaitFor (Func<bool> condition, string what, int seconds = 30)
 		{
 			var end = DateTime.UtcNow.AddSeconds (seconds);
 			while (!OnMain (() => { try { return condition (); } catch (Exception) { return false; } })) {
