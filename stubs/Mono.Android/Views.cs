@@ -257,7 +257,6 @@ namespace Android.Widget
 		public TextView (Context context) : base (context) { }
 		protected TextView (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
 		public string Text { get; set; }
-		public void SetText (string text) { Text = text; }
 	}
 
 	public class ImageView : View

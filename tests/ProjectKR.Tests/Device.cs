@@ -22,6 +22,8 @@ namespace ProjectKR.Tests
 		public readonly string Home = Path.Combine (Path.GetTempPath (), "projectkr-tests-" + Guid.NewGuid ().ToString ("N"));
 		public string DataFile;
 		WebApplication server;
+		bool serving;
+		DateTime lastStart;
 		int port;
 		readonly Thread main;
 
@@ -48,16 +50,25 @@ namespace ProjectKR.Tests
 			server.StopAsync ().Wait ();
 		}
 
+		/// <summary>The server stand-in is down until the result is disposed.</summary>
+		public IDisposable Down ()
+		{
+			serving = true;
+			StopServer ();
+			return new Restore (() => { StartServer (); serving = false; });
+		}
+
 		/// <summary>Restarts the server stand-in on data changed by the test; Dispose of the result restores it.</summary>
 		public IDisposable Serve (Action<System.Text.Json.Nodes.JsonObject> edit)
 		{
+			serving = true;
 			StopServer ();
 			string saved = File.ReadAllText (DataFile);
 			var data = System.Text.Json.Nodes.JsonNode.Parse (saved).AsObject ();
 			edit (data);
 			File.WriteAllText (DataFile, data.ToJsonString ());
 			StartServer ();
-			return new Restore (() => { StopServer (); File.WriteAllText (DataFile, saved); StartServer (); });
+			return new Restore (() => { StopServer (); File.WriteAllText (DataFile, saved); StartServer (); serving = false; });
 		}
 
 		class Restore : IDisposable
@@ -71,15 +82,26 @@ namespace ProjectKR.Tests
 			get { return File.ReadAllText (DataFile); }
 		}
 
-		/// <summary>Ends what runs, clears the app's files, and taps the icon.</summary>
+		/// <summary>Ends what runs; a fresh install also clears the app's files and the server's data; then taps the icon.</summary>
 		public void Start (bool clearFiles = true)
 		{
+			// The app of one process at a time: the last one first finishes its own start-up
+			// (announcement after 2 s, full-screen ad after 5 s), whose statics the next one shares here.
+			var settled = lastStart.AddSeconds (5.5) - DateTime.UtcNow;
+			if (settled > TimeSpan.Zero)
+				Thread.Sleep (settled);
+			lastStart = DateTime.UtcNow;
 			OnMain (() => {
 				while (ActivityManager.Current != null)
 					ActivityManager.Current.Finish ();
 				foreach (var d in Dialogs.Pending)
 					d.Answer (null);
 			});
+			if (clearFiles && !serving) {
+				StopServer ();
+				File.Copy (Path.Combine (AppContext.BaseDirectory, "data.json"), DataFile, true);
+				StartServer ();
+			}
 			if (clearFiles) {
 				foreach (var f in Directory.GetFiles (Home).Where (f => f != DataFile))
 					File.Delete (f);

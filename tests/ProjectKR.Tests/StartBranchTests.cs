@@ -14,13 +14,10 @@ namespace ProjectKR.Tests
 		[Fact]
 		public void WithoutServerAndHistoryTheFirstPageSaysNoConnection ()
 		{
-			phone.StopServer ();
-			try {
+			using (phone.Down ()) {
 				phone.Start ();
 				phone.WaitFor (() => Application.Current.MainPage is ContentPage && ((ContentPage) Application.Current.MainPage).Content is Label, "the first page");
 				Assert.StartsWith ("No Connection!", ((Label) ((ContentPage) Application.Current.MainPage).Content).Text);
-			} finally {
-				phone.StartServer ();
 			}
 		}
 

@@ -22,5 +22,41 @@ namespace ProjectKR.Tests
 			phone.WaitFor (() => App.root.messageBox.message.Text == "Welcome to ProjectKR!", "the announcement");
 			Assert.Equal (1, App.account.announceRead);
 		}
+
+		static int Logins (string data)
+		{
+			return (int) System.Text.Json.Nodes.JsonNode.Parse (data) ["accounts"] [App.account.account] ["loginCnt"];
+		}
+
+		[Fact]
+		public void RestartLoadsTheSavedAccountAndOpensItsLastPage ()
+		{
+			phone.Start ();
+			phone.WaitFor (() => App.albumsNew != null && App.root.homePage.IsVisible, "the home page");
+			phone.OnMain (() => App.root.NavTo ("shows"));
+			phone.WaitFor (() => App.root.showsPage.IsVisible && !App.root.isTapped, "the shows tab");
+			phone.OnMain (() => global::Android.App.ActivityManager.Current.Finish ());
+			string logins = phone.ServerData;
+			phone.Start (false);
+			phone.WaitFor (() => App.root.showsPage.IsVisible, "the saved last page");
+			Assert.Equal ("shows", App.account.lastPage);
+			Assert.Equal (Logins (logins), Logins (phone.ServerData));
+		}
+
+		[Fact]
+		public void BackKeyReturnsToTheLastPageThenAsksBeforeExiting ()
+		{
+			phone.Start ();
+			phone.WaitFor (() => App.albumsNew != null && App.root.homePage.IsVisible, "the home page");
+			phone.OnMain (() => Screen.TapRow (Screen.Find<ListView> (App.root.homePage), 0));
+			phone.WaitFor (() => App.root.detailPage.IsVisible, "the album page");
+			var main = global::Android.App.ActivityManager.Current;
+			phone.OnMain (() => main.OnBackPressed ());
+			phone.WaitFor (() => App.root.homePage.IsVisible && !App.root.detailPage.IsVisible, "the last page");
+			phone.OnMain (() => main.OnBackPressed ());
+			phone.Answer ("Yes", "Really want to exit?");
+			phone.WaitFor (() => main.IsFinishing, "the exit");
+			phone.WaitFor (() => phone.ServerData.Contains ("\"saved\""), "the account kept by the server at logout");
+		}
 	}
 }
