@@ -15,22 +15,14 @@ namespace ProjectKR.Tests
 		readonly Phone phone;
 		public AdTests (Phone phone) { this.phone = phone; }
 
-		void OpenAlbum ()
-		{
-			phone.Start ();
-			phone.WaitFor (() => App.albumsNew != null && App.root.homePage.IsVisible, "the home list");
-			phone.OnMain (() => TapRow (Find<ListView> (App.root.homePage), 0));
-			phone.WaitFor (() => App.root.detailPage.IsVisible, "the album page");
-		}
-
 		[Fact]
 		public void AlbumBannerComesFromTheNetworkTheConfigNames ()
 		{
-			OpenAlbum ();
+			phone.Album (0);
 			phone.WaitFor (() => phone.Logged ("I/Ads: AdView load ca-app-pub-3940256099942544/6300978111 BANNER"), "the AdMob banner");
 			phone.WaitFor (() => App.root.detailPage.banner.IsVisible && App.root.detailPage.banner.HeightRequest == 52, "the loaded banner");
 			using (phone.Serve (d => d ["config"] ["adBannerGroup"] [0] ["sdk"] = "dorlator")) {
-				OpenAlbum ();
+				phone.Album (0);
 				phone.WaitFor (() => phone.Logged ("new com/privotix/ads/PrivotixBanner(android/app/Activity"), "the Privotix banner");
 				phone.WaitFor (() => phone.Logged ("com/privotix/ads/PrivotixBanner.loadAd("), "its load");
 			}
@@ -53,7 +45,7 @@ namespace ProjectKR.Tests
 		public void VideoAdIsCalledInsteadOfThePlayerWhenConfigured ()
 		{
 			using (phone.Serve (d => d ["config"] ["tamediaID"] = "TM-1")) {
-				OpenAlbum ();
+				phone.Album (0);
 				phone.OnMain (() => Tap (Find<ChapterFrame> (App.root.detailPage, f => f.Text == "1")));
 				phone.Answer ("KR1", "Pick video Source");
 				phone.Answer ("〉Play Now", "Next");

@@ -11,19 +11,6 @@ namespace ProjectKR.Tests
 		readonly Phone phone;
 		public AlbumTests (Phone phone) { this.phone = phone; }
 
-		void OpenHome ()
-		{
-			phone.Start ();
-			phone.WaitFor (() => App.albumsNew != null && App.root.homePage.IsVisible, "the home list");
-		}
-
-		void OpenAlbum (int row)
-		{
-			OpenHome ();
-			phone.OnMain (() => TapRow (Find<ListView> (App.root.homePage), row));
-			phone.WaitFor (() => App.root.detailPage.IsVisible && App.detailAlbum != null, "the album page");
-		}
-
 		static string[] Codes (Element page)
 		{
 			var rows = (System.Collections.Generic.IEnumerable<ListRow>) Find<ListView> (page).ItemsSource;
@@ -33,7 +20,7 @@ namespace ProjectKR.Tests
 		[Fact]
 		public void FavouritesAreAddedRemovedListedAndCleared ()
 		{
-			OpenAlbum (0);
+			phone.Album (0);
 			var like = phone.OnMain (() => Find<Image> (App.root.detailPage, i => ((FileImageSource) i.Source).File == "sub.png"));
 			phone.OnMain (() => Tap (like));
 			phone.Answer ("OK", "favourite list");
@@ -58,7 +45,7 @@ namespace ProjectKR.Tests
 		[Fact]
 		public void CommentsArePostedRepliedLikedAndDeleted ()
 		{
-			OpenAlbum (0);
+			phone.Album (0);
 			phone.WaitFor (() => Find<CommentFrame> (App.root.detailPage) != null, "the comments");
 			phone.OnMain (() => Tap (Find<Label> (App.root.detailPage, l => l.Text == "Comment")));
 			phone.WaitFor (() => App.root.commentBox.IsVisible, "the comment box");
@@ -95,7 +82,7 @@ namespace ProjectKR.Tests
 		[Fact]
 		public void HomeBannerOpensItsAlbumOrFollowsItsRoute ()
 		{
-			OpenHome ();
+			phone.Home ();
 			phone.OnMain (() => TapRow (Find<ListView> (App.root.homePage), 2));
 			phone.WaitFor (() => App.root.webPage.IsVisible, "the notice page");
 			Assert.Equal ("web@http://announce.example/v1/announce.php?action=announce", App.account.lastPage);
@@ -109,7 +96,7 @@ namespace ProjectKR.Tests
 		[Fact]
 		public void EpisodeAndSourcePlayTheVideoThroughVitamio ()
 		{
-			OpenAlbum (0);
+			phone.Album (0);
 			phone.OnMain (() => Tap (Find<ChapterFrame> (App.root.detailPage, f => f.Text == "1")));
 			Assert.Contains ("Pick video Source", phone.Answer ("KR2", "Pick video Source"));
 			phone.Answer ("〉Play Now", "Next");

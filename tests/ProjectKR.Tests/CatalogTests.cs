@@ -21,8 +21,7 @@ namespace ProjectKR.Tests
 
 		CatalogPage OpenTab (int tab)
 		{
-			phone.Start ();
-			phone.WaitFor (() => App.albumsNew != null, "the home list");
+			phone.Home ();
 			phone.OnMain (() => Tap (App.root.Descendants ().OfType<NavButtonStack> ().ElementAt (tab)));
 			var page = tab == 1 ? App.root.dramasPage : App.root.showsPage;
 			phone.WaitFor (() => page.IsVisible && Find<ListView> (page).ItemsSource != null && !App.root.isTapped && !App.root.searchBox.AnimationIsRunning ("LayoutTo"), "the catalogue");

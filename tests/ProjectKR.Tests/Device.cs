@@ -19,7 +19,7 @@ namespace ProjectKR.Tests
 	/// </summary>
 	public sealed class Phone : IDisposable
 	{
-		public readonly string Home = Path.Combine (Path.GetTempPath (), "projectkr-tests-" + Guid.NewGuid ().ToString ("N"));
+		public readonly string HomeFolder = Path.Combine (Path.GetTempPath (), "projectkr-tests-" + Guid.NewGuid ().ToString ("N"));
 		public string DataFile;
 		WebApplication server;
 		bool serving;
@@ -29,9 +29,9 @@ namespace ProjectKR.Tests
 
 		public Phone ()
 		{
-			Directory.CreateDirectory (Home);
-			System.Environment.SetEnvironmentVariable ("HOME", Home);
-			DataFile = Path.Combine (Home, "server-data.json");
+			Directory.CreateDirectory (HomeFolder);
+			System.Environment.SetEnvironmentVariable ("HOME", HomeFolder);
+			DataFile = Path.Combine (HomeFolder, "server-data.json");
 			File.Copy (Path.Combine (AppContext.BaseDirectory, "data.json"), DataFile);
 			StartServer ();
 			System.Environment.SetEnvironmentVariable ("http_proxy", "http://127.0.0.1:" + port);
@@ -103,14 +103,29 @@ namespace ProjectKR.Tests
 				StartServer ();
 			}
 			if (clearFiles) {
-				foreach (var f in Directory.GetFiles (Home).Where (f => f != DataFile))
+				foreach (var f in Directory.GetFiles (HomeFolder).Where (f => f != DataFile))
 					File.Delete (f);
-				foreach (var d in Directory.GetDirectories (Home))
+				foreach (var d in Directory.GetDirectories (HomeFolder))
 					Directory.Delete (d, true);
 			}
 			App.albums = App.albumsNew = App.albumsName = null;
 			App.DetailCodeNow = string.Empty;
 			OnMain (() => ActivityManager.Start (new Intent (null, typeof (ProjectKR.Android.MainActivity))));
+		}
+
+		/// <summary>A fresh start, up to the home list.</summary>
+		public void Home ()
+		{
+			Start ();
+			WaitFor (() => App.albumsNew != null && App.root.homePage.IsVisible, "the home list");
+		}
+
+		/// <summary>A fresh start, then the album of a home row.</summary>
+		public void Album (int row)
+		{
+			Home ();
+			OnMain (() => Screen.TapRow (Screen.Find<Xamarin.Forms.ListView> (App.root.homePage), row));
+			WaitFor (() => App.root.detailPage.IsVisible && App.detailAlbum != null && App.detailAlbum.code == App.albumsNew [row].code, "the album page");
 		}
 
 		public T OnMain<T> (Func<T> f)

@@ -20,10 +20,7 @@ namespace ProjectKR.Tests
 		[Fact]
 		public void EpisodeIsDownloadedThenPlayedRecachedDeletedAndCleared ()
 		{
-			phone.Start ();
-			phone.WaitFor (() => App.albumsNew != null && App.root.homePage.IsVisible, "the home list");
-			phone.OnMain (() => TapRow (Find<ListView> (App.root.homePage), 0));
-			phone.WaitFor (() => App.root.detailPage.IsVisible, "the album page");
+			phone.Album (0);
 			phone.OnMain (() => Tap (Find<ChapterFrame> (App.root.detailPage, f => f.Text == "1")));
 			phone.Answer ("KR1", "Pick video Source");
 			phone.Answer ("〉Download", "Next");

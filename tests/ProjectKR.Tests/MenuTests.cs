@@ -21,8 +21,7 @@ namespace ProjectKR.Tests
 
 		void OpenMenu ()
 		{
-			phone.Start ();
-			phone.WaitFor (() => App.albumsNew != null, "the home list");
+			phone.Home ();
 			phone.OnMain (() => Tap (App.root.Descendants ().OfType<NavButtonStack> ().ElementAt (4)));
 			phone.WaitFor (() => App.root.menuPage.IsVisible && Item ("menu0.png") != null, "the menu");
 		}

@@ -16,10 +16,7 @@ namespace ProjectKR.Tests
 
 		PlayerActivity Play (string record = null)
 		{
-			phone.Start ();
-			phone.WaitFor (() => App.albumsNew != null && App.root.homePage.IsVisible, "the home list");
-			phone.OnMain (() => TapRow (Find<ListView> (App.root.homePage), 0));
-			phone.WaitFor (() => App.root.detailPage.IsVisible, "the album page");
+			phone.Album (0);
 			if (record != null)
 				App.account.playRecords ["A101"] = record;
 			phone.OnMain (() => Tap (Find<ChapterFrame> (App.root.detailPage, f => f.Text == "1")));

@@ -11,16 +11,10 @@ namespace ProjectKR.Tests
 		readonly Phone phone;
 		public RouteTests (Phone phone) { this.phone = phone; }
 
-		void Home ()
-		{
-			phone.Start ();
-			phone.WaitFor (() => App.albumsNew != null && App.root.homePage.IsVisible, "the home list");
-		}
-
 		[Fact]
 		public void RoutesShowMessagesPagesPicturesAlertsAndBrowser ()
 		{
-			Home ();
+			phone.Home ();
 			phone.OnMain (() => App.root.NavTo ("message@Hello there@3000", true));
 			Assert.Equal ("Hello there", App.root.messageBox.message.Text);
 			Assert.Equal (3000, App.root.messageBox.delayMS);
@@ -52,9 +46,7 @@ namespace ProjectKR.Tests
 		[Fact]
 		public void ServerNavCodeOfASourceIsFollowed ()
 		{
-			Home ();
-			phone.OnMain (() => TapRow (Find<ListView> (App.root.homePage), 0));
-			phone.WaitFor (() => App.root.detailPage.IsVisible, "the album page");
+			phone.Album (0);
 			phone.OnMain (() => Tap (Find<ChapterFrame> (App.root.detailPage, f => f.Text == "2")));
 			phone.Answer ("KR3", "Pick video Source");
 			phone.WaitFor (() => App.root.messageBox.message.Text == "KR3 has moved, please use KR1.", "the server's message");

@@ -31,8 +31,7 @@ namespace ProjectKR.Tests
 		[Fact]
 		public void RestartLoadsTheSavedAccountAndOpensItsLastPage ()
 		{
-			phone.Start ();
-			phone.WaitFor (() => App.albumsNew != null && App.root.homePage.IsVisible, "the home page");
+			phone.Home ();
 			phone.OnMain (() => App.root.NavTo ("shows"));
 			phone.WaitFor (() => App.root.showsPage.IsVisible && !App.root.isTapped, "the shows tab");
 			phone.OnMain (() => global::Android.App.ActivityManager.Current.Finish ());
@@ -46,10 +45,7 @@ namespace ProjectKR.Tests
 		[Fact]
 		public void BackKeyReturnsToTheLastPageThenAsksBeforeExiting ()
 		{
-			phone.Start ();
-			phone.WaitFor (() => App.albumsNew != null && App.root.homePage.IsVisible, "the home page");
-			phone.OnMain (() => Screen.TapRow (Screen.Find<ListView> (App.root.homePage), 0));
-			phone.WaitFor (() => App.root.detailPage.IsVisible, "the album page");
+			phone.Album (0);
 			var main = global::Android.App.ActivityManager.Current;
 			phone.OnMain (() => main.OnBackPressed ());
 			phone.WaitFor (() => App.root.homePage.IsVisible && !App.root.detailPage.IsVisible, "the last page");
