@@ -264,20 +264,10 @@ namespace AppServer
 				full ["commentCnt"] = Comments.Count (c => (string) c ["code"] == (string) album ["code"]);
 				return full.ToJsonString ();
 			}
-			case "getVideo": {
-				var album = Album (q ["code"]);
-				var source = album == null ? null : Source (album, q ["ep"], q ["source"]);
-				if (source == null)
-					return "Error: no source";
-				if (source ["nav"] != null)
-					return "nav=" + (string) source ["nav"];
-				var parts = source ["epParts"].AsArray ();
-				if (parts.Count == 0 || parts.Any (p => p ["furl"] == null))
-					return "Error: no direct video";
-				return Video (parts.Select (p => (string) p ["furl"]), q ["hd"]).ToJsonString ();
-			}
+			case "getVideo":
 			case "getVideoScript": {
-				if (body.Length > 0) {
+				bool script = q ["action"] == "getVideoScript";
+				if (script && body.Length > 0) {
 					// The pages the app fetched, each cut down to the media address between start and end.
 					var pages = JsonNode.Parse (Decompress (body)).AsArray ();
 					var urls = pages.Select (p => ((string) p ["html"] ?? string.Empty).Trim ()).ToList ();
@@ -293,7 +283,9 @@ namespace AppServer
 					return "nav=" + (string) source ["nav"];
 				var parts = source ["epParts"].AsArray ();
 				if (parts.Count > 0 && parts.All (p => p ["furl"] != null))
-					return "videoList*" + Video (parts.Select (p => (string) p ["furl"]), q ["hd"]).ToJsonString ();
+					return (script ? "videoList*" : string.Empty) + Video (parts.Select (p => (string) p ["furl"]), q ["hd"]).ToJsonString ();
+				if (!script)
+					return "Error: no direct video";
 				var scripts = parts.Select (p => (JsonNode) new JsonObject {
 					["url"] = (string) p ["link"], ["postData"] = string.Empty, ["remark"] = string.Empty, ["agent"] = string.Empty,
 					["refer"] = string.Empty, ["cookie"] = string.Empty, ["html"] = string.Empty,
