@@ -322,6 +322,7 @@ namespace Xamarin.Forms.Platform.Android
 				return;
 			Render (application.MainPage);
 			LayoutMainPage ();
+			global::Android.Runtime.Logcat.Write ("I/Forms", "MainPage " + application.MainPage.GetType ().FullName + " laid out at " + ScreenWidth + "x" + ScreenHeight);
 		}
 
 		void LayoutMainPage ()
