@@ -53,5 +53,22 @@ namespace ProjectKR.Tests
 			phone.WaitFor (() => !File.Exists (Part (0)) && !File.Exists (Part (1)), "the files to go");
 			Assert.True (File.Exists (DependencyService.Get<LocalIO> ().GetDir (1, "account.json")));
 		}
+	
+		[Fact]
+		public void DownloadsStopAtTheCacheLimit ()
+		{
+			using (phone.Serve (d => d ["config"] ["cacheCnt"] = 1)) {
+				phone.Album (0);
+				foreach (var ep in new[] { "1", "2" }) {
+					phone.WaitFor (() => !App.root.isTapped, "a free screen");
+					phone.OnMain (() => Tap (Find<ChapterFrame> (App.root.detailPage, f => f.Text == ep)));
+					phone.Answer ("KR1", "Pick video Source");
+					phone.Answer ("〉Download", "Next");
+					phone.OnMain (() => App.root.NavTo ("album"));
+				}
+				phone.WaitFor (() => App.root.messageBox.message.Text.StartsWith ("Your cache limit:1"), "the limit message");
+				Assert.Single (App.account.caches);
+			}
+		}
 	}
 }

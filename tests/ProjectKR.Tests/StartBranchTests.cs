@@ -22,6 +22,19 @@ namespace ProjectKR.Tests
 		}
 
 		[Fact]
+		public void WithoutServerTheAppRunsOnItsCachedConfigAndLists ()
+		{
+			phone.Home ();
+			phone.OnMain (() => global::Android.App.ActivityManager.Current.Finish ());
+			using (phone.Down ()) {
+				phone.Start (false);
+				phone.WaitFor (() => App.albumsNew != null && App.root.homePage.IsVisible, "the cached home list");
+				Assert.Equal ("TW", App.config.location);
+				Assert.Equal (3, App.albumsNew.Count);
+			}
+		}
+
+		[Fact]
 		public void VisitorPageIsShownWhereTheLocationIsLocked ()
 		{
 			using (phone.Serve (d => d ["config"] ["location"] = "NA")) {
