@@ -35,6 +35,8 @@ namespace ProjectKR.Tests
 			File.Copy (Path.Combine (AppContext.BaseDirectory, "data.json"), DataFile);
 			StartServer ();
 			System.Environment.SetEnvironmentVariable ("http_proxy", "http://127.0.0.1:" + port);
+			System.Environment.SetEnvironmentVariable ("no_proxy", null);
+			System.Environment.SetEnvironmentVariable ("NO_PROXY", null);
 			main = new Thread (Looper.MainLooper.Loop) { IsBackground = true, Name = "main" };
 			main.Start ();
 		}
