@@ -220,19 +220,23 @@ namespace Android.Runtime
 			return e.Class + "@" + v.l.ToString ("x");
 		}
 
+		// The arguments as the log shows them: at most count of them, or all the signature names for -1.
+		static string Args (string signature, JValue* parms, int count)
+		{
+			var args = new StringBuilder ();
+			var types = ArgTypes (signature);
+			for (int i = 0; parms != null && i < types.Count && (count < 0 || i < count); i++)
+				args.Append (i == 0 ? "" : ", ").Append (Format (parms [i], types [i]));
+			return args.ToString ();
+		}
+
 		static void Call (IntPtr jobject, IntPtr jmethod, JValue* parms, int count)
 		{
 			Entry m = Get (jmethod), o = Get (jobject);
 			string cls = o != null && o.Class != null ? o.Class : (m != null ? m.Class : "?");
 			if (o != null && o.Name != null && o.Class == "java/lang/Class")
 				cls = o.Name;
-			var args = new StringBuilder ();
-			if (m != null && parms != null) {
-				var types = ArgTypes (m.Signature);
-				for (int i = 0; i < types.Count && (count < 0 || i < count); i++)
-					args.Append (i == 0 ? "" : ", ").Append (Format (parms [i], types [i]));
-			}
-			Logcat.Write ("I/JNI", cls + "." + (m == null ? "?" : m.Name) + "(" + args + ")");
+			Logcat.Write ("I/JNI", cls + "." + (m == null ? "?" : m.Name) + "(" + Args (m == null ? null : m.Signature, parms, count) + ")");
 		}
 
 		static void Call (IntPtr jobject, IntPtr jmethod, JValue[] parms)
@@ -288,17 +292,13 @@ namespace Android.Runtime
 		static IntPtr Create (string className, string signature, JValue[] parms)
 		{
 			fixed (JValue* p = parms)
-				return Create (className, signature, parms == null || parms.Length == 0 ? null : p);
+				return Create (className, signature, parms == null || parms.Length == 0 ? null : p, parms == null ? 0 : parms.Length);
 		}
 
-		static IntPtr Create (string className, string signature, JValue* parms)
+		static IntPtr Create (string className, string signature, JValue* parms, int count = -1)
 		{
 			IntPtr h = NewObject (className, null);
-			var args = new StringBuilder ();
-			var types = ArgTypes (signature);
-			for (int i = 0; parms != null && i < types.Count; i++)
-				args.Append (i == 0 ? "" : ", ").Append (Format (parms [i], types [i]));
-			Logcat.Write ("I/JNI", "new " + className + "(" + args + ")");
+			Logcat.Write ("I/JNI", "new " + className + "(" + Args (signature, parms, count) + ")");
 			return h;
 		}
 

@@ -187,11 +187,16 @@ namespace Android.Views
 			return 0;
 		}
 
-		static IEnumerable<Type> ResourceTypes (string kind)
+		static IEnumerable<Type> AppTypes ()
 		{
 			return AppDomain.CurrentDomain.GetAssemblies ().Where (a => !a.IsDynamic).SelectMany (a => {
 				try { return a.GetTypes (); } catch (ReflectionTypeLoadException e) { return e.Types.Where (x => x != null); }
-			}).Where (t => t.IsNested && t.Name == kind && t.DeclaringType.Name == "Resource");
+			});
+		}
+
+		static IEnumerable<Type> ResourceTypes (string kind)
+		{
+			return AppTypes ().Where (t => t.IsNested && t.Name == kind && t.DeclaringType.Name == "Resource");
 		}
 
 		static Type ViewType (string element)
@@ -199,9 +204,7 @@ namespace Android.Views
 			if (element.IndexOf ('.') < 0)
 				return typeof (View).Assembly.GetType ("Android.Widget." + element) ?? typeof (View).Assembly.GetType ("Android.Views." + element);
 			string jni = element.Replace ('.', '/');
-			return AppDomain.CurrentDomain.GetAssemblies ().SelectMany (a => {
-				try { return a.GetTypes (); } catch (ReflectionTypeLoadException e) { return e.Types.Where (x => x != null); }
-			}).FirstOrDefault (t => { var r = t.GetCustomAttribute<RegisterAttribute> (false); return r != null && r.Name == jni && typeof (View).IsAssignableFrom (t); });
+			return AppTypes ().FirstOrDefault (t => { var r = t.GetCustomAttribute<RegisterAttribute> (false); return r != null && r.Name == jni && typeof (View).IsAssignableFrom (t); });
 		}
 
 		public static View Inflate (Context context, int layoutResID, IDictionary<int, View> ids)

@@ -11,12 +11,6 @@ namespace ProjectKR.Tests
 		readonly Phone phone;
 		public AlbumTests (Phone phone) { this.phone = phone; }
 
-		static string[] Codes (Element page)
-		{
-			var rows = (System.Collections.Generic.IEnumerable<ListRow>) Find<ListView> (page).ItemsSource;
-			return rows.SelectMany (r => r.albums).Select (a => a.code).ToArray ();
-		}
-
 		[Fact]
 		public void FavouritesAreAddedRemovedListedAndCleared ()
 		{

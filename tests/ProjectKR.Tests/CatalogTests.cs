@@ -13,12 +13,6 @@ namespace ProjectKR.Tests
 		readonly Phone phone;
 		public CatalogTests (Phone phone) { this.phone = phone; }
 
-		static string[] Grid (CatalogPage page)
-		{
-			var rows = (IEnumerable<ListRow>) Find<ListView> (page).ItemsSource;
-			return rows.SelectMany (r => r.albums).Select (a => a.code).ToArray ();
-		}
-
 		CatalogPage OpenTab (int tab)
 		{
 			phone.Home ();
@@ -32,10 +26,10 @@ namespace ProjectKR.Tests
 		public void DramasTabSortsRefreshesAndSearches ()
 		{
 			var page = OpenTab (1);
-			Assert.Equal (new[] { "A2", "A1" }, phone.OnMain (() => Grid (page)));
+			Assert.Equal (new[] { "A2", "A1" }, phone.OnMain (() => Codes (page)));
 			phone.OnMain (() => Tap (Find<Label> (page, l => l.Text == "By Popular")));
 			phone.Answer ("By Newest", "Sort By");
-			phone.WaitFor (() => Grid (page).SequenceEqual (new[] { "A1", "A2" }), "newest first");
+			phone.WaitFor (() => Codes (page).SequenceEqual (new[] { "A1", "A2" }), "newest first");
 			Assert.Equal ("updateTime", App.account.dramasDefaultSort);
 
 			phone.OnMain (() => Tap (Find<Label> (page, l => l.Text == "By Newest")));
@@ -43,10 +37,10 @@ namespace ProjectKR.Tests
 			phone.WaitFor (() => Find<Label> (page, l => l.Text == "Drama") != null, "the completed list");
 
 			phone.OnMain (() => Find<Picker> (page).SelectedIndex = 2);
-			phone.WaitFor (() => Grid (page).SequenceEqual (new[] { "A1" }), "the Romance genre");
+			phone.WaitFor (() => Codes (page).SequenceEqual (new[] { "A1" }), "the Romance genre");
 
 			phone.OnMain (() => Tap (page.Descendants ().OfType<Image> ().First (i => i.Source is FileImageSource && ((FileImageSource) i.Source).File == "clear.png")));
-			phone.WaitFor (() => App.albums != null && Grid (page).SequenceEqual (new[] { "A2", "A1" }), "the refreshed list");
+			phone.WaitFor (() => App.albums != null && Codes (page).SequenceEqual (new[] { "A2", "A1" }), "the refreshed list");
 			Assert.Equal ("default", App.account.dramasDefaultSort);
 		}
 
@@ -54,11 +48,11 @@ namespace ProjectKR.Tests
 		public void SearchBoxFindsAlbumsByNameOnTheServer ()
 		{
 			var page = OpenTab (3);
-			Assert.Equal (new[] { "S1" }, phone.OnMain (() => Grid (page)));
+			Assert.Equal (new[] { "S1" }, phone.OnMain (() => Codes (page)));
 			phone.OnMain (() => Tap (page.Descendants ().OfType<Image> ().First (i => ((FileImageSource) i.Source).File == "search.png")));
 			phone.WaitFor (() => App.root.searchBox.IsVisible, "the search box");
 			phone.OnMain (() => { App.root.searchBox.entry.Text = "spring"; Tap (App.root.searchBox.btnok); });
-			phone.WaitFor (() => Grid (page).SequenceEqual (new[] { "A2" }), "the search result");
+			phone.WaitFor (() => Codes (page).SequenceEqual (new[] { "A2" }), "the search result");
 			phone.WaitFor (() => App.root.messageBox.message.Text == "Found: 1", "the count");
 		}
 	}

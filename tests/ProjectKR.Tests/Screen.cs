@@ -37,6 +37,13 @@ namespace ProjectKR.Tests
 			throw new InvalidOperationException ("nothing to tap");
 		}
 
+		/// <summary>The album codes a grid of rows shows, in order.</summary>
+		public static string[] Codes (Element page)
+		{
+			var rows = (System.Collections.Generic.IEnumerable<ListRow>) Find<ListView> (page).ItemsSource;
+			return rows.SelectMany (r => r.albums).Select (a => a.code).ToArray ();
+		}
+
 		/// <summary>Taps a row of a list, as the list's platform view does.</summary>
 		public static void TapRow (ListView list, int index)
 		{
