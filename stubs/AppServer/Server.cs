@@ -117,6 +117,7 @@ namespace AppServer
 			}
 			if (media != null) {
 				ctx.Response.ContentType = media.EndsWith (".apk") ? "application/vnd.android.package-archive" : "video/mp4";
+				ctx.Response.ContentLength = new FileInfo (media).Length;
 				await ctx.Response.SendFileAsync (media);
 				return;
 			}

@@ -147,7 +147,8 @@ namespace Android.Content
 		public virtual void StartActivity (Intent intent)
 		{
 			if (intent.Component != null) {
-				App.ActivityManager.Start (intent);
+				// As on Android, the activity is created after the caller's handler has ended.
+				Android.OS.Looper.MainLooper.Post (() => App.ActivityManager.Start (intent));
 				return;
 			}
 			Logcat.Write ("I/ActivityManager", "START " + intent);

@@ -1,7 +1,8 @@
 // Stand-in for Xamarin.Forms.Platform.Android, Forms' Android platform: Forms.Init gives Xamarin.Forms
 // its platform services on the host's main thread; FormsApplicationActivity loads the Application and
 // lays its MainPage out at the screen size; a view whose type has an [ExportRenderer] gets its renderer
-// when it joins a page; DisplayAlert and DisplayActionSheet go to the log and wait for their answer.
+// when it joins a page; DisplayAlert, DisplayActionSheet and a focused Picker go to the log and wait
+// for their answer.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -275,6 +276,14 @@ namespace Xamarin.Forms
 				pending.Add (d);
 		}
 
+		internal static void Pick (Picker picker)
+		{
+			Show (new Dialog { Title = picker.Title, Buttons = picker.Items.ToArray (), answer = b => {
+				if (b != null)
+					picker.SelectedIndex = picker.Items.IndexOf (b);
+			} });
+		}
+
 		internal static void Subscribe ()
 		{
 			MessagingCenter.Subscribe<Page, AlertArguments> (typeof (Dialogs), "Xamarin.SendAlert", (page, args) =>
@@ -345,6 +354,15 @@ namespace Xamarin.Forms.Platform.Android
 			foreach (var e in new[] { element }.Concat (element.Descendants ())) {
 				if (e is VisualElement)
 					isPlatformEnabled.SetValue (e, true);
+				// A focused Picker shows its items in a dialog, as on Android.
+				var picker = e as Picker;
+				if (picker != null && !rendered.ContainsKey (e)) {
+					rendered [e] = picker;
+					picker.FocusChangeRequested += (s, a) => {
+						if (a.Focus)
+							Dialogs.Pick (picker);
+					};
+				}
 				Type handler = null;
 				for (Type t = e.GetType (); t != null && handler == null; t = t.BaseType)
 					renderers.TryGetValue (t, out handler);

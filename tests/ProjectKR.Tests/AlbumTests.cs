@@ -88,6 +88,46 @@ namespace ProjectKR.Tests
 		}
 
 		[Fact]
+		public void AfterAFailedAlbumTheOpenOneIsFetchedAgain ()
+		{
+			phone.Album (0);
+			phone.OnMain (() => App.root.NavTo ("new"));
+			using (phone.Serve (d => d ["albums"].AsArray ().RemoveAt (2))) {
+				phone.OnMain (() => TapRow (Find<ListView> (App.root.homePage), 1));
+				phone.Answer ("OK", "Get data failed");
+				phone.OnMain (() => TapRow (Find<ListView> (App.root.homePage), 0));
+				phone.WaitFor (() => App.detailAlbum != null && App.detailAlbum.code == "A1" && App.root.detailPage.IsVisible, "the album again");
+			}
+		}
+
+		string[] Tiles ()
+		{
+			return phone.OnMain (() => App.root.detailPage.Descendants ().OfType<ChapterFrame> ().Where (f => f.IsVisible).Select (f => f.Text).ToArray ());
+		}
+
+		[Fact]
+		public void OtherEpRangeStaysAfterPlayNow ()
+		{
+			using (phone.Serve (d => {
+				var eps = d ["albums"] [0] ["eps"].AsArray ();
+				for (int i = 3; i <= 12; i++)
+					eps.Add (eps [0].DeepClone ());
+				d ["albums"] [0] ["maxEps"] = 12;
+			})) {
+				phone.Album (0);
+				Assert.Contains ("12", Tiles ());
+				phone.OnMain (() => Tap (Find<Label> (App.root.detailPage, l => l.Text == "Other EP")));
+				phone.Answer ("Ep1~10");
+				Assert.Equal ("10", Tiles ().Last ());
+				phone.OnMain (() => Tap (Find<ChapterFrame> (App.root.detailPage, f => f.IsVisible && f.Text == "1")));
+				phone.Answer ("KR1", "Pick video Source");
+				phone.Answer ("〉Play Now", "Next");
+				phone.WaitFor (() => global::Android.App.ActivityManager.Current is ProjectKR.Android.PlayerActivity, "the player");
+				Assert.Equal ("10", Tiles ().Last ());
+			}
+		}
+
+		[Fact]
 		public void EpisodeAndSourcePlayTheVideoThroughVitamio ()
 		{
 			phone.Album (0);

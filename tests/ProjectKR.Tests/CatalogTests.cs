@@ -30,13 +30,22 @@ namespace ProjectKR.Tests
 			phone.OnMain (() => Tap (Find<Label> (page, l => l.Text == "By Popular")));
 			phone.Answer ("By Newest", "Sort By");
 			phone.WaitFor (() => Codes (page).SequenceEqual (new[] { "A1", "A2" }), "newest first");
+
+			// The Shows tab keeps its own sort.
+			phone.OnMain (() => Tap (App.root.Descendants ().OfType<NavButtonStack> ().ElementAt (3)));
+			phone.WaitFor (() => App.root.showsPage.IsVisible && !App.root.isTapped, "the shows");
+			phone.OnMain (() => Tap (App.root.Descendants ().OfType<NavButtonStack> ().ElementAt (1)));
+			phone.WaitFor (() => page.IsVisible && !App.root.isTapped, "the dramas again");
+			Assert.NotNull (Find<Label> (page, l => l.Text == "By Newest"));
 			Assert.Equal ("updateTime", App.account.dramasDefaultSort);
 
 			phone.OnMain (() => Tap (Find<Label> (page, l => l.Text == "By Newest")));
 			phone.Answer ("By Completed", "Sort By");
-			phone.WaitFor (() => Find<Label> (page, l => l.Text == "Drama") != null, "the completed list");
+			phone.WaitFor (() => Find<Label> (page, l => l.Text == "By Completed") != null && Codes (page).SequenceEqual (new[] { "A2" }), "the completed list");
 
-			phone.OnMain (() => Find<Picker> (page).SelectedIndex = 2);
+			phone.OnMain (() => Tap (Find<Label> (page, l => l.Text == "By Completed")));
+			phone.Answer ("By Genre", "Sort By");
+			phone.Answer ("Romance", "Genre");
 			phone.WaitFor (() => Codes (page).SequenceEqual (new[] { "A1" }), "the Romance genre");
 
 			phone.OnMain (() => Tap (page.Descendants ().OfType<Image> ().First (i => i.Source is FileImageSource && ((FileImageSource) i.Source).File == "clear.png")));
@@ -47,13 +56,15 @@ namespace ProjectKR.Tests
 		[Fact]
 		public void SearchBoxFindsAlbumsByNameOnTheServer ()
 		{
-			var page = OpenTab (3);
-			Assert.Equal (new[] { "S1" }, phone.OnMain (() => Codes (page)));
-			phone.OnMain (() => Tap (page.Descendants ().OfType<Image> ().First (i => ((FileImageSource) i.Source).File == "search.png")));
-			phone.WaitFor (() => App.root.searchBox.IsVisible, "the search box");
-			phone.OnMain (() => { App.root.searchBox.entry.Text = "spring"; Tap (App.root.searchBox.btnok); });
-			phone.WaitFor (() => Codes (page).SequenceEqual (new[] { "A2" }), "the search result");
-			phone.WaitFor (() => App.root.messageBox.message.Text == "Found: 1", "the count");
+			using (phone.Serve (d => { d ["albums"] [1] ["title"] = "Kim & Lee"; d ["albums"] [2] ["title"] = "Kim Returns"; })) {
+				var page = OpenTab (3);
+				Assert.Equal (new[] { "S1" }, phone.OnMain (() => Codes (page)));
+				phone.OnMain (() => Tap (page.Descendants ().OfType<Image> ().First (i => ((FileImageSource) i.Source).File == "search.png")));
+				phone.WaitFor (() => App.root.searchBox.IsVisible, "the search box");
+				phone.OnMain (() => { App.root.searchBox.entry.Text = "Kim & Lee"; Tap (App.root.searchBox.btnok); });
+				phone.WaitFor (() => App.root.messageBox.message.Text == "Found: 1", "the count");
+				Assert.Equal (new[] { "A2" }, phone.OnMain (() => Codes (page)));
+			}
 		}
 	}
 }

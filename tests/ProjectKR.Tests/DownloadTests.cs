@@ -32,6 +32,7 @@ namespace ProjectKR.Tests
 
 			phone.OnMain (() => App.root.cachePage.Showed ());
 			var row = phone.OnMain (() => Find<ListCell_OfflineVideoList> (App.root.cachePage));
+			phone.WaitFor (() => Find<Label> (row, l => l.Text == "Completed.") != null, "the completed row");
 			phone.OnMain (() => Tap (row));
 			phone.Answer ("〉Play", "Info");
 			phone.WaitFor (() => phone.Logged ("VideoView.setVideoPath(" + Part (0) + ")"), "the downloaded part at VideoView");

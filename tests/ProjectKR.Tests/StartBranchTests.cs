@@ -1,4 +1,5 @@
 using System.Linq;
+using Android.Runtime;
 using Xamarin.Forms;
 using Xunit;
 using static ProjectKR.Tests.Screen;
@@ -31,6 +32,24 @@ namespace ProjectKR.Tests
 				phone.WaitFor (() => App.albumsNew != null && App.root.homePage.IsVisible, "the cached home list");
 				Assert.Equal ("TW", App.config.location);
 				Assert.Equal (3, App.albumsNew.Count);
+			}
+		}
+
+		[Fact]
+		public void WithHistoryButNoServerOrConfigTheAppOpensOnItsLastPage ()
+		{
+			phone.Album (0);
+			phone.OnMain (() => App.root.NavTo ("cache"));
+			phone.OnMain (() => Tap (Find<Image> (App.root.cachePage, i => ((FileImageSource) i.Source).File == "clear.png")));
+			phone.Answer ("Yes", "Delete all cached files");
+			phone.OnMain (() => global::Android.App.ActivityManager.Current.Finish ());
+			var before = App.root;
+			int seen = Logcat.Lines.Length;
+			using (phone.Down ()) {
+				phone.Start (false);
+				phone.WaitFor (() => App.root != before && App.root.cachePage.IsVisible, "the cache page");
+				Assert.Null (App.config);
+				Assert.DoesNotContain (Logcat.Lines.Skip (seen), l => l.StartsWith ("E/AndroidRuntime"));
 			}
 		}
 

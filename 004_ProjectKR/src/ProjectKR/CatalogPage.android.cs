@@ -356,9 +356,9 @@ namespace ProjectKR
             _args = args;
 
             // Genre and area choices are not stored as the account's default sort. Only newest,
-            // popular, name and default are kept per catalog, chosen by lastPage.
+            // popular, name and default are kept per catalog, chosen by this page's catalog.
             if(index != "type" && index != "area") { 
-                if (App.account.lastPage == "dramas")
+                if (catalog == "dramas")
                 {
                     App.account.dramasDefaultSort = index;
                     App.account.dramasDefaultSortArg = args;
@@ -534,6 +534,35 @@ namespace ProjectKR
                             albumsSorted.Sort((x, y) =>
                             {
                                 return -x.updateTime.CompareTo(y.updateTime);
+                            });
+                        }
+                        catch (Exception e)
+                        {
+                            Console.WriteLine("[SORTERROR]" + e.Message);
+                        }
+
+                        albums = albumsSorted;
+                    }
+                    else if (index == "endHot")
+                    {
+                        List<Drama> albumsSorted = new List<Drama> { };
+
+                        rankLabel.Text = "By Completed";
+
+                        for (int i = 0; i < App.albums.Count; ++i)
+                        {
+                            // Matches any tag containing "omplete", so both "Complete" and
+                            // "complete" pass.
+                            if (App.albums[i].tags.IndexOf("omplete") >= 0)
+                            {
+                                albumsSorted.Add(App.albums[i]);
+                            }
+                        }
+                        try
+                        {
+                            albumsSorted.Sort((x, y) =>
+                            {
+                                return -x.clickTotalCnt.CompareTo(y.clickTotalCnt);
                             });
                         }
                         catch (Exception e)

@@ -125,8 +125,8 @@ namespace ProjectKR
 								App.root.SetBusy(false);
 								if(App.detailAlbum != null)
 								{
-									// Set only after a successful fetch, so a failed show is
-									// fetched again on the next tap.
+									// Set only after a successful fetch; a failed fetch clears it
+									// below, so any show is fetched again on the next tap.
 									App.DetailCodeNow = lessonGroup.code;
 									App.root.detailPage.title.Text = App.detailAlbum.titleEx;
 
@@ -144,6 +144,7 @@ namespace ProjectKR
 								}
 								else
 								{
+									App.DetailCodeNow = string.Empty;
 									await App.root.DisplayAlert("Error", "Get data failed\nMaybe server maintenancing\nOr connection error\nTry to restart App", "OK");
 								}
 

@@ -202,12 +202,14 @@ namespace ProjectKR
 
                             if (App.detailAlbum == null)
                             {
+                                App.DetailCodeNow = string.Empty;
                                 await App.root.DisplayAlert("Info", "Get data failed\nMaybe server maintenancing\nOr connection error", "OK");
                             }
                             else
                             {
-                                // The current code is recorded only after a successful fetch, so a
-                                // failed load is retried on the next tap.
+                                // The current code is recorded only after a successful fetch and
+                                // cleared after a failed one, so any show is fetched again on the
+                                // next tap.
                                 App.DetailCodeNow = code;
                                 App.root.detailPage.title.Text = App.detailAlbum.titleEx;
                                 App.root.detailPage.commentStack.IsVisible = false;

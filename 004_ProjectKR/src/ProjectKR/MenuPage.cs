@@ -288,7 +288,7 @@ namespace ProjectKR
 								}),
 							(new ViewCell { View = menulogout }), 
 							}),
-						(new TableSection("Version： "+Config.Ver+" Cache Limit： "+App.config.cacheCnt.ToString()) {
+						(new TableSection("Version： "+Config.Ver+" Cache Limit： "+(App.config != null ? App.config.cacheCnt.ToString() : string.Empty)) {
 							(new ViewCell{View = menu1}), 
 							(new ViewCell{View = menu00}), 
 							(new ViewCell{View = menu2}), 
@@ -302,7 +302,7 @@ namespace ProjectKR
 				{
 					table.Root = (new TableRoot{ 
 						(new TableSection() { (new ViewCell { Height = menu0.HeightRequest, View = menu0 }), }),
-						(new TableSection("Version： "+Config.Ver+" Cache Limit： "+App.config.cacheCnt.ToString()) {
+						(new TableSection("Version： "+Config.Ver+" Cache Limit： "+(App.config != null ? App.config.cacheCnt.ToString() : string.Empty)) {
 							(new ViewCell{View = menu1}), 
 							(new ViewCell{View = menu00}), 
 							(new ViewCell{View = menu2}), 

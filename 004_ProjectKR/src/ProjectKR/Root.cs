@@ -140,7 +140,7 @@ namespace ProjectKR
 
 			//Initial
 			Content = MainStack;
-			if (App.config.location.IndexOf ("update") >= 0) {
+			if (App.config != null && App.config.location.IndexOf ("update") >= 0) {
 				NavTo ("web@"+ App.config.announcePage +"?action=update");
 			} else {
 				NavTo (App.account.lastPage);
