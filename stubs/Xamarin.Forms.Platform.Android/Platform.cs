@@ -309,6 +309,7 @@ namespace Xamarin.Forms.Platform.Android
 		{
 			this.application = application;
 			Application.SetCurrentApplication (application);
+			renderers [typeof (Picker)] = typeof (PickerRenderer);
 			foreach (var asm in AppDomain.CurrentDomain.GetAssemblies ())
 				foreach (var a in asm.GetCustomAttributes<ExportRendererAttribute> ())
 					renderers [a.View] = a.Renderer;
@@ -354,15 +355,6 @@ namespace Xamarin.Forms.Platform.Android
 			foreach (var e in new[] { element }.Concat (element.Descendants ())) {
 				if (e is VisualElement)
 					isPlatformEnabled.SetValue (e, true);
-				// A focused Picker shows its items in a dialog, as on Android.
-				var picker = e as Picker;
-				if (picker != null && !rendered.ContainsKey (e)) {
-					rendered [e] = picker;
-					picker.FocusChangeRequested += (s, a) => {
-						if (a.Focus)
-							Dialogs.Pick (picker);
-					};
-				}
 				Type handler = null;
 				for (Type t = e.GetType (); t != null && handler == null; t = t.BaseType)
 					renderers.TryGetValue (t, out handler);
@@ -396,6 +388,19 @@ namespace Xamarin.Forms.Platform.Android
 	interface IRenderer
 	{
 		void SetElement (VisualElement element);
+	}
+
+	// A focused Picker shows its items in a dialog, as on Android.
+	class PickerRenderer : IRenderer
+	{
+		public void SetElement (VisualElement element)
+		{
+			var picker = (Picker) element;
+			picker.FocusChangeRequested += (s, a) => {
+				if (a.Focus)
+					Dialogs.Pick (picker);
+			};
+		}
 	}
 
 	public class ElementChangedEventArgs<TElement> : EventArgs where TElement : Element

@@ -477,17 +477,19 @@ namespace ProjectKR
 
                         albums = albumsSorted;
                     }
-                    else if (index == "type")
+                    else if (index == "type" || index == "endHot")
                     {
                         List<Drama> albumsSorted = new List<Drama> { };
 
                         // The genre filter ignores the catalog and searches every cached item for
-                        // the chosen tag, so drama and variety items both appear.
-                        rankLabel.Text = "Sort by <" + args + ">";
+                        // the chosen tag, so drama and variety items both appear. "By Completed"
+                        // does the same for any tag containing "omplete" ("Complete", "complete").
+                        string tag = index == "type" ? args : "omplete";
+                        rankLabel.Text = index == "type" ? "Sort by <" + args + ">" : "By Completed";
 
                         for (int i = 0; i < App.albums.Count; ++i)
                         {
-                            if (App.albums[i].tags.IndexOf(args) >= 0)
+                            if (App.albums[i].tags.IndexOf(tag) >= 0)
                             {
                                 albumsSorted.Add(App.albums[i]);
                             }
@@ -534,35 +536,6 @@ namespace ProjectKR
                             albumsSorted.Sort((x, y) =>
                             {
                                 return -x.updateTime.CompareTo(y.updateTime);
-                            });
-                        }
-                        catch (Exception e)
-                        {
-                            Console.WriteLine("[SORTERROR]" + e.Message);
-                        }
-
-                        albums = albumsSorted;
-                    }
-                    else if (index == "endHot")
-                    {
-                        List<Drama> albumsSorted = new List<Drama> { };
-
-                        rankLabel.Text = "By Completed";
-
-                        for (int i = 0; i < App.albums.Count; ++i)
-                        {
-                            // Matches any tag containing "omplete", so both "Complete" and
-                            // "complete" pass.
-                            if (App.albums[i].tags.IndexOf("omplete") >= 0)
-                            {
-                                albumsSorted.Add(App.albums[i]);
-                            }
-                        }
-                        try
-                        {
-                            albumsSorted.Sort((x, y) =>
-                            {
-                                return -x.clickTotalCnt.CompareTo(y.clickTotalCnt);
                             });
                         }
                         catch (Exception e)
