@@ -134,9 +134,11 @@ namespace AppServer
 			return "<html><body>" + html + "</body></html>";
 		}
 
+		// Written aside and moved into place, so a reader of the file never sees it half written.
 		void Save ()
 		{
-			File.WriteAllText (dataFile, data.ToJsonString (new System.Text.Json.JsonSerializerOptions { WriteIndented = true }));
+			File.WriteAllText (dataFile + ".tmp", data.ToJsonString (new System.Text.Json.JsonSerializerOptions { WriteIndented = true }));
+			File.Move (dataFile + ".tmp", dataFile, true);
 		}
 
 		JsonArray Albums {

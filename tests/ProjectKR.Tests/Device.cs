@@ -105,7 +105,7 @@ namespace ProjectKR.Tests
 				StartServer ();
 			}
 			if (clearFiles) {
-				foreach (var f in Directory.GetFiles (HomeFolder).Where (f => f != DataFile))
+				foreach (var f in Directory.GetFiles (HomeFolder).Where (f => !f.StartsWith (DataFile)))
 					File.Delete (f);
 				foreach (var d in Directory.GetDirectories (HomeFolder))
 					Directory.Delete (d, true);
