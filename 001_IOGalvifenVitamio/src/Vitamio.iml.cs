@@ -98,11 +98,14 @@ namespace IO.Galvifen.Vitamio
 			// The Java string is a JNI local reference that this method owns. It has to be deleted
 			// after the call, or each thumbnail request leaks one local reference slot.
 			IntPtr native_filePath = JNIEnv.NewString (filePath);
-			IntPtr __ret = JNIEnv.CallStaticObjectMethod  (class_ref, id_createVideoThumbnail_Landroid_content_Context_Ljava_lang_String_I, new JValue (context), new JValue (native_filePath), new JValue (kind));
-			JNIEnv.DeleteLocalRef (native_filePath);
-			// TransferLocalRef gives the returned local reference to the Bitmap wrapper, so it
-			// must not be deleted here as well.
-			return global::Java.Lang.Object.GetObject<global::Android.Graphics.Bitmap> (__ret, JniHandleOwnership.TransferLocalRef);
+			try {
+				IntPtr __ret = JNIEnv.CallStaticObjectMethod  (class_ref, id_createVideoThumbnail_Landroid_content_Context_Ljava_lang_String_I, new JValue (context), new JValue (native_filePath), new JValue (kind));
+				// TransferLocalRef gives the returned local reference to the Bitmap wrapper, so it
+				// must not be deleted here as well.
+				return global::Java.Lang.Object.GetObject<global::Android.Graphics.Bitmap> (__ret, JniHandleOwnership.TransferLocalRef);
+			} finally {
+				JNIEnv.DeleteLocalRef (native_filePath);
+			}
 		}
 
 		static IntPtr id_extractThumbnail_Landroid_graphics_Bitmap_II;

@@ -88,6 +88,33 @@ namespace ProjectKR.Tests
 		}
 
 		[Fact]
+		public void HomeCellReboundToAnotherItemShowsThatItemsBanner ()
+		{
+			phone.Home ();
+			var cell = phone.OnMain (() => new OnePicTemplate ());
+			var image = Find<Image> (cell.View);
+			phone.OnMain (() => { cell.BindingContext = new Drama { banner = "http://media.example/media/banner.png" }; cell.SendAppearing (); });
+			phone.WaitFor (() => ((UriImageSource) image.Source).Uri.AbsolutePath == "/media/banner.png", "the first banner");
+			phone.OnMain (() => cell.BindingContext = new Drama { banner = "http://media.example/media/poster.png" });
+			phone.WaitFor (() => ((UriImageSource) image.Source).Uri.AbsolutePath == "/media/poster.png", "the second banner");
+		}
+
+		[Fact]
+		public void CommentsAreThoseOfTheAlbumOpenedAgainAfterAQuickLeave ()
+		{
+			phone.Album (0);
+			phone.WaitFor (() => Find<CommentFrame> (App.root.detailPage) != null, "A1's comments");
+			phone.OnMain (() => App.root.NavTo ("new"));
+			phone.OnMain (() => TapRow (Find<ListView> (App.root.homePage), 1));
+			phone.WaitFor (() => App.root.detailPage.IsVisible && App.DetailCodeNow == "S1", "S1's page");
+			phone.OnMain (() => App.root.NavTo ("new"));
+			System.Threading.Thread.Sleep (2500);
+			phone.OnMain (() => TapRow (Find<ListView> (App.root.homePage), 1));
+			phone.WaitFor (() => Find<Label> (App.root.detailPage, l => l.Text == "Be the first one to comment this show.") != null, "S1's empty comment list");
+			Assert.Null (Find<CommentFrame> (App.root.detailPage));
+		}
+
+		[Fact]
 		public void AfterAFailedAlbumTheOpenOneIsFetchedAgain ()
 		{
 			phone.Album (0);

@@ -51,6 +51,13 @@ namespace ProjectKR.Tests
 			phone.OnMain (() => Tap (page.Descendants ().OfType<Image> ().First (i => i.Source is FileImageSource && ((FileImageSource) i.Source).File == "clear.png")));
 			phone.WaitFor (() => App.albums != null && Codes (page).SequenceEqual (new[] { "A2", "A1" }), "the refreshed list");
 			Assert.Equal ("default", App.account.dramasDefaultSort);
+
+			// The same genre picked again after the refresh filters again.
+			phone.WaitFor (() => !App.root.isTapped, "a free screen");
+			phone.OnMain (() => Tap (Find<Label> (page, l => l.Text == "By Popular")));
+			phone.Answer ("By Genre", "Sort By");
+			phone.Answer ("Romance", "Genre");
+			phone.WaitFor (() => Codes (page).SequenceEqual (new[] { "A1" }), "the Romance genre again");
 		}
 
 		[Fact]

@@ -52,7 +52,8 @@ namespace ProjectKR.Tests
 			var id = Find<Entry> (App.root.promoteBox, e => e.Placeholder == "Friend ID");
 			phone.OnMain (() => { id.Text = "KR999999"; Tap (Find<Image> (App.root.promoteBox, i => ((FileImageSource) i.Source).File == "menuOK.png")); });
 			phone.WaitFor (() => Find<Label> (App.root.promoteBox, l => l.Text == "Error: ID not found") != null, "the refusal");
-			phone.OnMain (() => { id.Text = "KR100001"; Tap (Find<Image> (App.root.promoteBox, i => ((FileImageSource) i.Source).File == "menuOK.png")); });
+			// A second tap at once finds the button already disabled.
+			Assert.False (phone.OnMain (() => { id.Text = "KR100001"; var ok = Find<Image> (App.root.promoteBox, i => ((FileImageSource) i.Source).File == "menuOK.png"); Tap (ok); return ok.IsEnabled; }));
 			phone.WaitFor (() => App.config.cacheCnt == 99, "the affiliate's cache limit");
 			phone.WaitFor (() => !id.IsEnabled, "the locked form");
 		}
@@ -83,6 +84,16 @@ namespace ProjectKR.Tests
 			phone.Answer ("Update", "A new version is out");
 			phone.WaitFor (() => phone.Logged ("application/vnd.android.package-archive"), "the install prompt");
 			Assert.True (File.Exists (Path.Combine (global::Android.OS.Environment.GetExternalStoragePublicDirectory ("Download").Path, "update.apk")));
+
+			// A package that is not there closes the download box and leaves the app running.
+			int seen = global::Android.Runtime.Logcat.Lines.Length;
+			phone.WaitFor (() => !App.root.downloadBox.IsVisible, "the download box to close");
+			phone.OnMain (() => App.root.NavTo ("package@http://media.example/media/Missing.apk@A new version is out", true));
+			phone.Answer ("Update", "A new version is out");
+			phone.WaitFor (() => App.root.downloadBox.IsVisible, "the download box");
+			phone.WaitFor (() => !App.root.downloadBox.IsVisible, "the download box to close");
+			phone.OnMain (() => { });
+			Assert.DoesNotContain (global::Android.Runtime.Logcat.Lines.Skip (seen), l => l.StartsWith ("E/AndroidRuntime"));
 		}
 	}
 }

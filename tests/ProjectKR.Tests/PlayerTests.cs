@@ -69,6 +69,21 @@ namespace ProjectKR.Tests
 		}
 
 		[Fact]
+		public void AfterAPauseTheNextPartStartsAtItsBeginning ()
+		{
+			var player = Play ();
+			phone.OnMain (() => player.OnPrepared (null));
+			phone.OnMain (() => global::Android.App.ActivityManager.Start (new global::Android.Content.Intent (null, typeof (global::Android.App.Activity))));
+			App.account.playRecords ["A101"] = "0*42000";
+			phone.OnMain (() => global::Android.App.ActivityManager.Current.Finish ());
+			int seeks = Count ("VideoView.seekTo("), next = Count (Uri (2));
+			phone.OnMain (() => player.OnCompletion (null));
+			Assert.Equal (next + 1, Count (Uri (2)));
+			phone.OnMain (() => player.OnPrepared (null));
+			Assert.Equal (seeks, Count ("VideoView.seekTo("));
+		}
+
+		[Fact]
 		public void SavedRecordResumesItsPartAndPosition ()
 		{
 			var player = Play ("1*42000");

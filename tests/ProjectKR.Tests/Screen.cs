@@ -17,10 +17,12 @@ namespace ProjectKR.Tests
 			return Find<Label> (root, l => l.Text == text);
 		}
 
-		/// <summary>A tap reaches the innermost view that handles it, as on the device.</summary>
+		/// <summary>A tap reaches the innermost view that handles it, as on the device; a disabled one takes none.</summary>
 		public static void Tap (Element view)
 		{
 			for (var e = view; e != null; e = e.Parent) {
+				if (e is VisualElement && !((VisualElement) e).IsEnabled)
+					return;
 				var button = e as Button;
 				if (button != null) {
 					button.SendClicked ();

@@ -62,9 +62,10 @@ namespace ProjectKR.Tests
 				Assert.True (App.isLocked);
 				var web = Find<WebView> (Application.Current.MainPage);
 				phone.WaitFor (() => ((HtmlWebViewSource) web.Source).Html.Contains ("Spring Days"), "the visitor list");
-				var link = "http://content.com/" + System.Web.HttpUtility.UrlEncode ("<h1>Spring Days</h1>");
-				phone.OnMain (() => ((IWebViewController) web).SendNavigating (new WebNavigatingEventArgs (WebNavigationEvent.NewPage, null, link)));
-				Assert.Equal ("<h1>spring days</h1>", ((HtmlWebViewSource) web.Source).Html);
+				var link = new WebNavigatingEventArgs (WebNavigationEvent.NewPage, null, "http://content.com/" + System.Web.HttpUtility.UrlEncode ("<h1>Spring Days</h1>"));
+				phone.OnMain (() => ((IWebViewController) web).SendNavigating (link));
+				Assert.Equal ("<h1>Spring Days</h1>", ((HtmlWebViewSource) web.Source).Html);
+				Assert.True (link.Cancel);
 				var back = Find<Button> (Application.Current.MainPage);
 				Assert.Equal ("Back to list", back.Text);
 				phone.OnMain (() => Tap (back));

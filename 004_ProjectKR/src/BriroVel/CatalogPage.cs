@@ -213,10 +213,13 @@ namespace BriroVel
 			try
 			{
 				// App.albums is fetched only when it is null, so a load for any index reuses the
-				// cached list. A new server list is fetched only after refresh has nulled it.
-				if(App.albums==null) App.albums = await WebIO.shared.getList( index,args );
+				// cached list. A new server list is fetched only after refresh has nulled it, and
+				// it is the whole catalogue whatever index is asked for.
+				if(App.albums==null) App.albums = await WebIO.shared.getList( "default" );
 				if(App.albums==null )
 				{
+					// Cleared, so asking for the same sort again retries the fetch.
+					_index = string.Empty;
 					App.root.DisplayAlert("Info","Get data failed\nMaybe server maintenancing\nOr connection error\nTry to restart App","OK");
 				}
 			}
@@ -337,7 +340,7 @@ namespace BriroVel
 		}
 
 		async void TapOnRefresh(){
-			await searchBtn.FadeTo(0.8,100);
+			await refreshBtn.FadeTo(0.8,100);
 			if(isSearch==1)
 			{
 				App.account.dramasDefaultSort = "default";
@@ -351,7 +354,7 @@ namespace BriroVel
 			_index = string.Empty;
 			App.albums=null;
 			App.root.NavTo("list",false);
-			await searchBtn.FadeTo(1.0,100);
+			await refreshBtn.FadeTo(1.0,100);
 		}
 
 		async void TapOnSearch(){
@@ -375,6 +378,8 @@ namespace BriroVel
 			isSearch = 1;
 			refreshBtn.Source=null;
 			refreshBtn.Source = ImageSource.FromFile("clear.png");
+			// Cleared, so picking the same genre again raises the change once more.
+			p.SelectedIndex = -1;
 			p.Unfocus();
 		}
 		async void TapOnSort(){

@@ -201,7 +201,12 @@ namespace BriroVel
 								App.detailAlbum = await WebIO.shared.getAlbum(code);
 								App.root.SetBusy(false);
 								if(App.detailAlbum == null)
+								{
+									// The open show's code goes too, so any show is fetched again on
+									// the next tap.
+									App.DetailCodeNow = string.Empty;
 									await App.root.DisplayAlert("Info", "Get data failed\nMaybe server maintenancing\nOr connection error", "OK");
+								}
 								else
 								{
 									App.DetailCodeNow = code;
@@ -250,10 +255,13 @@ namespace BriroVel
 						var scale = 1 + ((WidthRequest - data.poster_s.w) / data.poster_s.w);
 						
 						// The bail-out on zero or negative size comes after the division, so a
-						// zero width has already given an infinite or NaN scale; only the
-						// assignments below are skipped.
+						// zero width has already given an infinite or NaN scale; the cell is
+						// hidden and the assignments below are skipped.
 						if (data.poster_s.w <= 0 || data.poster_s.h <= 0)
+						{
+							IsVisible = false;
 							return;
+						}
 
 						// Cell height is the scaled poster plus 20 for the top colour bar and 5 of
 						// spacing, so the 240-high poster above gives a 265 cell.
@@ -303,6 +311,8 @@ namespace BriroVel
 
 						IsVisible = true;
 
+						// A reused cell drops the poster of its earlier album first.
+						RemoveImage();
 						DelayLoadImage();
 					} else
 						IsVisible = false;

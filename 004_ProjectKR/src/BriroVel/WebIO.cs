@@ -403,9 +403,9 @@ namespace BriroVel
                     for (int i = 0; i < _source.epParts.Count; i++)
                     {
                         string url = _source.epParts[i].link;
-                        if (_source.epParts[i].furl == null || _source.epParts[i].furl == string.Empty)
+                        string file = _source.epParts[i].furl;
+                        if (file == null || file == string.Empty)
                         {
-                            string file = string.Empty;
                             if(url.ToLower().IndexOf("youtube")>=0){
                                 file = HttpUtility.UrlDecode(DecodeYoutubeVideo(url));
                             }
@@ -418,11 +418,11 @@ namespace BriroVel
                             {
                                 return null;
                             }
-                            VideoFile geted = new VideoFile();
-                            geted.furl = file;
-                            geted.seq = 0;
-                            vide.files.Add(geted);
                         }
+                        VideoFile geted = new VideoFile();
+                        geted.furl = file;
+                        geted.seq = 0;
+                        vide.files.Add(geted);
                     }
                     if (vide.files.Count == 0)
                     {

@@ -32,12 +32,12 @@ namespace CommonLib
 
         public void Pause()
         {
-            this.Pause();
+            this.CancelAsync();
         }
 
         public void Resume()
         {
-            this.Resume();
+            this.Start();
         }
 
         public void Cancel()

@@ -104,7 +104,7 @@ namespace CommonLib
 								string cName = c [0];
 								string cValue = c [1];
 								System.Net.Cookie cookieObject = new System.Net.Cookie (cName, cValue);
-								cookieContainer.Add (cookieObject);
+								cookieContainer.Add (req.RequestUri, cookieObject);
 							}
 						}
 						req.CookieContainer = cookieContainer;

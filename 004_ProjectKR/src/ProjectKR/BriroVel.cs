@@ -32,7 +32,7 @@ namespace ProjectKR
                             }
                 }
 
-                string url = e.Url.ToLower();
+                string url = e.Url;
 
                 url = url.Replace("#", string.Empty);
                 if (url.IndexOf("http://goto.com/") >= 0)
@@ -40,6 +40,7 @@ namespace ProjectKR
                     EmptyHTML.Html = WebIO.shared.webClient.GetHttpWebResponse(url.Replace("http://goto.com/", string.Empty), "GET");
                     web.Source = EmptyHTML;
                     btn.Text = "Back to list";
+                    e.Cancel = true;
 
 
                     return;
@@ -51,6 +52,7 @@ namespace ProjectKR
                     EmptyHTML.Html = System.Web.HttpUtility.UrlDecode(h);
                     web.Source = EmptyHTML;
                     btn.Text = "Back to list";
+                    e.Cancel = true;
                     return;
                 }
             };

@@ -68,8 +68,9 @@ namespace ProjectKR
 
                 Downloader downloader = new Downloader(v.files[i].furl, gpath + ".tmp", i);
                 // Headers are '|'-separated. In each one the first ':' becomes '$' and the text is
-                // split on '$'; for example, "headers=A:b:c|D:e" gives A -> "b:c" and D -> "e".
-                // Without this list, only the default User-Agent is sent.
+                // split at the first '$'; for example, "headers=A:b:c|D:e" gives A -> "b:c" and
+                // D -> "e". An entry with no ':' is skipped. Without this list, only the default
+                // User-Agent is sent.
                 if (v.quality != null && v.quality != String.Empty && v.quality.IndexOf("headers=") >= 0)
                 {
                     String aaa = v.quality.Replace("headers=", String.Empty);
@@ -82,8 +83,9 @@ namespace ProjectKR
                             {
                                 var ddd = new System.Text.RegularExpressions.Regex(System.Text.RegularExpressions.Regex.Escape(":"));
                                 var result = ddd.Replace(data[j], "$", 1);
-                                String[] kv = result.Split('$');
-                                downloader.Headers.Add(kv[0], kv[1]);
+                                String[] kv = result.Split(new char[] { '$' }, 2);
+                                if (kv.Length == 2)
+                                    downloader.Headers.Add(kv[0], kv[1]);
                             }
                         }
                     }

@@ -104,8 +104,8 @@ namespace ProjectKR
             TapGestureRecognizer refreshTap = new TapGestureRecognizer
             {
                 Command = new Command(async () => {
-                    // Fades searchBtn, not refreshBtn, to give tap feedback.
-                    await searchBtn.FadeTo(0.8, 100);
+                    // Fades refreshBtn to give tap feedback.
+                    await refreshBtn.FadeTo(0.8, 100);
                     // isSearch == 1 means a filter or search is active and the button shows
                     // clear.png. Clearing restores the default sort for the current catalog and
                     // swaps the icon back.
@@ -133,7 +133,7 @@ namespace ProjectKR
                     App.albums = null;
                     if (App.account.lastPage == "dramas") App.root.NavTo("dramas", false);
                     else App.root.NavTo("shows", false);
-                    await searchBtn.FadeTo(1, 100);
+                    await refreshBtn.FadeTo(1, 100);
                 })
             };
             refreshBtn.GestureRecognizers.Add(refreshTap);
@@ -189,6 +189,8 @@ namespace ProjectKR
                     isSearch = 1;
                     refreshBtn.Source = null;
                     refreshBtn.Source = ImageSource.FromFile("clear.png");
+                    // Cleared, so picking the same genre again raises the change once more.
+                    srPicker.SelectedIndex = -1;
                 }
                 (sender as Picker).Unfocus();
             };
@@ -377,12 +379,13 @@ namespace ProjectKR
                 // reorders this cached list locally instead of asking the server again.
                 if (App.albums == null)
                 {
-                    // The list is fetched with the first index and args that arrive while the
-                    // cache is empty. Later sorts reuse that same list whatever index they ask
-                    // for.
-                    App.albums = await WebIO.shared.getList(index, args);
+                    // The whole catalogue is fetched whatever index is asked for, since every
+                    // sort below filters this same list.
+                    App.albums = await WebIO.shared.getList("default");
                     if (App.albums == null)
                     {
+                        // Cleared, so asking for the same sort again retries the fetch.
+                        _index = string.Empty;
                         ((Page)App.root).DisplayAlert("Info", "Get data failed\nMaybe server maintenancing\nOr connection error\nTry to restart App", "OK");
                     }
                 }

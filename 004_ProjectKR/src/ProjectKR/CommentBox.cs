@@ -99,7 +99,10 @@ namespace ProjectKR
 					// A linked account overrides the typed name, so the author becomes "name@id";
 					// the typed name is still the one saved to App.account.name.
 					if (App.account.facebookId != string.Empty) tmp.author = App.account.facebookName + "@" + App.account.facebookId;
+					// Disabled while the post runs, so a second tap does not post it twice.
+					btnok.IsEnabled = false;
 					var x = await WebIO.shared.postComment(tmp);
+					btnok.IsEnabled = true;
 					if (x) {
 						App.root.NavTo("message@Post success.@6000", true);
 						App.account.name = title.Text;

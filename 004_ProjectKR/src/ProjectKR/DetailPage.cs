@@ -666,8 +666,8 @@ namespace ProjectKR
 
                 // App.root.isTapped blocks a second action sheet while one is open. It is cleared
                 // at the end of the method, including after an exception, but not on the early
-                // returns below that happen after it is set, such as the one inside the cache
-                // branch, which clears it itself.
+                // returns below that happen after it is set, such as the isClicked check and the
+                // one inside the cache branch, which clear it themselves.
                 if (App.root.isTapped)
                 {
                     return;
@@ -725,6 +725,7 @@ namespace ProjectKR
                             // isClicked guards against a second run of the loading below while an
                             // earlier one is still waiting on the network.
                             if(isClicked == true){
+                                App.root.isTapped = false;
                                 return;
                             }
                             isClicked = true;
@@ -887,6 +888,8 @@ namespace ProjectKR
             {
                 Console.WriteLine("[ERROR]" + e.Message);
                 WebIO.shared.sendError("error=SourcePick_" + e.Message);
+                isClicked = false;
+                App.root.SetBusy(false);
             }
             App.root.isTapped = false;
         }
@@ -1111,6 +1114,12 @@ namespace ProjectKR
 
                     }
 
+                }
+                else if (String.Compare(lastCode, App.DetailCodeNow) == 0)
+                {
+                    // Hidden during the wait, so nothing was drawn: the next show of this code
+                    // rebuilds.
+                    lastCode = String.Empty;
                 }
             }
             catch (Exception e)

@@ -46,7 +46,7 @@ namespace ProjectKR
 		public int GetFileTime(string sign) {
 			int rs = -1;
 			try {
-				MD5 md5Hash = MD5.Create();      
+				using MD5 md5Hash = MD5.Create();
 				// Hash an input string and return the hash as
 				// a 32 character hexadecimal string. 
 				string hash = GetMd5Hash(md5Hash, sign);
@@ -70,7 +70,7 @@ namespace ProjectKR
 		{
 			string rs = string.Empty;
 			try {
-				MD5 md5Hash = MD5.Create();      
+				using MD5 md5Hash = MD5.Create();
 				// Hash an input string and return the hash as
 				// a 32 character hexadecimal string. 
 				string hash = GetMd5Hash(md5Hash, sign);
@@ -91,7 +91,7 @@ namespace ProjectKR
 		public void SetCache(string sign, string content)
 		{
 			try {
-				MD5 md5Hash = MD5.Create();      
+				using MD5 md5Hash = MD5.Create();
 				// Hash an input string and return the hash as
 				// a 32 character hexadecimal string. 
 				string hash = GetMd5Hash(md5Hash, sign);

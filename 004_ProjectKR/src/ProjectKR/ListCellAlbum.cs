@@ -249,10 +249,11 @@ namespace ProjectKR
                         // a 100x150 poster give scale 1.0667, an image of 106.67x160 and a cell
                         // height of 160 + 2 + 50 = 212.
                         double scale = 1 + (WidthRequest - k.poster_s.w) / k.poster_s.w;
-                        // When the poster has no positive size, the method returns before the cell
-                        // size and labels are set, and IsVisible keeps its previous value.
+                        // When the poster has no positive size, the cell is hidden and the method
+                        // returns before the cell size and labels are set.
                         if (k.poster_s.w <= 0 || k.poster_s.h <= 0)
                         {
+                            IsVisible = false;
                             return;
                         }
                         // The extra 50 is the white BoxView strip under the image that holds the

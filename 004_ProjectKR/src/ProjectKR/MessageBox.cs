@@ -67,10 +67,8 @@ namespace ProjectKR
                 this.IsVisible = true;
                 rect.X = 0;
                 rect.Y = Config.TopNavPadding;
-                Random ran = new Random();
-                // A random token from 1 to 99 can repeat, so an older timer may, rarely, hide a
-                // newer message.
-                this.signal = ran.Next(1,100);
+                // Each show takes a new token, so an older timer never hides a newer message.
+                this.signal = this.signal + 1;
                 DelayHide(this.signal);
                 await this.LayoutTo(rect,500,Easing.SpringIn);
                 

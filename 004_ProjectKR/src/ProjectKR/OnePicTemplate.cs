@@ -72,6 +72,9 @@ namespace ProjectKR
                     if (Utility.isNull(data.banner)) return;
 
                     imageAddress = data.banner;
+                    // A reused cell drops the picture of its earlier item and loads this one's.
+                    image.Source = null;
+                    DelayLoadImage();
 
                     title.Text = data.titleEx;
                     memo.Text = data.memo;

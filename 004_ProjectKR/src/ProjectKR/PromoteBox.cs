@@ -89,9 +89,9 @@ namespace ProjectKR
 					new TapGestureRecognizer{Command=new Command(async()=>{						
 						// The button is dimmed and disabled while the request runs so that
 						// repeated taps do not send it twice.
+					    okBtn.IsEnabled=false;		
 						await	okBtn.FadeTo(0.6,250);
 					    okBtn.Opacity=0.6;
-					    okBtn.IsEnabled=false;		
 
 					    // An empty entry skips the request and only restores the button.
 					    if(entry.Text.Length>0){

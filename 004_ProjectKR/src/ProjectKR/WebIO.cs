@@ -200,13 +200,13 @@ namespace ProjectKR
 						}
 						else
 						{
-							string url = "http://app.example/v1/app.php?ver=" + Config.Ver + "&account=" + App.account.account + "&action=list&name="+index+"&args="+HttpUtility.UrlEncode(temp)+"&device=" + HttpUtility.UrlEncode(App.account.modelName) + "&lang=" + App.account.language;
+							string url = "http://app.example/v1/app.php?ver=" + Config.Ver + "&account=" + App.account.account + "&action=list&name="+HttpUtility.UrlEncode(index)+"&args="+HttpUtility.UrlEncode(temp)+"&device=" + HttpUtility.UrlEncode(App.account.modelName) + "&lang=" + App.account.language;
 							response = webClient.GetHttpWebResponse(url, "GET", null,string.Empty,string.Empty,string.Empty,string.Empty);
 						}
 					}
 					else
 					{
-						string url = "http://app.example/v1/app.php?ver=" + Config.Ver + "&account=" + App.account.account + "&action=list&name="+index+"&args="+HttpUtility.UrlEncode(temp)+"&device=" + HttpUtility.UrlEncode(App.account.modelName) + "&lang=" + App.account.language;
+						string url = "http://app.example/v1/app.php?ver=" + Config.Ver + "&account=" + App.account.account + "&action=list&name="+HttpUtility.UrlEncode(index)+"&args="+HttpUtility.UrlEncode(temp)+"&device=" + HttpUtility.UrlEncode(App.account.modelName) + "&lang=" + App.account.language;
 						response = webClient.GetHttpWebResponse(url, "GET", null,string.Empty,string.Empty,string.Empty,string.Empty);
 					}
 					

@@ -43,8 +43,7 @@ namespace VelroRo
 			refreshBtn = new Image (){HorizontalOptions=LayoutOptions.End,VerticalOptions=LayoutOptions.CenterAndExpand,HeightRequest=Config.TopNavHeight*0.8,Source=ImageSource.FromFile ("refresh.png")};
 			var refreshGuer = new TapGestureRecognizer{
 				Command = new Command(async()=>{
-					// This fades the search icon, not the refresh icon, for the refresh tap.
-					await searchBtn.FadeTo(0.8,100);
+					await refreshBtn.FadeTo(0.8,100);
 					if(isSearch==1){
 						App.account.dramasDefaultSort = "default";
 						App.account.dramasDefaultSortArg = string.Empty;
@@ -58,7 +57,7 @@ namespace VelroRo
 					_index=string.Empty;
 					App.albums=null;
 					App.root.NavTo("dramas",false);
-					await searchBtn.FadeTo(1,100);
+					await refreshBtn.FadeTo(1,100);
 				})
 			};
 			refreshBtn.GestureRecognizers.Add(refreshGuer);
@@ -92,6 +91,8 @@ namespace VelroRo
 					isSearch = 1;
 					refreshBtn.Source=null;
 					refreshBtn.Source=ImageSource.FromFile("clear.png");
+					// Cleared, so picking the same genre again raises the change once more.
+					picker.SelectedIndex = -1;
 				}
 				picker.Unfocus();
 			};

@@ -36,9 +36,10 @@ namespace VelroRo {
                     if(Directory.Exists(dir)){
                         var files=Directory.GetFiles(dir);
                         if(files.Length>0){
-                            // Each tap appends a fresh set of buttons below the existing ones;
-                            // earlier results are not removed, so tapping twice lists every file
-                            // twice.
+                            // Each tap replaces the buttons of the last search, which follow the
+                            // seven fixed children of the stack.
+                            while(this.stack.Children.Count>7)
+                                this.stack.Children.RemoveAt(7);
                             foreach(var f in files){
                                 Button button = new Button {
                                     HorizontalOptions = LayoutOptions.StartAndExpand,

@@ -291,8 +291,8 @@ namespace BriroVel.Android
 			// are connected, and any error also gives 2.
 			try {
 				var manager = (ConnectivityManager)MainActivity.MainContext.GetSystemService (Context.ConnectivityService);
-				bool isMobile = manager.GetNetworkInfo (ConnectivityType.Mobile).IsConnected;
-				bool isWiFi = manager.GetNetworkInfo (ConnectivityType.Wifi).IsConnected;
+				bool isMobile = manager.GetNetworkInfo (ConnectivityType.Mobile)?.IsConnected == true;
+				bool isWiFi = manager.GetNetworkInfo (ConnectivityType.Wifi)?.IsConnected == true;
 				if (isMobile == false && isWiFi == false) {
 					return -1;
 				}

@@ -188,7 +188,18 @@ namespace ProjectKR.Android
 					App.root.downloadBox.message.Text = "請等待一下，下載中...";
 				});
 			}
-			await client.DownloadFileTaskAsync(new System.Uri(url), filename);
+			try
+			{
+				await client.DownloadFileTaskAsync(new System.Uri(url), filename);
+			}
+			catch (Exception ex)
+			{
+				System.Console.WriteLine(ex.Message);
+			}
+			finally
+			{
+				client.Dispose();
+			}
 		}
 
 		/// <summary>
@@ -314,8 +325,8 @@ namespace ProjectKR.Android
 			try
 			{
 				global::Android.Net.ConnectivityManager connectivityManager = (global::Android.Net.ConnectivityManager)MainActivity.MainContext.GetSystemService(Context.ConnectivityService);
-				bool is3g = connectivityManager.GetNetworkInfo(global::Android.Net.ConnectivityType.Mobile).IsConnected;
-				bool isWifi = connectivityManager.GetNetworkInfo(global::Android.Net.ConnectivityType.Wifi).IsConnected;
+				bool is3g = connectivityManager.GetNetworkInfo(global::Android.Net.ConnectivityType.Mobile)?.IsConnected == true;
+				bool isWifi = connectivityManager.GetNetworkInfo(global::Android.Net.ConnectivityType.Wifi)?.IsConnected == true;
 
                 if (!is3g && !isWifi)
 				{

@@ -702,6 +702,7 @@ namespace ProjectKR.Android
             {
                 Toast.MakeText(this, "Play previous part", ToastLength.Short).Show();
                 App.playerPartNow = App.playerPartNow - 1;
+                oldPosition = 0;
                 startPlayer(App.playerVideo.files[App.playerPartNow].furl);
             }
         }
@@ -727,6 +728,7 @@ namespace ProjectKR.Android
 			{
                 Toast.MakeText(this, "Play next Part", ToastLength.Short).Show();
                 App.playerPartNow = App.playerPartNow + 1;
+                oldPosition = 0;
                 startPlayer(App.playerVideo.files[App.playerPartNow].furl);
                 return true;
 			}
@@ -939,8 +941,9 @@ namespace ProjectKR.Android
                     break;
             }
 
-            // Returning false after Finish leaves the error to the player's default handling.
-            return false;
+            // Returning true marks the error as handled, so the player does not go on to
+            // OnCompletion and start the next part.
+            return true;
         }
         #endregion
     }
