@@ -42,6 +42,7 @@ namespace ProjectKR.Tests
 			phone.Answer ("〉Recache", "Info");
 			phone.WaitFor (() => !App.account.caches [0].isFinished, "the recache to start");
 			phone.WaitFor (() => App.account.caches [0].isFinished, "the recache to finish");
+			Assert.False (File.Exists (Part (0) + ".tmp") || File.Exists (Part (1) + ".tmp"));
 
 			phone.OnMain (() => Tap (row));
 			phone.Answer ("〉Delete", "Info");

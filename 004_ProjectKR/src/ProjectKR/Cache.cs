@@ -233,13 +233,15 @@ namespace ProjectKR
         /// <summary>
         /// async void: callers, the constructor included, return before the video lookup ends and
         /// never see later exceptions. If the script lookup gives null, getVideo is tried next.
+        /// The cache is marked unfinished before Cancle, so the old parts go and the new ones can
+        /// take their names.
         /// </summary>
         public async void Redownload()
         {
+            isFinished = false;
             Cancle();
             finishSeq = 0;
             isPause = false;
-            isFinished = false;
             percent = 0;
             totalSize = 0;
             totalSeq = 0;
