@@ -72,9 +72,11 @@ namespace ProjectKR
                     if (Utility.isNull(data.banner)) return;
 
                     imageAddress = data.banner;
-                    // A reused cell drops the picture of its earlier item and loads this one's.
+                    // A reused cell drops the picture of its earlier item; one already on screen
+                    // loads this one's at once, any other when it appears.
                     image.Source = null;
-                    DelayLoadImage();
+                    if (visible)
+                        DelayLoadImage();
 
                     title.Text = data.titleEx;
                     memo.Text = data.memo;
