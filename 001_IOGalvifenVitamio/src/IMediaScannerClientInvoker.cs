@@ -13,7 +13,7 @@ namespace IO.Galvifen.Vitamio
 
 		public IMediaScannerClientInvoker (IntPtr handle, JniHandleOwnership transfer) : base (Validate (handle), transfer)
 		{
-			IntPtr local_ref = JNIEnv.GetObjectClass (((global::Java.Lang.Object) this).Handle);
+			IntPtr local_ref = JNIEnv.GetObjectClass (Handle);
 			class_ref = JNIEnv.NewGlobalRef (local_ref);
 			JNIEnv.DeleteLocalRef (local_ref);
 		}
@@ -70,7 +70,7 @@ namespace IO.Galvifen.Vitamio
 			IntPtr native_p0 = JNIEnv.NewString (p0);
 			JValue* __args = stackalloc JValue [1];
 			__args [0] = new JValue (native_p0);
-			JNIEnv.CallVoidMethod (((global::Java.Lang.Object) this).Handle, id_addNoMediaFolder_Ljava_lang_String_, __args);
+			JNIEnv.CallVoidMethod (Handle, id_addNoMediaFolder_Ljava_lang_String_, __args);
 			JNIEnv.DeleteLocalRef (native_p0);
 		}
 
@@ -105,7 +105,7 @@ namespace IO.Galvifen.Vitamio
 			__args [0] = new JValue (native_p0);
 			__args [1] = new JValue (native_p1);
 			__args [2] = new JValue (native_p2);
-			JNIEnv.CallVoidMethod (((global::Java.Lang.Object) this).Handle, id_handleStringTag_Ljava_lang_String_arrayBLjava_lang_String_, __args);
+			JNIEnv.CallVoidMethod (Handle, id_handleStringTag_Ljava_lang_String_arrayBLjava_lang_String_, __args);
 			JNIEnv.DeleteLocalRef (native_p0);
 			if (p1 != null) {
 				JNIEnv.CopyArray (native_p1, p1);
@@ -139,7 +139,7 @@ namespace IO.Galvifen.Vitamio
 			__args [0] = new JValue (native_p0);
 			__args [1] = new JValue (p1);
 			__args [2] = new JValue (p2);
-			JNIEnv.CallVoidMethod (((global::Java.Lang.Object) this).Handle, id_scanFile_Ljava_lang_String_JJ, __args);
+			JNIEnv.CallVoidMethod (Handle, id_scanFile_Ljava_lang_String_JJ, __args);
 			JNIEnv.DeleteLocalRef (native_p0);
 		}
 
@@ -166,7 +166,7 @@ namespace IO.Galvifen.Vitamio
 			IntPtr native_p0 = JNIEnv.NewString (p0);
 			JValue* __args = stackalloc JValue [1];
 			__args [0] = new JValue (native_p0);
-			JNIEnv.CallVoidMethod (((global::Java.Lang.Object) this).Handle, id_setMimeType_Ljava_lang_String_, __args);
+			JNIEnv.CallVoidMethod (Handle, id_setMimeType_Ljava_lang_String_, __args);
 			JNIEnv.DeleteLocalRef (native_p0);
 		}
 	}

@@ -103,7 +103,7 @@ namespace IO.Galvifen.Vitamio
 
             public IOnCachingUpdateListenerInvoker (IntPtr handle, JniHandleOwnership transfer) : base (Validate (handle), transfer)
             {
-                IntPtr local_ref = global::Android.Runtime.JNIEnv.GetObjectClass (((global::Java.Lang.Object) this).Handle);
+                IntPtr local_ref = global::Android.Runtime.JNIEnv.GetObjectClass (Handle);
                 this.class_ref = global::Android.Runtime.JNIEnv.NewGlobalRef (local_ref);
                 global::Android.Runtime.JNIEnv.DeleteLocalRef (local_ref);
             }
@@ -152,7 +152,7 @@ namespace IO.Galvifen.Vitamio
                     id_onCachingComplete_Lio_galvifen_vitamio_MediaPlayer_ = global::Android.Runtime.JNIEnv.GetMethodID (class_ref, "onCachingComplete", "(Lio/galvifen/vitamio/MediaPlayer;)V");
                 global::Android.Runtime.JValue* __args = stackalloc global::Android.Runtime.JValue [1];
                 __args [0] = new global::Android.Runtime.JValue (p0);
-                global::Android.Runtime.JNIEnv.CallVoidMethod (((global::Java.Lang.Object) this).Handle, id_onCachingComplete_Lio_galvifen_vitamio_MediaPlayer_, __args);
+                global::Android.Runtime.JNIEnv.CallVoidMethod (Handle, id_onCachingComplete_Lio_galvifen_vitamio_MediaPlayer_, __args);
             }
 
             IntPtr id_onCachingNotAvailable_Lio_galvifen_vitamio_MediaPlayer_I;
@@ -163,7 +163,7 @@ namespace IO.Galvifen.Vitamio
                 global::Android.Runtime.JValue* __args = stackalloc global::Android.Runtime.JValue [2];
                 __args [0] = new global::Android.Runtime.JValue (p0);
                 __args [1] = new global::Android.Runtime.JValue (p1);
-                global::Android.Runtime.JNIEnv.CallVoidMethod (((global::Java.Lang.Object) this).Handle, id_onCachingNotAvailable_Lio_galvifen_vitamio_MediaPlayer_I, __args);
+                global::Android.Runtime.JNIEnv.CallVoidMethod (Handle, id_onCachingNotAvailable_Lio_galvifen_vitamio_MediaPlayer_I, __args);
             }
 
             IntPtr id_onCachingSpeed_Lio_galvifen_vitamio_MediaPlayer_I;
@@ -174,7 +174,7 @@ namespace IO.Galvifen.Vitamio
                 global::Android.Runtime.JValue* __args = stackalloc global::Android.Runtime.JValue [2];
                 __args [0] = new global::Android.Runtime.JValue (p0);
                 __args [1] = new global::Android.Runtime.JValue (p1);
-                global::Android.Runtime.JNIEnv.CallVoidMethod (((global::Java.Lang.Object) this).Handle, id_onCachingSpeed_Lio_galvifen_vitamio_MediaPlayer_I, __args);
+                global::Android.Runtime.JNIEnv.CallVoidMethod (Handle, id_onCachingSpeed_Lio_galvifen_vitamio_MediaPlayer_I, __args);
             }
 
             IntPtr id_onCachingStart_Lio_galvifen_vitamio_MediaPlayer_;
@@ -184,7 +184,7 @@ namespace IO.Galvifen.Vitamio
                     id_onCachingStart_Lio_galvifen_vitamio_MediaPlayer_ = global::Android.Runtime.JNIEnv.GetMethodID (class_ref, "onCachingStart", "(Lio/galvifen/vitamio/MediaPlayer;)V");
                 global::Android.Runtime.JValue* __args = stackalloc global::Android.Runtime.JValue [1];
                 __args [0] = new global::Android.Runtime.JValue (p0);
-                global::Android.Runtime.JNIEnv.CallVoidMethod (((global::Java.Lang.Object) this).Handle, id_onCachingStart_Lio_galvifen_vitamio_MediaPlayer_, __args);
+                global::Android.Runtime.JNIEnv.CallVoidMethod (Handle, id_onCachingStart_Lio_galvifen_vitamio_MediaPlayer_, __args);
             }
 
             IntPtr id_onCachingUpdate_Lio_galvifen_vitamio_MediaPlayer_arrayJ;
@@ -196,7 +196,7 @@ namespace IO.Galvifen.Vitamio
                 global::Android.Runtime.JValue* __args = stackalloc global::Android.Runtime.JValue [2];
                 __args [0] = new global::Android.Runtime.JValue (p0);
                 __args [1] = new global::Android.Runtime.JValue (native_p1);
-                global::Android.Runtime.JNIEnv.CallVoidMethod (((global::Java.Lang.Object) this).Handle, id_onCachingUpdate_Lio_galvifen_vitamio_MediaPlayer_arrayJ, __args);
+                global::Android.Runtime.JNIEnv.CallVoidMethod (Handle, id_onCachingUpdate_Lio_galvifen_vitamio_MediaPlayer_arrayJ, __args);
                 if (p1 != null) {
                     global::Android.Runtime.JNIEnv.CopyArray (native_p1, p1);
                     global::Android.Runtime.JNIEnv.DeleteLocalRef (native_p1);
@@ -324,7 +324,7 @@ namespace IO.Galvifen.Vitamio
             {
                 // This runs the Java constructor with signature "()V" on the handle allocated
                 // above. It must come after the base constructor has bound the handle.
-                global::Android.Runtime.JNIEnv.FinishCreateInstance (((global::Java.Lang.Object) this).Handle, "()V");
+                global::Android.Runtime.JNIEnv.FinishCreateInstance (Handle, "()V");
                 // sender is stored last and is what every handler receives as its first argument.
                 this.sender = sender;
             }
@@ -428,7 +428,7 @@ namespace IO.Galvifen.Vitamio
                 global::Android.Runtime.JNIEnv.StartCreateInstance ("mono/io/galvifen/vitamio/MediaPlayer_OnCompletionListenerImplementor", "()V"),
                 JniHandleOwnership.TransferLocalRef)
             {
-                global::Android.Runtime.JNIEnv.FinishCreateInstance (((global::Java.Lang.Object) this).Handle, "()V");
+                global::Android.Runtime.JNIEnv.FinishCreateInstance (Handle, "()V");
                 this.sender = sender;
             }
 
@@ -558,7 +558,7 @@ namespace IO.Galvifen.Vitamio
 					id_onCompletion_Lio_galvifen_vitamio_MediaPlayer_ = JNIEnv.GetMethodID (class_ref, "onCompletion", "(Lio/galvifen/vitamio/MediaPlayer;)V");
 				JValue* __args = stackalloc JValue [1];
 				__args [0] = new JValue (p0);
-				JNIEnv.CallVoidMethod (((global::Java.Lang.Object) this).Handle, id_onCompletion_Lio_galvifen_vitamio_MediaPlayer_, __args);
+				JNIEnv.CallVoidMethod (Handle, id_onCompletion_Lio_galvifen_vitamio_MediaPlayer_, __args);
 			}
         }
 
@@ -607,7 +607,7 @@ namespace IO.Galvifen.Vitamio
                 global::Android.Runtime.JNIEnv.StartCreateInstance ("mono/io/galvifen/vitamio/MediaPlayer_OnErrorListenerImplementor", "()V"),
                 JniHandleOwnership.TransferLocalRef)
             {
-                global::Android.Runtime.JNIEnv.FinishCreateInstance (((global::Java.Lang.Object) this).Handle, "()V");
+                global::Android.Runtime.JNIEnv.FinishCreateInstance (Handle, "()V");
                 this.sender = sender;
             }
 
@@ -713,7 +713,7 @@ namespace IO.Galvifen.Vitamio
 				__args [0] = new JValue (p0);
 				__args [1] = new JValue (p1);
 				__args [2] = new JValue (p2);
-				return JNIEnv.CallBooleanMethod (((global::Java.Lang.Object) this).Handle, id_onError_Lio_galvifen_vitamio_MediaPlayer_II, __args);
+				return JNIEnv.CallBooleanMethod (Handle, id_onError_Lio_galvifen_vitamio_MediaPlayer_II, __args);
 			}
         }
 
@@ -726,7 +726,7 @@ namespace IO.Galvifen.Vitamio
                 global::Android.Runtime.JNIEnv.StartCreateInstance ("mono/io/galvifen/vitamio/MediaPlayer_OnHWRenderFailedListenerImplementor", "()V"),
                 JniHandleOwnership.TransferLocalRef)
             {
-                global::Android.Runtime.JNIEnv.FinishCreateInstance (((global::Java.Lang.Object) this).Handle, "()V");
+                global::Android.Runtime.JNIEnv.FinishCreateInstance (Handle, "()V");
                 this.sender = sender;
             }
 
@@ -950,7 +950,7 @@ namespace IO.Galvifen.Vitamio
 				__args [0] = new JValue (p0);
 				__args [1] = new JValue (p1);
 				__args [2] = new JValue (p2);
-				return JNIEnv.CallBooleanMethod (((global::Java.Lang.Object) this).Handle, id_onInfo_Lio_galvifen_vitamio_MediaPlayer_II, __args);
+				return JNIEnv.CallBooleanMethod (Handle, id_onInfo_Lio_galvifen_vitamio_MediaPlayer_II, __args);
 			}
         }
     }

@@ -26,7 +26,7 @@ namespace IO.Galvifen.Vitamio {
 					Android.Runtime.JNIEnv.StartCreateInstance ("mono/io/galvifen/vitamio/MediaPlayer_OnInfoListenerImplementor", "()V"), 
 					JniHandleOwnership.TransferLocalRef)
 			{
-				Android.Runtime.JNIEnv.FinishCreateInstance (((Java.Lang.Object) this).Handle, "()V");
+				Android.Runtime.JNIEnv.FinishCreateInstance (Handle, "()V");
 				// Every event raised by this listener reports this object as its sender, not the
 				// MediaPlayer passed to the callback.
 				this.sender = sender;
@@ -149,7 +149,7 @@ namespace IO.Galvifen.Vitamio {
 				// call.
 				JValue* __args = stackalloc JValue [1];
 				__args [0] = new JValue (p0);
-				JNIEnv.CallVoidMethod  (((Java.Lang.Object) this).Handle, id_onPrepared_Lio_galvifen_vitamio_MediaPlayer_, __args);
+				JNIEnv.CallVoidMethod  (Handle, id_onPrepared_Lio_galvifen_vitamio_MediaPlayer_, __args);
 			}
 
 		}
@@ -183,7 +183,7 @@ namespace IO.Galvifen.Vitamio {
 					Android.Runtime.JNIEnv.StartCreateInstance ("mono/io/galvifen/vitamio/MediaPlayer_OnPreparedListenerImplementor", "()V"), 
 					JniHandleOwnership.TransferLocalRef)
 			{
-				Android.Runtime.JNIEnv.FinishCreateInstance (((Java.Lang.Object) this).Handle, "()V");
+				Android.Runtime.JNIEnv.FinishCreateInstance (Handle, "()V");
 				this.sender = sender;
 			}
 			
@@ -272,7 +272,7 @@ namespace IO.Galvifen.Vitamio {
 					id_onSeekComplete_Lio_galvifen_vitamio_MediaPlayer_ = JNIEnv.GetMethodID (class_ref, "onSeekComplete", "(Lio/galvifen/vitamio/MediaPlayer;)V");
 				JValue* __args = stackalloc JValue [1];
 				__args [0] = new JValue (p0);
-				JNIEnv.CallVoidMethod  (((Java.Lang.Object) this).Handle, id_onSeekComplete_Lio_galvifen_vitamio_MediaPlayer_, __args);
+				JNIEnv.CallVoidMethod  (Handle, id_onSeekComplete_Lio_galvifen_vitamio_MediaPlayer_, __args);
 			}
 
 		}
@@ -303,7 +303,7 @@ namespace IO.Galvifen.Vitamio {
 					Android.Runtime.JNIEnv.StartCreateInstance ("mono/io/galvifen/vitamio/MediaPlayer_OnSeekCompleteListenerImplementor", "()V"), 
 					JniHandleOwnership.TransferLocalRef)
 			{
-				Android.Runtime.JNIEnv.FinishCreateInstance (((Java.Lang.Object) this).Handle, "()V");
+				Android.Runtime.JNIEnv.FinishCreateInstance (Handle, "()V");
 				this.sender = sender;
 			}
 			
@@ -396,7 +396,7 @@ namespace IO.Galvifen.Vitamio {
 				IntPtr native_p0 = JNIEnv.NewString (p0);
 				JValue* __args = stackalloc JValue [1];
 				__args [0] = new JValue (native_p0);
-				JNIEnv.CallVoidMethod  (((Java.Lang.Object) this).Handle, id_onTimedText_Ljava_lang_String_, __args);
+				JNIEnv.CallVoidMethod  (Handle, id_onTimedText_Ljava_lang_String_, __args);
 				JNIEnv.DeleteLocalRef (native_p0);
 			}
 
@@ -433,7 +433,7 @@ namespace IO.Galvifen.Vitamio {
 				__args [0] = new JValue (JNIEnv.NewArray (p0));
 				__args [1] = new JValue (p1);
 				__args [2] = new JValue (p2);
-				JNIEnv.CallVoidMethod  (((Java.Lang.Object) this).Handle, id_onTimedTextUpdate_arrayBII, __args);
+				JNIEnv.CallVoidMethod  (Handle, id_onTimedTextUpdate_arrayBII, __args);
 				if (p0 != null) {
 					// The call may have changed the Java copy, so it is copied back into the
 					// caller's managed array. The temporary Java array's local reference is
@@ -501,7 +501,7 @@ namespace IO.Galvifen.Vitamio {
 					Android.Runtime.JNIEnv.StartCreateInstance ("mono/io/galvifen/vitamio/MediaPlayer_OnTimedTextListenerImplementor", "()V"), 
 					JniHandleOwnership.TransferLocalRef)
 			{
-				Android.Runtime.JNIEnv.FinishCreateInstance (((Java.Lang.Object) this).Handle, "()V");
+				Android.Runtime.JNIEnv.FinishCreateInstance (Handle, "()V");
 				this.sender = sender;
 			}
 			
@@ -604,7 +604,7 @@ namespace IO.Galvifen.Vitamio {
 				__args [0] = new JValue (p0);
 				__args [1] = new JValue (p1);
 				__args [2] = new JValue (p2);
-				JNIEnv.CallVoidMethod  (((Java.Lang.Object) this).Handle, id_onVideoSizeChanged_Lio_galvifen_vitamio_MediaPlayer_II, __args);
+				JNIEnv.CallVoidMethod  (Handle, id_onVideoSizeChanged_Lio_galvifen_vitamio_MediaPlayer_II, __args);
 			}
 
 		}
@@ -648,7 +648,7 @@ namespace IO.Galvifen.Vitamio {
 					Android.Runtime.JNIEnv.StartCreateInstance ("mono/io/galvifen/vitamio/MediaPlayer_OnVideoSizeChangedListenerImplementor", "()V"), 
 					JniHandleOwnership.TransferLocalRef)
 			{
-				Android.Runtime.JNIEnv.FinishCreateInstance (((Java.Lang.Object) this).Handle, "()V");
+				Android.Runtime.JNIEnv.FinishCreateInstance (Handle, "()V");
 				this.sender = sender;
 			}
 			
@@ -768,23 +768,23 @@ namespace IO.Galvifen.Vitamio {
 
 			// Metadata.xml XPath field reference: path="/api/package[@name='io.galvifen.vitamio']/class[@name='MediaPlayer.TrackInfo']/field[@name='MEDIA_TRACK_TYPE_AUDIO']"
 			[Register ("MEDIA_TRACK_TYPE_AUDIO")]
-			public const int MediaTrackTypeAudio = (int) 2;
+			public const int MediaTrackTypeAudio = 2;
 
 			// Metadata.xml XPath field reference: path="/api/package[@name='io.galvifen.vitamio']/class[@name='MediaPlayer.TrackInfo']/field[@name='MEDIA_TRACK_TYPE_SUBTITLE']"
 			[Register ("MEDIA_TRACK_TYPE_SUBTITLE")]
-			public const int MediaTrackTypeSubtitle = (int) 4;
+			public const int MediaTrackTypeSubtitle = 4;
 
 			// Metadata.xml XPath field reference: path="/api/package[@name='io.galvifen.vitamio']/class[@name='MediaPlayer.TrackInfo']/field[@name='MEDIA_TRACK_TYPE_TIMEDTEXT']"
 			[Register ("MEDIA_TRACK_TYPE_TIMEDTEXT")]
-			public const int MediaTrackTypeTimedtext = (int) 3;
+			public const int MediaTrackTypeTimedtext = 3;
 
 			// Metadata.xml XPath field reference: path="/api/package[@name='io.galvifen.vitamio']/class[@name='MediaPlayer.TrackInfo']/field[@name='MEDIA_TRACK_TYPE_UNKNOWN']"
 			[Register ("MEDIA_TRACK_TYPE_UNKNOWN")]
-			public const int MediaTrackTypeUnknown = (int) 0;
+			public const int MediaTrackTypeUnknown = 0;
 
 			// Metadata.xml XPath field reference: path="/api/package[@name='io.galvifen.vitamio']/class[@name='MediaPlayer.TrackInfo']/field[@name='MEDIA_TRACK_TYPE_VIDEO']"
 			[Register ("MEDIA_TRACK_TYPE_VIDEO")]
-			public const int MediaTrackTypeVideo = (int) 1;
+			public const int MediaTrackTypeVideo = 1;
 		}
 
 		[Register ("io/galvifen/vitamio/MediaPlayer$OnBufferingUpdateListener", DoNotGenerateAcw=true)]
@@ -855,7 +855,7 @@ namespace IO.Galvifen.Vitamio {
 				JValue* __args = stackalloc JValue [2];
 				__args [0] = new JValue (p0);
 				__args [1] = new JValue (p1);
-				JNIEnv.CallVoidMethod (((Java.Lang.Object) this).Handle, id_onBufferingUpdate_Lio_galvifen_vitamio_MediaPlayer_I, __args);
+				JNIEnv.CallVoidMethod (Handle, id_onBufferingUpdate_Lio_galvifen_vitamio_MediaPlayer_I, __args);
 			}
 		}
 
@@ -888,7 +888,7 @@ namespace IO.Galvifen.Vitamio {
 					Android.Runtime.JNIEnv.StartCreateInstance ("mono/io/galvifen/vitamio/MediaPlayer_OnBufferingUpdateListenerImplementor", "()V"),
 					JniHandleOwnership.TransferLocalRef)
 			{
-				Android.Runtime.JNIEnv.FinishCreateInstance (((Java.Lang.Object) this).Handle, "()V");
+				Android.Runtime.JNIEnv.FinishCreateInstance (Handle, "()V");
 				this.sender = sender;
 			}
 

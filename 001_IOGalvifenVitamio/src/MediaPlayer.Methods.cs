@@ -407,9 +407,9 @@ namespace IO.Galvifen.Vitamio {
                 // override again, recursing without end. Only the exact bound type takes the
                 // cheaper virtual path.
                 if (((object) this).GetType () == ThresholdType)
-                    JNIEnv.CallVoidMethod  (((global::Java.Lang.Object) this).Handle, id_start);
+                    JNIEnv.CallVoidMethod  (Handle, id_start);
                 else
-                    JNIEnv.CallNonvirtualVoidMethod  (((global::Java.Lang.Object) this).Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "start", "()V"));
+                    JNIEnv.CallNonvirtualVoidMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "start", "()V"));
             } finally {
             }
         }
@@ -444,9 +444,9 @@ namespace IO.Galvifen.Vitamio {
                 // loop back into its own override. The nonvirtual method ID is looked up on every
                 // call and not cached, because ThresholdClass can differ per subclass.
                 if (((object) this).GetType () == ThresholdType)
-                    JNIEnv.CallVoidMethod  (((global::Java.Lang.Object) this).Handle, id_stop);
+                    JNIEnv.CallVoidMethod  (Handle, id_stop);
                 else
-                    JNIEnv.CallNonvirtualVoidMethod  (((global::Java.Lang.Object) this).Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "stop", "()V"));
+                    JNIEnv.CallNonvirtualVoidMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "stop", "()V"));
             } finally {
             }
         }

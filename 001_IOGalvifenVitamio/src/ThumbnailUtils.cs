@@ -14,23 +14,23 @@ namespace IO.Galvifen.Vitamio
 		/// callers must be rebuilt, not just this assembly.
 		/// </summary>
 		[Register ("OPTIONS_RECYCLE_INPUT")]
-		public const int OptionsRecycleInput = (int) 2;
+		public const int OptionsRecycleInput = 2;
 
 		/// <summary>
 		/// Micro is 212x160 (ratio 1.325) and mini is 426x320 (ratio 1.331). Both are close to 4:3,
 		/// and mini is about twice micro on each side.
 		/// </summary>
 		[Register ("TARGET_SIZE_MICRO_THUMBNAIL_HEIGHT")]
-		public const int TargetSizeMicroThumbnailHeight = (int) 160;
+		public const int TargetSizeMicroThumbnailHeight = 160;
 
 		[Register ("TARGET_SIZE_MICRO_THUMBNAIL_WIDTH")]
-		public const int TargetSizeMicroThumbnailWidth = (int) 212;
+		public const int TargetSizeMicroThumbnailWidth = 212;
 
 		[Register ("TARGET_SIZE_MINI_THUMBNAIL_HEIGHT")]
-		public const int TargetSizeMiniThumbnailHeight = (int) 320;
+		public const int TargetSizeMiniThumbnailHeight = 320;
 
 		[Register ("TARGET_SIZE_MINI_THUMBNAIL_WIDTH")]
-		public const int TargetSizeMiniThumbnailWidth = (int) 426;
+		public const int TargetSizeMiniThumbnailWidth = 426;
 
 		internal static IntPtr java_class_handle;
 		internal static IntPtr class_ref {

@@ -14,28 +14,28 @@ namespace IO.Galvifen.Vitamio.Utils
 		/// with a bitwise AND. For example, 41 = 32 | 8 | 1 means NEON, ARMv7-A and ARMv5TE.
 		/// </summary>
 		[Register ("FEATURE_ARM_NEON")]
-		public const int FeatureArmNeon = (int) 32;
+		public const int FeatureArmNeon = 32;
 
 		[Register ("FEATURE_ARM_V5TE")]
-		public const int FeatureArmV5te = (int) 1;
+		public const int FeatureArmV5te = 1;
 
 		[Register ("FEATURE_ARM_V6")]
-		public const int FeatureArmV6 = (int) 2;
+		public const int FeatureArmV6 = 2;
 
 		[Register ("FEATURE_ARM_V7A")]
-		public const int FeatureArmV7a = (int) 8;
+		public const int FeatureArmV7a = 8;
 
 		[Register ("FEATURE_ARM_VFP")]
-		public const int FeatureArmVfp = (int) 4;
+		public const int FeatureArmVfp = 4;
 
 		[Register ("FEATURE_ARM_VFPV3")]
-		public const int FeatureArmVfpv3 = (int) 16;
+		public const int FeatureArmVfpv3 = 16;
 
 		[Register ("FEATURE_MIPS")]
-		public const int FeatureMips = (int) 128;
+		public const int FeatureMips = 128;
 
 		[Register ("FEATURE_X86")]
-		public const int FeatureX86 = (int) 64;
+		public const int FeatureX86 = 64;
 
 		internal static IntPtr java_class_handle;
 		internal static IntPtr class_ref {
