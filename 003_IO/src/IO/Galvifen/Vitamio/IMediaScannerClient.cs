@@ -42,7 +42,7 @@ namespace IO.Galvifen.Vitamio {
 
 		[Register ("setMimeType", "(Ljava/lang/String;)V", "GetSetMimeType_Ljava_lang_String_Handler:IO.Galvifen.Vitamio.IMediaScannerClientInvoker, Xamarin.Vitamio.Android.Binding")]
 		/// <summary>
-		/// <para>set thr mime type of the client</para>
+		/// <para>set the mime type of the client</para>
 		/// </summary>
 		void SetMimeType (string p0);
 
