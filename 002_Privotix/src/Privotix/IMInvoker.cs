@@ -7,7 +7,7 @@ using Com.Privotix.Ads;
 
 namespace Privotix {
 	[global::Android.Runtime.Register ("privotix/M", DoNotGenerateAcw=true)]
-	internal partial class IMInvoker : global::Java.Lang.Object, global::Privotix.IM {
+	internal partial class IMInvoker : global::Java.Lang.Object, global::Privotix.IDorlatorAdEventListener {
 		/// <summary>
 		/// The class is looked up once per process and kept in a static field, so Validate can
 		/// check every incoming handle against the same Java type.
@@ -29,9 +29,9 @@ namespace Privotix {
 			JNIEnv.DeleteLocalRef (local_ref);
 		}
 
-		public static global::Privotix.IM GetObject (IntPtr handle, JniHandleOwnership transfer)
+		public static global::Privotix.IDorlatorAdEventListener GetObject (IntPtr handle, JniHandleOwnership transfer)
 		{
-			return global::Java.Lang.Object.GetObject<global::Privotix.IM> (handle, transfer);
+			return global::Java.Lang.Object.GetObject<global::Privotix.IDorlatorAdEventListener> (handle, transfer);
 		}
 
 		static IntPtr Validate (IntPtr handle)
@@ -126,25 +126,25 @@ namespace Privotix {
 		{
 			// DoNotTransfer wraps the handle without taking ownership, because the caller still
 			// owns this reference.
-			global::Privotix.IM __this = global::Java.Lang.Object.GetObject<global::Privotix.IM> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::Privotix.IDorlatorAdEventListener __this = global::Java.Lang.Object.GetObject<global::Privotix.IDorlatorAdEventListener> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			__this.OnControllerWebViewReady (p0, p1);
 		}
 
 		static void n_OnLeaveExpandMode (IntPtr jnienv, IntPtr native__this)
 		{
-			global::Privotix.IM __this = global::Java.Lang.Object.GetObject<global::Privotix.IM> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::Privotix.IDorlatorAdEventListener __this = global::Java.Lang.Object.GetObject<global::Privotix.IDorlatorAdEventListener> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			__this.OnLeaveExpandMode ();
 		}
 
 		static void n_OnPrepareExpandMode (IntPtr jnienv, IntPtr native__this)
 		{
-			global::Privotix.IM __this = global::Java.Lang.Object.GetObject<global::Privotix.IM> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::Privotix.IDorlatorAdEventListener __this = global::Java.Lang.Object.GetObject<global::Privotix.IDorlatorAdEventListener> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			__this.OnPrepareExpandMode ();
 		}
 
 		static void n_OnDorlatorAdFailed_Lcom_privotix_ads_PrivotixAdRequest_PrivotixErrorCode_ (IntPtr jnienv, IntPtr native__this, IntPtr native_p0)
 		{
-			global::Privotix.IM __this = global::Java.Lang.Object.GetObject<global::Privotix.IM> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::Privotix.IDorlatorAdEventListener __this = global::Java.Lang.Object.GetObject<global::Privotix.IDorlatorAdEventListener> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			// The error code comes in as a separate Java object handle and is wrapped the same
 			// way, also without taking ownership.
 			global::Com.Privotix.Ads.PrivotixAdRequest.PrivotixErrorCode p0 = global::Java.Lang.Object.GetObject<global::Com.Privotix.Ads.PrivotixAdRequest.PrivotixErrorCode> (native_p0, JniHandleOwnership.DoNotTransfer);
@@ -153,25 +153,25 @@ namespace Privotix {
 
 		static void n_OnDorlatorAdReceived (IntPtr jnienv, IntPtr native__this)
 		{
-			global::Privotix.IM __this = global::Java.Lang.Object.GetObject<global::Privotix.IM> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::Privotix.IDorlatorAdEventListener __this = global::Java.Lang.Object.GetObject<global::Privotix.IDorlatorAdEventListener> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			__this.OnDorlatorAdReceived ();
 		}
 
 		static void n_OnDorlatorDismiss (IntPtr jnienv, IntPtr native__this)
 		{
-			global::Privotix.IM __this = global::Java.Lang.Object.GetObject<global::Privotix.IM> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::Privotix.IDorlatorAdEventListener __this = global::Java.Lang.Object.GetObject<global::Privotix.IDorlatorAdEventListener> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			__this.OnDorlatorDismiss ();
 		}
 
 		static void n_OnDorlatorLeaveApplication (IntPtr jnienv, IntPtr native__this)
 		{
-			global::Privotix.IM __this = global::Java.Lang.Object.GetObject<global::Privotix.IM> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::Privotix.IDorlatorAdEventListener __this = global::Java.Lang.Object.GetObject<global::Privotix.IDorlatorAdEventListener> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			__this.OnDorlatorLeaveApplication ();
 		}
 
 		static void n_OnDorlatorPresent (IntPtr jnienv, IntPtr native__this)
 		{
-			global::Privotix.IM __this = global::Java.Lang.Object.GetObject<global::Privotix.IM> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::Privotix.IDorlatorAdEventListener __this = global::Java.Lang.Object.GetObject<global::Privotix.IDorlatorAdEventListener> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			__this.OnDorlatorPresent ();
 		}
 		#pragma warning restore 0169

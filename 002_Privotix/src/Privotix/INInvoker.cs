@@ -7,7 +7,7 @@ using Com.Privotix.Ads;
 
 namespace Privotix {
 	[global::Android.Runtime.Register ("privotix/N", DoNotGenerateAcw=true)]
-	internal partial class INInvoker : global::Java.Lang.Object, global::Privotix.IN, global::Privotix.IM {
+	internal partial class INInvoker : global::Java.Lang.Object, global::Privotix.IN, global::Privotix.IDorlatorAdEventListener {
 		/// <summary>
 		/// Every incoming handle is checked against this class once, and the lookup result is
 		/// shared across the process.
@@ -128,19 +128,19 @@ namespace Privotix {
 			// The object is resolved as IN and then cast to IM, because these callbacks belong to
 			// that interface, which this type also implements.
 			global::Privotix.IN __this = global::Java.Lang.Object.GetObject<global::Privotix.IN> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
-			((global::Privotix.IM) __this).OnControllerWebViewReady (p0, p1);
+			((global::Privotix.IDorlatorAdEventListener) __this).OnControllerWebViewReady (p0, p1);
 		}
 
 		static void n_OnLeaveExpandMode (IntPtr jnienv, IntPtr native__this)
 		{
 			global::Privotix.IN __this = global::Java.Lang.Object.GetObject<global::Privotix.IN> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
-			((global::Privotix.IM) __this).OnLeaveExpandMode ();
+			((global::Privotix.IDorlatorAdEventListener) __this).OnLeaveExpandMode ();
 		}
 
 		static void n_OnPrepareExpandMode (IntPtr jnienv, IntPtr native__this)
 		{
 			global::Privotix.IN __this = global::Java.Lang.Object.GetObject<global::Privotix.IN> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
-			((global::Privotix.IM) __this).OnPrepareExpandMode ();
+			((global::Privotix.IDorlatorAdEventListener) __this).OnPrepareExpandMode ();
 		}
 
 		/// <summary>
@@ -152,31 +152,31 @@ namespace Privotix {
 			// The wrapper borrows the handle rather than owning it, so the Java caller's reference
 			// is left intact.
 			global::Com.Privotix.Ads.PrivotixAdRequest.PrivotixErrorCode p0 = global::Java.Lang.Object.GetObject<global::Com.Privotix.Ads.PrivotixAdRequest.PrivotixErrorCode> (native_p0, JniHandleOwnership.DoNotTransfer);
-			((global::Privotix.IM) __this).OnDorlatorAdFailed (p0);
+			((global::Privotix.IDorlatorAdEventListener) __this).OnDorlatorAdFailed (p0);
 		}
 
 		static void n_OnDorlatorAdReceived (IntPtr jnienv, IntPtr native__this)
 		{
 			global::Privotix.IN __this = global::Java.Lang.Object.GetObject<global::Privotix.IN> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
-			((global::Privotix.IM) __this).OnDorlatorAdReceived ();
+			((global::Privotix.IDorlatorAdEventListener) __this).OnDorlatorAdReceived ();
 		}
 
 		static void n_OnDorlatorDismiss (IntPtr jnienv, IntPtr native__this)
 		{
 			global::Privotix.IN __this = global::Java.Lang.Object.GetObject<global::Privotix.IN> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
-			((global::Privotix.IM) __this).OnDorlatorDismiss ();
+			((global::Privotix.IDorlatorAdEventListener) __this).OnDorlatorDismiss ();
 		}
 
 		static void n_OnDorlatorLeaveApplication (IntPtr jnienv, IntPtr native__this)
 		{
 			global::Privotix.IN __this = global::Java.Lang.Object.GetObject<global::Privotix.IN> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
-			((global::Privotix.IM) __this).OnDorlatorLeaveApplication ();
+			((global::Privotix.IDorlatorAdEventListener) __this).OnDorlatorLeaveApplication ();
 		}
 
 		static void n_OnDorlatorPresent (IntPtr jnienv, IntPtr native__this)
 		{
 			global::Privotix.IN __this = global::Java.Lang.Object.GetObject<global::Privotix.IN> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
-			((global::Privotix.IM) __this).OnDorlatorPresent ();
+			((global::Privotix.IDorlatorAdEventListener) __this).OnDorlatorPresent ();
 		}
 		#pragma warning restore 0169
 
