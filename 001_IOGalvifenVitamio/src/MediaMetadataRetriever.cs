@@ -159,8 +159,7 @@ namespace IO.Galvifen.Vitamio {	[global::Android.Runtime.Register ("io/galvifen/
 			string p0 = JNIEnv.GetString (native_p0, JniHandleOwnership.DoNotTransfer);
 			// The managed string is converted back into a new Java string that is returned to the
 			// caller. A null result maps to a null reference.
-			IntPtr __ret = JNIEnv.NewString (__this.ExtractMetadata (p0));
-			return __ret;
+			return JNIEnv.NewString (__this.ExtractMetadata (p0));
 		}
 #pragma warning restore 0169
 

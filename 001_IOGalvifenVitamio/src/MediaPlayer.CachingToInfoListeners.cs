@@ -699,8 +699,7 @@ namespace IO.Galvifen.Vitamio
                 global::IO.Galvifen.Vitamio.MediaPlayer.IOnErrorListener __this = global::Java.Lang.Object.GetObject<global::IO.Galvifen.Vitamio.MediaPlayer.IOnErrorListener> (jnienv, native__this, global::Android.Runtime.JniHandleOwnership.DoNotTransfer);
                 global::IO.Galvifen.Vitamio.MediaPlayer p0 = global::Java.Lang.Object.GetObject<global::IO.Galvifen.Vitamio.MediaPlayer> (native_p0, global::Android.Runtime.JniHandleOwnership.DoNotTransfer);
                 // The listener's bool goes straight back to Java as the callback's return value.
-                bool __ret = __this.OnError (p0, p1, p2);
-                return __ret;
+                return __this.OnError (p0, p1, p2);
             }
 
             IntPtr id_onError_Lio_galvifen_vitamio_MediaPlayer_II;
@@ -936,8 +935,7 @@ namespace IO.Galvifen.Vitamio
                 global::IO.Galvifen.Vitamio.MediaPlayer.IOnInfoListener __this = global::Java.Lang.Object.GetObject<global::IO.Galvifen.Vitamio.MediaPlayer.IOnInfoListener> (jnienv, native__this, global::Android.Runtime.JniHandleOwnership.DoNotTransfer);
                 global::IO.Galvifen.Vitamio.MediaPlayer p0 = global::Java.Lang.Object.GetObject<global::IO.Galvifen.Vitamio.MediaPlayer> (native_p0, global::Android.Runtime.JniHandleOwnership.DoNotTransfer);
                 // The listener's result is returned to Java unchanged.
-                bool __ret = __this.OnInfo (p0, p1, p2);
-                return __ret;
+                return __this.OnInfo (p0, p1, p2);
             }
 
             IntPtr id_onInfo_Lio_galvifen_vitamio_MediaPlayer_II;

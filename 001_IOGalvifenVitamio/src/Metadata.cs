@@ -416,8 +416,7 @@ namespace IO.Galvifen.Vitamio {
 			// taking ownership of the reference.
 			IDictionary<byte[], byte[]> p0 = JavaDictionary<byte[], byte[]>.FromJniHandle (native_p0, JniHandleOwnership.DoNotTransfer);
 			string p1 = JNIEnv.GetString (native_p1, JniHandleOwnership.DoNotTransfer);
-			bool __ret = __this.Parse (p0, p1);
-			return __ret;
+			return __this.Parse (p0, p1);
 		}
 
 		#endregion

@@ -759,8 +759,7 @@ namespace IO.Galvifen.Vitamio.Widget
 		{
 			IO.Galvifen.Vitamio.Widget.VideoView __this = Java.Lang.Object.GetObject<IO.Galvifen.Vitamio.Widget.VideoView> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			string p0 = JNIEnv.GetString (native_p0, JniHandleOwnership.DoNotTransfer);
-			IntPtr __ret = JNIEnv.ToLocalJniHandle (__this.GetAudioTrackMap (p0));
-			return __ret;
+			return JNIEnv.ToLocalJniHandle (__this.GetAudioTrackMap (p0));
 		}
 #pragma warning restore 0169
 
@@ -802,8 +801,7 @@ namespace IO.Galvifen.Vitamio.Widget
 		{
 			IO.Galvifen.Vitamio.Widget.VideoView __this = Java.Lang.Object.GetObject<IO.Galvifen.Vitamio.Widget.VideoView> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			string p0 = JNIEnv.GetString (native_p0, JniHandleOwnership.DoNotTransfer);
-			IntPtr __ret = JNIEnv.ToLocalJniHandle (__this.GetSubTrackMap (p0));
-			return __ret;
+			return JNIEnv.ToLocalJniHandle (__this.GetSubTrackMap (p0));
 		}
 #pragma warning restore 0169
 
