@@ -82,8 +82,7 @@ namespace Com.Dorlator.Utility
 			OpenUDID_service __this = global::Java.Lang.Object.GetObject<global::Com.Dorlator.Utility.OpenUDID_service> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			global::Android.Content.Intent p0 = global::Java.Lang.Object.GetObject<global::Android.Content.Intent> (native_p0, JniHandleOwnership.DoNotTransfer);
 			// The returned binder becomes a new local reference, which the Java caller owns.
-			IntPtr __ret = JNIEnv.ToLocalJniHandle (__this.OnBind (p0));
-			return __ret;
+			return JNIEnv.ToLocalJniHandle (__this.OnBind (p0));
 		}
 		static IntPtr id_onBind_Landroid_content_Intent_;
 		[Register ("onBind", "(Landroid/content/Intent;)Landroid/os/IBinder;", "GetOnBind_Landroid_content_Intent_Handler")]

@@ -69,7 +69,7 @@ namespace Com.Privotix.Ads
 				global::Android.Runtime.JNIEnv.StartCreateInstance ("mono/com/privotix/ads/PrivotixAdListenerImplementor", "()V"),
 				JniHandleOwnership.TransferLocalRef)
 		{
-			global::Android.Runtime.JNIEnv.FinishCreateInstance (((global::Java.Lang.Object) this).Handle, "()V");
+			global::Android.Runtime.JNIEnv.FinishCreateInstance (Handle, "()V");
 			this.sender = sender;
 		}
 

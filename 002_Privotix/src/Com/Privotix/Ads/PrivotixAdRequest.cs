@@ -36,20 +36,20 @@ namespace Com.Privotix.Ads
 		[Register (".ctor", "()V", "")]
 		public unsafe PrivotixAdRequest () : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
 		{
-			if (((global::Java.Lang.Object) this).Handle != IntPtr.Zero)
+			if (Handle != IntPtr.Zero)
 				return;
 
 			try {
 				if (GetType () != typeof (PrivotixAdRequest)) {
 					SetHandle (JNIEnv.StartCreateInstance (GetType (), "()V"), JniHandleOwnership.TransferLocalRef);
-					JNIEnv.FinishCreateInstance (((global::Java.Lang.Object) this).Handle, "()V");
+					JNIEnv.FinishCreateInstance (Handle, "()V");
 					return;
 				}
 
 				if (id_ctor == IntPtr.Zero)
 					id_ctor = JNIEnv.GetMethodID (class_ref, "<init>", "()V");
 				SetHandle (JNIEnv.StartCreateInstance (class_ref, id_ctor), JniHandleOwnership.TransferLocalRef);
-				JNIEnv.FinishCreateInstance (((global::Java.Lang.Object) this).Handle, class_ref, id_ctor);
+				JNIEnv.FinishCreateInstance (Handle, class_ref, id_ctor);
 			} finally {
 			}
 		}

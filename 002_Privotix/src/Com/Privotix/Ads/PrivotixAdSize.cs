@@ -509,8 +509,7 @@ namespace Com.Privotix.Ads
 			// The Context comes from the Java caller's frame and is wrapped without taking
 			// ownership; a null Java reference gives a null Context to the override.
 			global::Android.Content.Context p0 = global::Java.Lang.Object.GetObject<global::Android.Content.Context> (native_p0, JniHandleOwnership.DoNotTransfer);
-			int __ret = __this.GetHeightInPixels (p0);
-			return __ret;
+			return __this.GetHeightInPixels (p0);
 		}
 #pragma warning restore 0169
 
@@ -548,8 +547,7 @@ namespace Com.Privotix.Ads
 			// The Context comes from the Java caller's frame and is wrapped without taking
 			// ownership, as in the height callback.
 			global::Android.Content.Context p0 = global::Java.Lang.Object.GetObject<global::Android.Content.Context> (native_p0, JniHandleOwnership.DoNotTransfer);
-			int __ret = __this.GetWidthInPixels (p0);
-			return __ret;
+			return __this.GetWidthInPixels (p0);
 		}
 #pragma warning restore 0169
 
@@ -588,8 +586,7 @@ namespace Com.Privotix.Ads
 		static bool n_IsSizeAppropriate_II (IntPtr jnienv, IntPtr native__this, int p0, int p1)
 		{
 			global::Com.Privotix.Ads.PrivotixAdSize __this = global::Java.Lang.Object.GetObject<global::Com.Privotix.Ads.PrivotixAdSize> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
-			bool __ret = __this.IsSizeAppropriate (p0, p1);
-			return __ret;
+			return __this.IsSizeAppropriate (p0, p1);
 		}
 #pragma warning restore 0169
 

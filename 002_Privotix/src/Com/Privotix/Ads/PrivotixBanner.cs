@@ -28,7 +28,7 @@ namespace Com.Privotix.Ads
 		[Register (".ctor", "(Landroid/app/Activity;Ljava/lang/String;Lcom/privotix/ads/PrivotixAdSize;Ljava/lang/String;)V", "")]
 		public unsafe PrivotixBanner (global::Android.App.Activity p0, string p1, global::Com.Privotix.Ads.PrivotixAdSize p2, string p3) : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
 		{
-			if (((global::Java.Lang.Object) this).Handle != IntPtr.Zero)
+			if (Handle != IntPtr.Zero)
 				return;
 
 			IntPtr native_p1 = JNIEnv.NewString (p1);
@@ -41,14 +41,14 @@ namespace Com.Privotix.Ads
 				__args [3] = new JValue (native_p3);
 				if (GetType () != typeof (PrivotixBanner)) {
 					SetHandle (JNIEnv.StartCreateInstance (GetType (), "(Landroid/app/Activity;Ljava/lang/String;Lcom/privotix/ads/PrivotixAdSize;Ljava/lang/String;)V", __args), JniHandleOwnership.TransferLocalRef);
-					JNIEnv.FinishCreateInstance (((global::Java.Lang.Object) this).Handle, "(Landroid/app/Activity;Ljava/lang/String;Lcom/privotix/ads/PrivotixAdSize;Ljava/lang/String;)V", __args);
+					JNIEnv.FinishCreateInstance (Handle, "(Landroid/app/Activity;Ljava/lang/String;Lcom/privotix/ads/PrivotixAdSize;Ljava/lang/String;)V", __args);
 					return;
 				}
 
 				if (id_ctor_Landroid_app_Activity_Ljava_lang_String_Lcom_privotix_ads_PrivotixAdSize_Ljava_lang_String_ == IntPtr.Zero)
 					id_ctor_Landroid_app_Activity_Ljava_lang_String_Lcom_privotix_ads_PrivotixAdSize_Ljava_lang_String_ = JNIEnv.GetMethodID (class_ref, "<init>", "(Landroid/app/Activity;Ljava/lang/String;Lcom/privotix/ads/PrivotixAdSize;Ljava/lang/String;)V");
 				SetHandle (JNIEnv.StartCreateInstance (class_ref, id_ctor_Landroid_app_Activity_Ljava_lang_String_Lcom_privotix_ads_PrivotixAdSize_Ljava_lang_String_, __args), JniHandleOwnership.TransferLocalRef);
-				JNIEnv.FinishCreateInstance (((global::Java.Lang.Object) this).Handle, class_ref, id_ctor_Landroid_app_Activity_Ljava_lang_String_Lcom_privotix_ads_PrivotixAdSize_Ljava_lang_String_, __args);
+				JNIEnv.FinishCreateInstance (Handle, class_ref, id_ctor_Landroid_app_Activity_Ljava_lang_String_Lcom_privotix_ads_PrivotixAdSize_Ljava_lang_String_, __args);
 			} finally {
 				JNIEnv.DeleteLocalRef (native_p1);
 				JNIEnv.DeleteLocalRef (native_p3);
