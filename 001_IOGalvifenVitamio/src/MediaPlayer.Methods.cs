@@ -406,7 +406,7 @@ namespace IO.Galvifen.Vitamio {
                 // call on ThresholdClass. A virtual call there would re-enter n_Start and then the
                 // override again, recursing without end. Only the exact bound type takes the
                 // cheaper virtual path.
-                if (((object) this).GetType () == ThresholdType)
+                if (GetType () == ThresholdType)
                     JNIEnv.CallVoidMethod  (Handle, id_start);
                 else
                     JNIEnv.CallNonvirtualVoidMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "start", "()V"));
@@ -443,7 +443,7 @@ namespace IO.Galvifen.Vitamio {
                 // subclass uses a nonvirtual call on ThresholdClass so that base.Stop() does not
                 // loop back into its own override. The nonvirtual method ID is looked up on every
                 // call and not cached, because ThresholdClass can differ per subclass.
-                if (((object) this).GetType () == ThresholdType)
+                if (GetType () == ThresholdType)
                     JNIEnv.CallVoidMethod  (Handle, id_stop);
                 else
                     JNIEnv.CallNonvirtualVoidMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "stop", "()V"));
