@@ -227,7 +227,7 @@ namespace ProjectKR
             {
                 Command = new Command(async () => {
                     if (App.root.isTapped) return;
-                    string action = await ((Page)App.root).DisplayActionSheet("Sort By", "No", null, listPicker);
+                    string action = await App.root.DisplayActionSheet("Sort By", "No", null, listPicker);
                     // action can be null when the sheet is dismissed without a choice, and "No" is
                     // the cancel button; both do nothing.
                     if (action != null)
@@ -386,7 +386,7 @@ namespace ProjectKR
                     {
                         // Cleared, so asking for the same sort again retries the fetch.
                         _index = string.Empty;
-                        ((Page)App.root).DisplayAlert("Info", "Get data failed\nMaybe server maintenancing\nOr connection error\nTry to restart App", "OK");
+                        App.root.DisplayAlert("Info", "Get data failed\nMaybe server maintenancing\nOr connection error\nTry to restart App", "OK");
                     }
                 }
             } catch(Exception e2)

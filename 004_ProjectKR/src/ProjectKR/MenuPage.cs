@@ -30,7 +30,7 @@ namespace ProjectKR
 			// ratio is PageWidth / baseW, so the width request equals PageWidth and the height
 			// keeps the artwork's proportions; a page 385 wide gives ratio 0.5, so 770x200 becomes
 			// 385x100.
-			double ratio = 1 + ((double)App.PageWidth - (double)baseW) / (double)baseW;
+			double ratio = 1 + (App.PageWidth - baseW) / baseW;
 			menu0 = new Image
 			{
 				VerticalOptions = LayoutOptions.FillAndExpand,
@@ -43,7 +43,7 @@ namespace ProjectKR
 				{
 					Command = new Command(() =>
 						{
-							var dep = (LocalIO)Xamarin.Forms.DependencyService.Get<LocalIO>(Xamarin.Forms.DependencyFetchTarget.GlobalInstance);
+							var dep = Xamarin.Forms.DependencyService.Get<LocalIO>(Xamarin.Forms.DependencyFetchTarget.GlobalInstance);
 							dep.FacebookLogin();
 						})
 				});
@@ -51,7 +51,7 @@ namespace ProjectKR
 			// The logout strip uses the same width scaling with its own height.
 			baseW = 770;
 			baseH = 50;
-			ratio = 1 + ((double)App.PageWidth - (double)baseW) / (double)baseW;
+			ratio = 1 + (App.PageWidth - baseW) / baseW;
 			menulogout = new Image
 			{
 				VerticalOptions = LayoutOptions.Start,
@@ -68,7 +68,7 @@ namespace ProjectKR
 							// opacity once its action is done.
 							await menulogout.FadeTo(0.6);
 							menulogout.Opacity = 0.6;
-							var dep = (LocalIO)Xamarin.Forms.DependencyService.Get<LocalIO>(Xamarin.Forms.DependencyFetchTarget.GlobalInstance);
+							var dep = Xamarin.Forms.DependencyService.Get<LocalIO>(Xamarin.Forms.DependencyFetchTarget.GlobalInstance);
 							dep.FacebookLogout();
 							// The table is rebuilt right after logout so the sign-in banner takes
 							// the place of the profile section.
@@ -81,7 +81,7 @@ namespace ProjectKR
 			// size.
 			baseW = 770;
 			baseH = 106;
-			ratio = 1 + ((double)App.PageWidth - (double)baseW) / (double)baseW;
+			ratio = 1 + (App.PageWidth - baseW) / baseW;
 			menu1 = new Image
 			{
 				VerticalOptions = LayoutOptions.Start,
@@ -138,7 +138,7 @@ namespace ProjectKR
 							// the account reference for support.
 							if(await App.root.DisplayAlert("Info", "If this is error report\nPlease left us the show title , Ep num and problem detail.", "OK", "No"))
 							{
-								var dep = (LocalIO)Xamarin.Forms.DependencyService.Get<LocalIO>(Xamarin.Forms.DependencyFetchTarget.GlobalInstance);
+								var dep = Xamarin.Forms.DependencyService.Get<LocalIO>(Xamarin.Forms.DependencyFetchTarget.GlobalInstance);
 								dep.SendEmail("Inquiry"+Config.Ver, "-------------\nRef:\n"+App.account.account+"\n-------------\nYour content:\n", "support@mail.example");
 							}
 							menu2.Opacity = 1;
@@ -159,7 +159,7 @@ namespace ProjectKR
 						{
 							await menu3.FadeTo(0.6);
 							menu3.Opacity = 0.6;
-							var dep = (LocalIO)Xamarin.Forms.DependencyService.Get<LocalIO>(Xamarin.Forms.DependencyFetchTarget.GlobalInstance);
+							var dep = Xamarin.Forms.DependencyService.Get<LocalIO>(Xamarin.Forms.DependencyFetchTarget.GlobalInstance);
 							dep.OpenWebBrowser(App.config.store);
 							menu3.Opacity = 1;
 						})

@@ -43,7 +43,7 @@ namespace VelroRo
 					Source = ImageSource.FromUri (new Uri (comment.author.Replace ("adEx=","")))
 				};
 				var imgResizeGtr = new TapGestureRecognizer();
-				imgResizeGtr.Command = (Command)new Command ( ()=>App.root.NavTo(comment.content.Replace("nav=",string.Empty),true) );
+				imgResizeGtr.Command = new Command ( ()=>App.root.NavTo(comment.content.Replace("nav=",string.Empty),true) );
 				adImage.GestureRecognizers.Add(imgResizeGtr);
 				Children.Add (adImage, Constraint.Constant (0), Constraint.Constant (0));
 			} else {
@@ -97,7 +97,7 @@ namespace VelroRo
 					Text = comment.content
 				};
 				var tapGestureRecognizer = new TapGestureRecognizer();
-				tapGestureRecognizer.Command = (Command)new Command (async () => {
+				tapGestureRecognizer.Command = new Command (async () => {
 					string r = string.Empty;
 					if (comment.isAuthor)
 						r = await App.root.DisplayActionSheet (comment.author + "'s comentario", "No", null, 

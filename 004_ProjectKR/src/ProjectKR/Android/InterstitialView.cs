@@ -43,7 +43,7 @@ namespace ProjectKR.Android
             }
             WebIO.shared.sendError("AdInterstrialShow_1_" + App.config.adInitInterstitialGroup[adIndex].sdk);
             if (adIndex < App.config.adInitInterstitialGroup.Count &&
-				(((Xamarin.Forms.Page)App.root).IsVisible) && App.adSeed == rand)
+				App.root.IsVisible && App.adSeed == rand)
 			{
 				
                 // Setting the seed to -1 stops any other pending callback of this round from
@@ -172,7 +172,7 @@ namespace ProjectKR.Android
                     if (admobInterstitialAd == null)
                     {
                         admobInterstitialAd =
-                            new global::Android.Gms.Ads.InterstitialAd((global::Android.Content.Context)MainActivity.MainContext);
+                            new global::Android.Gms.Ads.InterstitialAd(MainActivity.MainContext);
                         admobInterstitialAd.AdUnitId =
                             App.config.adInitInterstitialGroup[adIndex].id;
 

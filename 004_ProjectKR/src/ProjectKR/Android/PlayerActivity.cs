@@ -445,7 +445,7 @@ namespace ProjectKR.Android
             mAudioManager.SetStreamVolume(global::Android.Media.Stream.Music, index, 0);
 
             // Percent shown to the user, for example 10 of 15 gives 67%.
-            var volPercent = (double)index / (double)mMaxVolume * 100f;
+            var volPercent = (double)index / mMaxVolume * 100f;
             volPercent = System.Math.Round(volPercent, 0);
             mVolumeText.Text = "Vol: " + volPercent + "%";
 
