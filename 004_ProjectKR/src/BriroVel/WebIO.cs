@@ -749,8 +749,7 @@ namespace BriroVel
                 {
                     return null;
                 }
-                Account t = Newtonsoft.Json.JsonConvert.DeserializeObject<Account>(result);
-                return t;
+                return Newtonsoft.Json.JsonConvert.DeserializeObject<Account>(result);
             }
             catch (Exception ex)
             {
@@ -767,8 +766,7 @@ namespace BriroVel
                 try
                 {
                     string url = "http://media.example/v1/app.php?ver=" + Config.Ver + "&account=" + App.account.account + "&action=promote&promoteID=" + id + "&device=" + HttpUtility.UrlEncode(App.account.modelName) + "&lang=" + App.account.language;
-                    string result = webClient.GetHttpWebResponse(url, "GET", null, string.Empty, string.Empty, string.Empty);
-                    return result;
+                    return webClient.GetHttpWebResponse(url, "GET", null, string.Empty, string.Empty, string.Empty);
                 }
                 catch (Exception ex)
                 {

@@ -234,8 +234,7 @@ namespace ProjectKR
 				{
 					string url = "http://app.example/v1/app.php?ver=" + Config.Ver + "&account=" + App.account.account + "&action=get&code="+_code+"&device="+ HttpUtility.UrlEncode(App.account.modelName) + "&lang=" + App.account.language;
 					string response = webClient.GetHttpWebResponse(url, "GET", null,string.Empty,string.Empty,string.Empty,string.Empty);
-					Drama drama = JsonConvert.DeserializeObject<Drama>(response);
-					return drama;
+					return JsonConvert.DeserializeObject<Drama>(response);
 				}
 				catch (Exception e) {
 					Console.WriteLine ("[HTTP]" + e.Message);
@@ -271,8 +270,7 @@ namespace ProjectKR
 						App.errorMessage = response.Replace ("nav=", string.Empty);
 						return null;
 					}
-					Video video = JsonConvert.DeserializeObject<Video>(response);
-					return video;
+					return JsonConvert.DeserializeObject<Video>(response);
 				}
 				catch (Exception e) {
 					Console.WriteLine ("[HTTP]" + e.Message);
@@ -396,8 +394,7 @@ namespace ProjectKR
 			try
 			{
 				string url = "http://app.example/v1/app.php?ver=" + Config.Ver + "&account=" + App.account.account + "&action=getID&device="+ HttpUtility.UrlEncode(App.account.modelName) + "&lang=" + App.account.language;
-				string response = webClient.GetHttpWebResponse(url, "GET", null,string.Empty,string.Empty,string.Empty,string.Empty);
-				return response;
+				return webClient.GetHttpWebResponse(url, "GET", null,string.Empty,string.Empty,string.Empty,string.Empty);
 			}
 			catch (Exception e) {
 				Console.WriteLine ("[HTTP]" + e.Message);
@@ -529,8 +526,7 @@ namespace ProjectKR
 				if (response == null || response.IndexOf ("Error") >= 0 || response == string.Empty) {
 					return null;
 				}
-				Account data = JsonConvert.DeserializeObject<Account> (response);
-				return data;
+				return JsonConvert.DeserializeObject<Account> (response);
 			}
 			catch (Exception e) {
 				Console.WriteLine ("[HTTP]" + e.Message);
@@ -637,8 +633,7 @@ namespace ProjectKR
 				try
 				{
 					string url = "http://app.example/v1/app.php?ver=" + Config.Ver + "&account=" + App.account.account + "&action=promote&promoteID="+id+"&device="+ HttpUtility.UrlEncode(App.account.modelName) + "&lang=" + App.account.language;
-					string response = webClient.GetHttpWebResponse(url, "GET", null,string.Empty,string.Empty,string.Empty,string.Empty);
-					return response;
+					return webClient.GetHttpWebResponse(url, "GET", null,string.Empty,string.Empty,string.Empty,string.Empty);
 				}
 				catch (Exception e) {
 					Console.WriteLine ("[HTTP]" + e.Message);

@@ -65,8 +65,7 @@ namespace BriroVel.Android
 		public string GetLanguage ()
 		{
 			try {
-				var currentLanguage = Java.Util.Locale.Default.Language;
-				return currentLanguage;
+				return Java.Util.Locale.Default.Language;
 			} catch (Exception ex) {
 				Console.WriteLine (ex.Message);
 				return "zh";
@@ -77,8 +76,7 @@ namespace BriroVel.Android
 		{
 			if (id == 0) {
 				var documents = System.Environment.GetFolderPath (System.Environment.SpecialFolder.MyDocuments);
-				var filePath = Path.Combine (documents, filename);
-				return filePath;
+				return Path.Combine (documents, filename);
 			} else {
 				// Any id other than 0 resolves to a JPAnime folder under external storage, which
 				// is created on first use.
@@ -86,8 +84,7 @@ namespace BriroVel.Android
 				if (!Directory.Exists (root)) {
 					DirectoryInfo di = Directory.CreateDirectory (root);
 				}
-				var filePath = Path.Combine (root, filename);
-				return filePath;
+				return Path.Combine (root, filename);
 			}
 		}
 
@@ -108,8 +105,7 @@ namespace BriroVel.Android
 		{
 			try{
 				using (StreamReader inputFile = File.OpenText (filename)) {
-					string text = inputFile.ReadToEnd ();
-					 return text;
+					return inputFile.ReadToEnd ();
 				}
 			}catch(Exception ex){
 				return "NA";

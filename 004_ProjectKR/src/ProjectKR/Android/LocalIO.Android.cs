@@ -55,8 +55,7 @@ namespace ProjectKR.Android
 		{
 			try
 			{
-				var lang = Java.Util.Locale.Default.Language;
-				return lang;
+				return Java.Util.Locale.Default.Language;
 			}
 			catch (Exception ex)
 			{
@@ -73,8 +72,7 @@ namespace ProjectKR.Android
 			if (id == 0)
 			{
 				var documentsPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal); // Documents folder
-				var _filename = System.IO.Path.Combine(documentsPath, filename);
-				return _filename;
+				return System.IO.Path.Combine(documentsPath, filename);
 			}
 			else
 			{
@@ -83,8 +81,7 @@ namespace ProjectKR.Android
 				{
 					var newDir = System.IO.Directory.CreateDirectory(downloadDir.Path);
 				}
-				var _filename = System.IO.Path.Combine(downloadDir.Path, filename);
-				return _filename;
+				return System.IO.Path.Combine(downloadDir.Path, filename);
 			}
 		}
 
