@@ -16,7 +16,7 @@ namespace ProjectKR
 		//Fields
 		private bool isInit = false;
 		private bool isInRoot = false;
-		private NavButtonStack nav_1, nav_2, nav_3, nav_4, nav_5;
+		private NavButtonStack cacheNav, dramasNav, homeNav, showsNav, menuNav;
 		private HStack BottomNav;
 
 		//Pages
@@ -73,16 +73,16 @@ namespace ProjectKR
 			MainStack = new AbsoluteLayout { Padding = new Thickness (0), VerticalOptions = LayoutOptions.FillAndExpand, HorizontalOptions = LayoutOptions.FillAndExpand };
 
 			//Bottom navgation
-			nav_1 = new NavButtonStack (App.Width * 0.2, Config.TabNavHeight, "nav_5.png");
-			nav_2 = new NavButtonStack (App.Width * 0.2, Config.TabNavHeight, "nav_3.png");
-			nav_3 = new NavButtonStack (App.Width * 0.2, Config.TabNavHeight, "nav_1.png");
-			nav_4 = new NavButtonStack (App.Width * 0.2, Config.TabNavHeight, "nav_2.png");
-			nav_5 = new NavButtonStack (App.Width * 0.2, Config.TabNavHeight, "nav_4.png");
-			nav_1.GestureRecognizers.Add (new TapGestureRecognizer { Command = new Command (() => { NavTo ("cache"); }) });
-			nav_2.GestureRecognizers.Add (new TapGestureRecognizer { Command = new Command (() => { NavTo ("dramas"); }) });
-			nav_3.GestureRecognizers.Add (new TapGestureRecognizer { Command = new Command (() => { NavTo ("new"); }) });
-			nav_4.GestureRecognizers.Add (new TapGestureRecognizer { Command = new Command (() => { NavTo ("shows"); }) });
-			nav_5.GestureRecognizers.Add (new TapGestureRecognizer { Command = new Command (() => { NavTo ("menu"); }) });
+			cacheNav = new NavButtonStack (App.Width * 0.2, Config.TabNavHeight, "nav_5.png");
+			dramasNav = new NavButtonStack (App.Width * 0.2, Config.TabNavHeight, "nav_3.png");
+			homeNav = new NavButtonStack (App.Width * 0.2, Config.TabNavHeight, "nav_1.png");
+			showsNav = new NavButtonStack (App.Width * 0.2, Config.TabNavHeight, "nav_2.png");
+			menuNav = new NavButtonStack (App.Width * 0.2, Config.TabNavHeight, "nav_4.png");
+			cacheNav.GestureRecognizers.Add (new TapGestureRecognizer { Command = new Command (() => { NavTo ("cache"); }) });
+			dramasNav.GestureRecognizers.Add (new TapGestureRecognizer { Command = new Command (() => { NavTo ("dramas"); }) });
+			homeNav.GestureRecognizers.Add (new TapGestureRecognizer { Command = new Command (() => { NavTo ("new"); }) });
+			showsNav.GestureRecognizers.Add (new TapGestureRecognizer { Command = new Command (() => { NavTo ("shows"); }) });
+			menuNav.GestureRecognizers.Add (new TapGestureRecognizer { Command = new Command (() => { NavTo ("menu"); }) });
 
 			//Sub pages initial
 			webPage = new WebPage { IsVisible = false, WidthRequest = App.PageWidth, HeightRequest = App.PageHeight };
@@ -114,11 +114,11 @@ namespace ProjectKR
 
 			//Add bottom nav
 			BottomNav = new HStack { BackgroundColor = Color.FromHex ("1f2a32") };
-			BottomNav.Children.Add (nav_1);
-			BottomNav.Children.Add (nav_2);
-			BottomNav.Children.Add (nav_3);
-			BottomNav.Children.Add (nav_4);
-			BottomNav.Children.Add (nav_5);
+			BottomNav.Children.Add (cacheNav);
+			BottomNav.Children.Add (dramasNav);
+			BottomNav.Children.Add (homeNav);
+			BottomNav.Children.Add (showsNav);
+			BottomNav.Children.Add (menuNav);
 			MainStack.Children.Add (BottomNav, new Point (0, App.Height - Config.TabNavHeight));
 
 			//Add Mask
@@ -308,11 +308,11 @@ namespace ProjectKR
 						lastLink = string.Empty;
 
 						isInRoot = true;
-						nav_5.Click ();
-						nav_1.Unclick ();
-						nav_2.Unclick ();
-						nav_3.Unclick ();
-						nav_4.Unclick ();
+						menuNav.Click ();
+						cacheNav.Unclick ();
+						dramasNav.Unclick ();
+						homeNav.Unclick ();
+						showsNav.Unclick ();
 						ChangeView (webPage);
 						webPage.Showed (pack [1]);
 						App.account.lastPage = link;
@@ -352,55 +352,55 @@ namespace ProjectKR
 						switch (link) {
 						case "cache":
 							isInRoot = true;
-							nav_1.Click ();
-							nav_2.Unclick ();
-							nav_3.Unclick ();
-							nav_4.Unclick ();
-							nav_5.Unclick ();
+							cacheNav.Click ();
+							dramasNav.Unclick ();
+							homeNav.Unclick ();
+							showsNav.Unclick ();
+							menuNav.Unclick ();
 							ChangeView (cachePage);
 							cachePage.Showed ();
 							App.account.lastPage = link;
 							break;
 						case "new":
 							isInRoot = true;
-							nav_3.Click ();
-							nav_1.Unclick ();
-							nav_2.Unclick ();
-							nav_4.Unclick ();
-							nav_5.Unclick ();
+							homeNav.Click ();
+							cacheNav.Unclick ();
+							dramasNav.Unclick ();
+							showsNav.Unclick ();
+							menuNav.Unclick ();
 							ChangeView (homePage);
 							homePage.Showed ();
 							App.account.lastPage = link;
 							break;
 						case "dramas":
 							isInRoot = true;
-							nav_2.Click ();
-							nav_1.Unclick ();
-							nav_3.Unclick ();
-							nav_4.Unclick ();
-							nav_5.Unclick ();
+							dramasNav.Click ();
+							cacheNav.Unclick ();
+							homeNav.Unclick ();
+							showsNav.Unclick ();
+							menuNav.Unclick ();
 							ChangeView (dramasPage);
 							dramasPage.Showed (App.account.dramasDefaultSort, App.account.dramasDefaultSortArg);
 							App.account.lastPage = link;
 							break;
 						case "shows":
 							isInRoot = true;
-							nav_4.Click ();
-							nav_1.Unclick ();
-							nav_2.Unclick ();
-							nav_3.Unclick ();
-							nav_5.Unclick ();
+							showsNav.Click ();
+							cacheNav.Unclick ();
+							dramasNav.Unclick ();
+							homeNav.Unclick ();
+							menuNav.Unclick ();
 							ChangeView (showsPage);
 							showsPage.Showed (App.account.showsDefaultSort, App.account.showsDefaultSortArg);
 							App.account.lastPage = link;
 							break;
 						case "favourite":
 							isInRoot = true;
-							nav_5.Click ();
-							nav_4.Unclick ();
-							nav_1.Unclick ();
-							nav_2.Unclick ();
-							nav_3.Unclick ();
+							menuNav.Click ();
+							showsNav.Unclick ();
+							cacheNav.Unclick ();
+							dramasNav.Unclick ();
+							homeNav.Unclick ();
 							ChangeView (favouritePage);
 							favouritePage.Showed ();
 							App.account.lastPage = link;
@@ -410,11 +410,11 @@ namespace ProjectKR
 							lastLink = string.Empty;
 
 							isInRoot = true;
-							nav_5.Click ();
-							nav_1.Unclick ();
-							nav_2.Unclick ();
-							nav_3.Unclick ();
-							nav_4.Unclick ();
+							menuNav.Click ();
+							cacheNav.Unclick ();
+							dramasNav.Unclick ();
+							homeNav.Unclick ();
+							showsNav.Unclick ();
 							ChangeView (menuPage);
 							App.account.lastPage = link;
 							break;
