@@ -31,7 +31,7 @@ namespace ProjectKR
 			// keeps the artwork's proportions; a page 385 wide gives ratio 0.5, so 770x200 becomes
 			// 385x100.
 			double ratio = 1 + (App.PageWidth - baseW) / baseW;
-			menu0 = new Image
+			menuLogin = new Image
 			{
 				VerticalOptions = LayoutOptions.FillAndExpand,
 				WidthRequest = baseW * ratio,
@@ -39,7 +39,7 @@ namespace ProjectKR
 				Source = ImageSource.FromFile("menu0.png"),
 				Aspect = Aspect.Fill
 			};
-			menu0.GestureRecognizers.Add(new TapGestureRecognizer()
+			menuLogin.GestureRecognizers.Add(new TapGestureRecognizer()
 				{
 					Command = new Command(() =>
 						{
@@ -77,12 +77,12 @@ namespace ProjectKR
 						})
 				});
 
-			// This ratio also sizes menu00 and menu2 to menu5, which share the 770x106 artwork
-			// size.
+			// This ratio also sizes menuFavourite, menuSupport, menuStore, menuVersion and menuFaq,
+			// which share the 770x106 artwork size.
 			baseW = 770;
 			baseH = 106;
 			ratio = 1 + (App.PageWidth - baseW) / baseW;
-			menu1 = new Image
+			menuPromote = new Image
 			{
 				VerticalOptions = LayoutOptions.Start,
 				WidthRequest = baseW * ratio,
@@ -90,18 +90,18 @@ namespace ProjectKR
 				Aspect = Aspect.Fill,
 				Source = ImageSource.FromFile("menu1.png")
 			};
-			menu1.GestureRecognizers.Add(new TapGestureRecognizer()
+			menuPromote.GestureRecognizers.Add(new TapGestureRecognizer()
 				{
 					Command = new Command(async() =>
 						{
-							await menu1.FadeTo(0.6);
-							menu1.Opacity = 0.6;
+							await menuPromote.FadeTo(0.6);
+							menuPromote.Opacity = 0.6;
 							App.root.NavTo("promoteBox", true);
-							menu1.Opacity = 1;
+							menuPromote.Opacity = 1;
 						})
 				});
 
-			menu00 = new Image
+			menuFavourite = new Image
 			{
 				VerticalOptions = LayoutOptions.Start,
 				WidthRequest = baseW * ratio,
@@ -109,18 +109,18 @@ namespace ProjectKR
 				Aspect = Aspect.Fill,
 				Source = ImageSource.FromFile("menu00.png")
 			};
-			menu00.GestureRecognizers.Add(new TapGestureRecognizer()
+			menuFavourite.GestureRecognizers.Add(new TapGestureRecognizer()
 				{
 					Command = new Command(async() =>
 						{
-							await menu00.FadeTo(0.6);
-							menu00.Opacity = 0.6;
+							await menuFavourite.FadeTo(0.6);
+							menuFavourite.Opacity = 0.6;
 							App.root.NavTo("favourite", true);
-							menu00.Opacity = 1;
+							menuFavourite.Opacity = 1;
 						})
 				});
 
-			menu2 = new Image
+			menuSupport = new Image
 			{
 				VerticalOptions = LayoutOptions.Start,
 				WidthRequest = baseW * ratio,
@@ -128,12 +128,12 @@ namespace ProjectKR
 				Aspect = Aspect.Fill,
 				Source = ImageSource.FromFile("menu2.png")
 			};
-			menu2.GestureRecognizers.Add(new TapGestureRecognizer()
+			menuSupport.GestureRecognizers.Add(new TapGestureRecognizer()
 				{
 					Command = new Command(async() =>
 						{
-							await menu2.FadeTo(0.6);
-							menu2.Opacity = 0.6;
+							await menuSupport.FadeTo(0.6);
+							menuSupport.Opacity = 0.6;
 							// The e-mail is composed only when the user picks OK; the body carries
 							// the account reference for support.
 							if(await App.root.DisplayAlert("Info", "If this is error report\nPlease left us the show title , Ep num and problem detail.", "OK", "No"))
@@ -141,11 +141,11 @@ namespace ProjectKR
 								var dep = Xamarin.Forms.DependencyService.Get<LocalIO>(Xamarin.Forms.DependencyFetchTarget.GlobalInstance);
 								dep.SendEmail("Inquiry"+Config.Ver, "-------------\nRef:\n"+App.account.account+"\n-------------\nYour content:\n", "support@mail.example");
 							}
-							menu2.Opacity = 1;
+							menuSupport.Opacity = 1;
 						})
 				});
 
-			menu3 = new Image
+			menuStore = new Image
 			{
 				VerticalOptions = LayoutOptions.Start,
 				WidthRequest = baseW * ratio,
@@ -153,19 +153,19 @@ namespace ProjectKR
 				Aspect = Aspect.Fill,
 				Source = ImageSource.FromFile("menu3.png")
 			};
-			menu3.GestureRecognizers.Add(new TapGestureRecognizer()
+			menuStore.GestureRecognizers.Add(new TapGestureRecognizer()
 				{
 					Command = new Command(async() =>
 						{
-							await menu3.FadeTo(0.6);
-							menu3.Opacity = 0.6;
+							await menuStore.FadeTo(0.6);
+							menuStore.Opacity = 0.6;
 							var dep = Xamarin.Forms.DependencyService.Get<LocalIO>(Xamarin.Forms.DependencyFetchTarget.GlobalInstance);
 							dep.OpenWebBrowser(App.config.store);
-							menu3.Opacity = 1;
+							menuStore.Opacity = 1;
 						})
 				});
 
-			menu4 = new Image
+			menuVersion = new Image
 			{
 				VerticalOptions = LayoutOptions.Start,
 				WidthRequest = baseW * ratio,
@@ -173,12 +173,12 @@ namespace ProjectKR
 				Aspect = Aspect.Fill,
 				Source = ImageSource.FromFile("menu4.png")
 			};
-			menu4.GestureRecognizers.Add(new TapGestureRecognizer()
+			menuVersion.GestureRecognizers.Add(new TapGestureRecognizer()
 				{
 					Command = new Command(async() =>
 						{
-							await menu4.FadeTo(0.6);
-							menu4.Opacity = 0.6;
+							await menuVersion.FadeTo(0.6);
+							menuVersion.Opacity = 0.6;
 							// When no published version is known, the tap only fades the image and
 							// does nothing else.
 							if(App.config.verNow != string.Empty)
@@ -199,11 +199,11 @@ namespace ProjectKR
 									await App.root.DisplayAlert("Info", "This is lastest version.", "OK");
 								}
 							}
-							menu4.Opacity = 1;
+							menuVersion.Opacity = 1;
 						})
 				});
 
-			menu5 = new Image
+			menuFaq = new Image
 			{
 				VerticalOptions = LayoutOptions.Start,
 				WidthRequest = baseW * ratio,
@@ -211,14 +211,14 @@ namespace ProjectKR
 				Aspect = Aspect.Fill,
 				Source = ImageSource.FromFile("menu5.png")
 			};
-			menu5.GestureRecognizers.Add(new TapGestureRecognizer()
+			menuFaq.GestureRecognizers.Add(new TapGestureRecognizer()
 				{
 					Command = new Command(async() =>
 						{
-							await menu5.FadeTo(0.6);
-							menu5.Opacity = 0.6;
+							await menuFaq.FadeTo(0.6);
+							menuFaq.Opacity = 0.6;
 							App.root.NavTo("web@"+App.config.announcePage+"?action=questions", true);
-							menu5.Opacity = 1;
+							menuFaq.Opacity = 1;
 						})
 				});
 
@@ -242,13 +242,13 @@ namespace ProjectKR
 		private bool isInit = false;
 		private TableView table;
 		private TableSection tabTop;
-		private Image menu0;
-		private Image menu00;
-		private Image menu1;
-		private Image menu2;
-		private Image menu3;
-		private Image menu4;
-		private Image menu5;
+		private Image menuLogin;
+		private Image menuFavourite;
+		private Image menuPromote;
+		private Image menuSupport;
+		private Image menuStore;
+		private Image menuVersion;
+		private Image menuFaq;
 		private Image menulogout;
 
 		public void _Show (bool show)
@@ -289,26 +289,26 @@ namespace ProjectKR
 							(new ViewCell { View = menulogout }), 
 							}),
 						(new TableSection("Version： "+Config.Ver+" Cache Limit： "+(App.config != null ? App.config.cacheCnt.ToString() : string.Empty)) {
-							(new ViewCell{View = menu1}), 
-							(new ViewCell{View = menu00}), 
-							(new ViewCell{View = menu2}), 
-							(new ViewCell{View = menu3}), 
-							(new ViewCell{View = menu4}),
-							(new ViewCell{View = menu5}), 
+							(new ViewCell{View = menuPromote}), 
+							(new ViewCell{View = menuFavourite}), 
+							(new ViewCell{View = menuSupport}), 
+							(new ViewCell{View = menuStore}), 
+							(new ViewCell{View = menuVersion}),
+							(new ViewCell{View = menuFaq}), 
 						})
 					});
 				}
 				else
 				{
 					table.Root = (new TableRoot{ 
-						(new TableSection() { (new ViewCell { Height = menu0.HeightRequest, View = menu0 }), }),
+						(new TableSection() { (new ViewCell { Height = menuLogin.HeightRequest, View = menuLogin }), }),
 						(new TableSection("Version： "+Config.Ver+" Cache Limit： "+(App.config != null ? App.config.cacheCnt.ToString() : string.Empty)) {
-							(new ViewCell{View = menu1}), 
-							(new ViewCell{View = menu00}), 
-							(new ViewCell{View = menu2}), 
-							(new ViewCell{View = menu3}), 
-							(new ViewCell{View = menu4}),
-							(new ViewCell{View = menu5}), 
+							(new ViewCell{View = menuPromote}), 
+							(new ViewCell{View = menuFavourite}), 
+							(new ViewCell{View = menuSupport}), 
+							(new ViewCell{View = menuStore}), 
+							(new ViewCell{View = menuVersion}),
+							(new ViewCell{View = menuFaq}), 
 						})
 					});
 				}
