@@ -303,13 +303,13 @@ namespace BriroVel
 					ObservableCollection<ListRow> rows = new ObservableCollection<ListRow>();
 					int i0=0;	
 
-					// Packs the items into rows of Config.Colums cells. For example, with 3
+					// Packs the items into rows of Config.Columns cells. For example, with 3
 					// columns and 7 items the rows hold 3, 3 and 1 items, and every row's i ends
 					// at its last column's index.
 					while( i0 < result.Count)
 					{					
 						ListRow row = new ListRow();
-						for( int j=0;j<Config.Colums;j++)
+						for( int j=0;j<Config.Columns;j++)
 						{
 							row.i = i0;
 

@@ -16,9 +16,9 @@ namespace BriroVel
 		public ListPageTemplate()
 		{
 			mainStack = new HStack {BackgroundColor = Color.White, Spacing = 10, Padding = new Thickness(10, 0)};
-			for (int i = 0; i < Config.Colums; i++)
+			for (int i = 0; i < Config.Columns; i++)
 			{
-				var albumCell = new ListCellAlbum((App.PageWidth - 20 - 10 * (Config.Colums - 1)) / Config.Colums, i);
+				var albumCell = new ListCellAlbum((App.PageWidth - 20 - 10 * (Config.Columns - 1)) / Config.Columns, i);
 				mainStack.Children.Add(albumCell);
 			}
 			View = mainStack;

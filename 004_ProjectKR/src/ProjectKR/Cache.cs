@@ -108,7 +108,7 @@ namespace ProjectKR
                 };
                 downloader.DownloadFileCompleted += (sender, e) =>
                 {
-                    // Completions that arrive after Cancle are ignored, so they neither count
+                    // Completions that arrive after Cancel are ignored, so they neither count
                     // toward finishSeq nor rename files.
                     if (isCacncel == true) return;
 
@@ -152,9 +152,9 @@ namespace ProjectKR
                         });
                         Console.WriteLine("[DOWNLOADER] Error " + e.Error.Message);
                         // One failed part cancels every part. Because isFinished is still false,
-                        // Cancle also deletes their files.
+                        // Cancel also deletes their files.
                         totalSize = 999L;
-                        Cancle();
+                        Cancel();
                         WebIO.shared.sendError("videoerror=NoVideo&code=" + code + "&ep=" + chapter + "&source=" + source + "&sourcename=NA&file=" + downloader.url);
                     }
                 };
@@ -182,7 +182,7 @@ namespace ProjectKR
             if (err)
             {
                 isFinished = false;
-                Cancle();
+                Cancel();
             }
         }
         /// <summary>
@@ -190,7 +190,7 @@ namespace ProjectKR
         /// early. Files are deleted only while unfinished, so cancelling a finished cache keeps its
         /// parts.
         /// </summary>
-        public void Cancle()
+        public void Cancel()
         {
             isCacncel = true;
             for (int i = 0; i < downloaders.Count; i++)
@@ -233,13 +233,13 @@ namespace ProjectKR
         /// <summary>
         /// async void: callers, the constructor included, return before the video lookup ends and
         /// never see later exceptions. If the script lookup gives null, getVideo is tried next.
-        /// The cache is marked unfinished before Cancle, so the old parts go and the new ones can
+        /// The cache is marked unfinished before Cancel, so the old parts go and the new ones can
         /// take their names.
         /// </summary>
         public async void Redownload()
         {
             isFinished = false;
-            Cancle();
+            Cancel();
             finishSeq = 0;
             isPause = false;
             percent = 0;
@@ -273,7 +273,7 @@ namespace ProjectKR
             catch (Exception)
             {
                 App.root.NavTo("message@Error when caching anime " + title + ",Please recache.\n\nIf keep getting error occurred.\nPlease retry again later or try another source.\nOr contact us.@6000", true);
-                Cancle();
+                Cancel();
             }
         }
         /// <summary>

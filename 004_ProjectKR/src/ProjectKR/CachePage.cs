@@ -48,7 +48,7 @@ namespace ProjectKR
                     if (answer)
                     {
                         for (int c = 0; c < App.account.caches.Count; c++)
-                            App.account.caches[c].Cancle();
+                            App.account.caches[c].Cancel();
                         string dir = DependencyService.Get<LocalIO>().GetDir(1, string.Empty);
                         string[] files = Directory.GetFiles(dir);
                         foreach (string file in files)

@@ -623,14 +623,14 @@ namespace ProjectKR
                         albums = albumsSorted;
                     }
 
-                    // Packs the flat list into grid rows of Config.Colums items. row.i holds the
+                    // Packs the flat list into grid rows of Config.Columns items. row.i holds the
                     // flat index reached by the last column slot, even an empty one. With 7 albums
                     // and 3 columns this gives rows of 3, 3 and 1; the last row's i is 8.
                     var dataRows = new List<ListRow>();
                     for (int i = 0; i < albums.Count; )
                     {
                         var row = new ListRow();
-                        for (int j = 0; j < Config.Colums; ++j)
+                        for (int j = 0; j < Config.Columns; ++j)
                         {
                             row.i = i;
                             if (i < albums.Count)

@@ -12,7 +12,7 @@ namespace ProjectKR
 		public static double TabNavHeight = 0;
 		public static double TabNavWidth = 0;
 		public static string Ver = "K8.00p";
-		public static int Colums = 2;
+		public static int Columns = 2;
 		public static double TopNavHeight = 0;
 		public static double TopNavWidth = 0;
 		/// <summary>

@@ -11,7 +11,7 @@ namespace ProjectKR
 {
     /// <summary>
     /// Favourites screen: a pink header with a clear button above a list where each row holds up to
-    /// Config.Colums bookmarked albums.
+    /// Config.Columns bookmarked albums.
     /// </summary>
     public class FavouritePage : CommonLib.VStack, CommonLib.ViewInterface
     {
@@ -118,12 +118,12 @@ namespace ProjectKR
                 // stay on screen.
                 if (App.account.favourite != null) {
                     var items = App.account.favourite;
-                    // Chunks favourites into rows: 7 items with Colums 3 give rows starting at 0,
+                    // Chunks favourites into rows: 7 items with Columns 3 give rows starting at 0,
                     // 3 and 6, and the last row holds one album.
-                    for (int i = 0; i < items.Count; i += Config.Colums) {
+                    for (int i = 0; i < items.Count; i += Config.Columns) {
                         var row = new ListRow ();
-                        for (int j = 0; j < Config.Colums; j++) {
-                            // Ends as i + Colums - 1 even when that passes the last item, e.g. 8
+                        for (int j = 0; j < Config.Columns; j++) {
+                            // Ends as i + Columns - 1 even when that passes the last item, e.g. 8
                             // for the last of those rows.
                             row.i = i + j;
                             if (i + j < items.Count)

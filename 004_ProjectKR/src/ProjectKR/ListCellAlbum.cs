@@ -20,12 +20,12 @@ namespace ProjectKR
                 Spacing = 10,
                 Padding = new Thickness(10,0)
             };
-            for (int i = 0; i < Config.Colums; i++)
+            for (int i = 0; i < Config.Columns; i++)
             {
                 // Cell width is the page width minus 10 padding on each side and 10 spacing
                 // between columns, split evenly. For example, a 360-wide page with 3 columns gives
                 // (360 - 20 - 20) / 3 = 106.67 per cell.
-                ListCellAlbum cel = new ListCellAlbum(((App.PageWidth - 20 - (10 * (Config.Colums - 1))) / Config.Colums), i);
+                ListCellAlbum cel = new ListCellAlbum(((App.PageWidth - 20 - (10 * (Config.Columns - 1))) / Config.Columns), i);
                 mainStack.Children.Add(cel);
             }
             View = mainStack;

@@ -137,7 +137,7 @@ namespace ProjectKR
                                         // running on the worker.
                                         Task.Factory.StartNew(delegate
                                         {
-                                            cache.Cancle();
+                                            cache.Cancel();
                                             App.account.caches.Remove(cache);
                                             App.account.IsCacheUpdated = true;
                                             Device.BeginInvokeOnMainThread(delegate
@@ -175,7 +175,7 @@ namespace ProjectKR
                                         
                                         Task.Factory.StartNew(delegate
                                         {
-                                            cache.Cancle();
+                                            cache.Cancel();
                                             App.account.caches.Remove(cache);
                                             App.account.IsCacheUpdated = true;
                                             Device.BeginInvokeOnMainThread(delegate

@@ -331,12 +331,12 @@ namespace ProjectKR
 				{
 					var data = App.account.favourite;
 					// i advances in the inner loop, not here, so each pass of the outer loop
-					// consumes up to Config.Colums items; Config.Colums must be at least 1 or this
+					// consumes up to Config.Columns items; Config.Columns must be at least 1 or this
 					// loop never ends.
 					for(int i=0;i<data.Count;)
 					{
 						var tempD = new ListRow();
-						for(int j=0; j<Config.Colums; ++j)
+						for(int j=0; j<Config.Columns; ++j)
 						{
 							// tempD.i ends up as the index of the row's last slot, even when that
 							// slot lies past the end of the list; with 3 columns and 7 items the

@@ -472,7 +472,7 @@ namespace ProjectKR
 				for (var i = 0; i < App.account.caches.Count; i++) {
 					var cache = App.account.caches [i];
 					//Cancel actions
-					cache.Cancle ();
+					cache.Cancel ();
 				}
 
 				//Save data

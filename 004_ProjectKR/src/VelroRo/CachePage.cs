@@ -47,7 +47,7 @@ namespace VelroRo {
                     if(await App.root.DisplayAlert("Información", "Eliminar todos los archivos?", "Sí", "No")){
                         for (int i = 0;i < App.account.caches.Count;i++) {
                             Cache cache = App.account.caches[i];
-                            cache.Cancle();
+                            cache.Cancel();
                         }
                         string path=DependencyService.Get<LocalIO>().GetDir(1, string.Empty);
                         string[] files=Directory.GetFiles(path);

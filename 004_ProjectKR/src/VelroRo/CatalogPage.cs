@@ -342,13 +342,13 @@ namespace VelroRo
 					}
 					List<ListRow> tempAlbums0 = new List<ListRow> ();
 					int j = 0;
-					// Packs titles into rows of Config.Colums. With 3 columns and 7 titles this
+					// Packs titles into rows of Config.Columns. With 3 columns and 7 titles this
 					// gives rows of 3, 3 and 1. j still advances past the end, so the last row is
 					// shorter instead of padded. listRow.i ends up as the index of the row's last
 					// slot.
 					while (j < tempAlbums.Count) {
 						ListRow listRow = new ListRow ();
-						for (int i = 0; i < Config.Colums; i++) {
+						for (int i = 0; i < Config.Columns; i++) {
 							listRow.i = j;
 							if (j < tempAlbums.Count) {
 								listRow.albums.Add (tempAlbums [j]);

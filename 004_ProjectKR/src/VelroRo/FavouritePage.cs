@@ -168,10 +168,10 @@ namespace VelroRo
                     {
 
                         var listRow1 = new ListRow();
-                        // Each row takes up to Config.Colums favourites. With 5 favourites and 3
+                        // Each row takes up to Config.Columns favourites. With 5 favourites and 3
                         // columns, row one gets items 0-2 and row two gets items 3-4 with one
                         // empty slot.
-                        for (int j = 0; j < Config.Colums; j++)
+                        for (int j = 0; j < Config.Columns; j++)
                         {
                             // The row records the index of its last slot, not its first. With 3
                             // columns, row one gets 2 and row two gets 5.
