@@ -32,7 +32,7 @@ namespace ProjectKR
 
         public DetailPageAdBannerView banner;
 
-        int maxEpss = 0;
+        int epCount = 0;
         bool isLiked = false;
         string lastCode = String.Empty;
 
@@ -80,7 +80,7 @@ namespace ProjectKR
                 Children = { backBtn, title }
             };
 
-            var gesData = new TapGestureRecognizer()
+            var backTap = new TapGestureRecognizer()
             {
                 Command = new Xamarin.Forms.Command(async () =>
                 {
@@ -89,7 +89,7 @@ namespace ProjectKR
                     await backBtn.FadeTo(1.0, 100);
                 })
             };
-            NavLeft.GestureRecognizers.Add(gesData);
+            NavLeft.GestureRecognizers.Add(backTap);
 
 
             likeBtn = new Image()
@@ -100,7 +100,7 @@ namespace ProjectKR
                 Source = ImageSource.FromFile("sub.png")
             };
 
-            var gesData2 = new TapGestureRecognizer()
+            var likeTap = new TapGestureRecognizer()
             {
                 Command = new Xamarin.Forms.Command(async () =>
                 {
@@ -127,7 +127,7 @@ namespace ProjectKR
                 })
             };
 
-            likeBtn.GestureRecognizers.Add(gesData2);
+            likeBtn.GestureRecognizers.Add(likeTap);
 
             var NavBar = new HStack()
             {
@@ -158,7 +158,7 @@ namespace ProjectKR
                 HeightRequest = App.PageWidth * 0.65
             };
 
-            var gesData3 = new TapGestureRecognizer()
+            var playTap = new TapGestureRecognizer()
             {
                 Command = new Xamarin.Forms.Command(async () =>
                 {
@@ -171,11 +171,11 @@ namespace ProjectKR
                         return;
                     }
                     App.root.isClicked = true;
-                    SourcePick(maxEpss);
+                    SourcePick(epCount);
                     App.root.isClicked = false;
                 })
             };
-            playStack.GestureRecognizers.Add(gesData3);
+            playStack.GestureRecognizers.Add(playTap);
 
             previewImg = new Image()
             {
@@ -239,7 +239,7 @@ namespace ProjectKR
                 TextColor = Color.White
             };
 
-            var gesData4 = new TapGestureRecognizer()
+            var otherEpTap = new TapGestureRecognizer()
             {
                 Command = new Xamarin.Forms.Command(async () =>
                 {
@@ -253,14 +253,14 @@ namespace ProjectKR
                 })
             };
 
-            var tempMore = new VStack()
+            var moreBar = new VStack()
             {
                 WidthRequest = (App.PageWidth / columns),
                 HeightRequest = (App.PageHeight) * 0.08,
                 BackgroundColor = Color.FromHex("00b7ee")
             };
-            tempMore.Children.Add(moreBtn);
-            tempMore.GestureRecognizers.Add(gesData4);
+            moreBar.Children.Add(moreBtn);
+            moreBar.GestureRecognizers.Add(otherEpTap);
 
             var commentBtn = new MediumLabel()
             {
@@ -275,16 +275,16 @@ namespace ProjectKR
 
                 Font = Xamarin.Forms.Font.SystemFontOfSize(13.0)
             };
-            var tempComment = new HStack()
+            var commentBar = new HStack()
             {
                 WidthRequest = (App.PageWidth / columns),
                 HeightRequest = (App.PageHeight) * 0.08,
                 BackgroundColor = Color.FromHex("FC75A2")
             };
 
-            tempComment.Children.Add(commentBtn);
+            commentBar.Children.Add(commentBtn);
 
-            var gesData5 = new TapGestureRecognizer()
+            var commentTap = new TapGestureRecognizer()
             {
                 Command = new Xamarin.Forms.Command(async () =>
                     {
@@ -293,7 +293,7 @@ namespace ProjectKR
                         App.root.NavTo("comment");
                     })
             };
-            tempComment.GestureRecognizers.Add(gesData5);
+            commentBar.GestureRecognizers.Add(commentTap);
 
 
             var shareBtn = new MediumLabel()
@@ -308,16 +308,16 @@ namespace ProjectKR
                 HorizontalOptions = LayoutOptions.CenterAndExpand,
                 Font = Xamarin.Forms.Font.SystemFontOfSize(13.0)
             };
-            var tempReport = new HStack()
+            var shareBar = new HStack()
             {
                 WidthRequest = (App.PageWidth / columns),
                 HeightRequest = (App.PageHeight) * 0.08,
                 BackgroundColor = Color.FromHex("00b7ee")
             };
 
-            tempReport.Children.Add(shareBtn);
+            shareBar.Children.Add(shareBtn);
 
-            var gesData6 = new TapGestureRecognizer()
+            var shareTap = new TapGestureRecognizer()
             {
                 Command = new Xamarin.Forms.Command(() =>
                     {
@@ -325,7 +325,7 @@ namespace ProjectKR
                     })
             };
 
-            tempReport.GestureRecognizers.Add(gesData6);
+            shareBar.GestureRecognizers.Add(shareTap);
 
 
             var DetailBar = new HStack()
@@ -333,9 +333,9 @@ namespace ProjectKR
                 MinimumHeightRequest = 40,
 				Children = {
 					chapterPicker,
-					tempMore,
-					tempComment,
-					tempReport
+					moreBar,
+					commentBar,
+					shareBar
 				}
             };
             
@@ -343,13 +343,13 @@ namespace ProjectKR
             
             MainStack.Children.Add(new HLine(2, Color.Black));
 
-            var adY = new Label()
+            var adSpaceAbove = new Label()
             {
                 HeightRequest = 1,
                 Text = string.Empty
             };
 
-            MainStack.Children.Add(adY);
+            MainStack.Children.Add(adSpaceAbove);
 
             if (App.config != null && App.config.adBannerGroup.Count > 0)
             {
@@ -360,13 +360,13 @@ namespace ProjectKR
                 MainStack.Children.Add(banner);
             }
 
-            var adY2 = new Label()
+            var adSpaceBelow = new Label()
             {
                 HeightRequest = 1,
                 Text = string.Empty
             };
 
-            MainStack.Children.Add(adY2);
+            MainStack.Children.Add(adSpaceBelow);
 
 
             videosStack = new AbsoluteLayout()
@@ -547,7 +547,7 @@ namespace ProjectKR
                 App.debugPoint = 96;
 
 
-                maxEpss = App.detailAlbum.eps.Count;
+                epCount = App.detailAlbum.eps.Count;
                 this.chapterPicker.Items.Clear();
                 // Picker ranges cover ten episodes each and are based on maxEps, not on eps.Count.
                 // Example: maxEps 23 gives "Ep1~10", "Ep11~20", "Ep21~23".
@@ -658,7 +658,7 @@ namespace ProjectKR
 
         /// <summary>
         /// chapter is one-based; the method converts it to a zero-based index before reading eps.
-        /// The playStack tap passes maxEpss, which plays the latest episode.
+        /// The playStack tap passes epCount, which plays the latest episode.
         /// </summary>
         public async void SourcePick(int chapter)
         {
@@ -696,21 +696,18 @@ namespace ProjectKR
                     return;
                 }
 
-                string[] pickItemsArray = new string[App.detailAlbum.eps[chapter].epSources.Count];
+                string[] sourceNames = new string[App.detailAlbum.eps[chapter].epSources.Count];
                 for (int i = 0; i < App.detailAlbum.eps[chapter].epSources.Count; i++)
                 {
-                    pickItemsArray[i] = App.detailAlbum.eps[chapter].epSources[i].siteName;
+                    sourceNames[i] = App.detailAlbum.eps[chapter].epSources[i].siteName;
                 }
 
-                string[] pickItemsArray2 = new string[] {
+                string[] playOrDownload = new string[] {
                     "〉Play Now",
                     "〉Download"
                 };
-                string[] pickItemsArray3 = new string[] {
-                    "〉Play Now"
-                };
                 
-                var pickSource = await App.root.DisplayActionSheet("Pick video Source", "No", null, pickItemsArray);
+                var pickSource = await App.root.DisplayActionSheet("Pick video Source", "No", null, sourceNames);
                 // The action sheet returns the chosen site name, or the cancel text or null. The
                 // source is found again by comparing names, so two sources with the same siteName
                 // always resolve to the first.
@@ -828,7 +825,7 @@ namespace ProjectKR
                                 }
                             }
 
-                            var pickAction = await App.root.DisplayActionSheet("Next", "No", null, pickItemsArray2);
+                            var pickAction = await App.root.DisplayActionSheet("Next", "No", null, playOrDownload);
                             if (pickAction != null && pickAction != "No")
                             {
 
