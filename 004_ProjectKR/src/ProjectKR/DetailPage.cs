@@ -437,14 +437,13 @@ namespace ProjectKR
             };
             
 
-            RelativeLayout tempCommentStack = new RelativeLayout()
+            commentStack = new RelativeLayout()
             {
                 Padding = new Xamarin.Forms.Thickness(0.0, 0.0),
                 WidthRequest = App.PageWidth,
                 HorizontalOptions = LayoutOptions.FillAndExpand,
                 VerticalOptions = LayoutOptions.StartAndExpand
             };
-            commentStack = tempCommentStack;
 
             MainStack.Children.Add(commentStack);
 
@@ -732,7 +731,7 @@ namespace ProjectKR
                             
                             //查看是否有Cache可以播放
                             var file = App.account.GetCache(App.detailAlbum.code, chapter);
-                            if ( file != null && file != null)
+                            if (file != null)
                             {
                                 bool isPlayCache = await App.root.DisplayAlert("Info", "Found cached file\nPlay the cached file?", "Yes", "No");
                                 if (isPlayCache)
