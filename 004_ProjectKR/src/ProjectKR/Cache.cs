@@ -32,7 +32,7 @@ namespace ProjectKR
         public bool isFinished { get; set; }
         public Source _source { get; set; }
         private int errorCnt = 0;
-        private bool isCacncel = false;
+        private bool isCancelled = false;
         public Cache() { }
         /// <summary>
         /// Starts the download at once through Redownload. v and _hd are not used here.
@@ -59,30 +59,30 @@ namespace ProjectKR
         /// </summary>
         public void SetupDownloaders(Video v)
         {
-            isCacncel = false;
+            isCancelled = false;
             totalSeq = v.files.Count;
 
             for (int i = 0; i < v.files.Count; i++)
             {
-                string gpath = DependencyService.Get<LocalIO>().GetDir(1, code + "_" + chapter.ToString() + "_" + i.ToString());
+                string partPath = DependencyService.Get<LocalIO>().GetDir(1, code + "_" + chapter.ToString() + "_" + i.ToString());
 
-                Downloader downloader = new Downloader(v.files[i].furl, gpath + ".tmp", i);
+                Downloader downloader = new Downloader(v.files[i].furl, partPath + ".tmp", i);
                 // Headers are '|'-separated. In each one the first ':' becomes '$' and the text is
                 // split at the first '$'; for example, "headers=A:b:c|D:e" gives A -> "b:c" and
                 // D -> "e". An entry with no ':' is skipped. Without this list, only the default
                 // User-Agent is sent.
                 if (v.quality != null && v.quality != String.Empty && v.quality.IndexOf("headers=") >= 0)
                 {
-                    String aaa = v.quality.Replace("headers=", String.Empty);
-                    if (aaa != null && aaa.Length > 1)
+                    String headerList = v.quality.Replace("headers=", String.Empty);
+                    if (headerList != null && headerList.Length > 1)
                     {
-                        String[] data = aaa.Split('|');
+                        String[] data = headerList.Split('|');
                         for (int j = 0; j < data.Length; j++)
                         {
                             if (data[j].Length > 1)
                             {
-                                var ddd = new System.Text.RegularExpressions.Regex(System.Text.RegularExpressions.Regex.Escape(":"));
-                                var result = ddd.Replace(data[j], "$", 1);
+                                var firstColon = new System.Text.RegularExpressions.Regex(System.Text.RegularExpressions.Regex.Escape(":"));
+                                var result = firstColon.Replace(data[j], "$", 1);
                                 String[] kv = result.Split(new char[] { '$' }, 2);
                                 if (kv.Length == 2)
                                     downloader.Headers.Add(kv[0], kv[1]);
@@ -110,7 +110,7 @@ namespace ProjectKR
                 {
                     // Completions that arrive after Cancel are ignored, so they neither count
                     // toward finishSeq nor rename files.
-                    if (isCacncel == true) return;
+                    if (isCancelled == true) return;
 
                     if (e.Error == null)
                     {
@@ -173,8 +173,8 @@ namespace ProjectKR
             bool err = false;
             for (int i = 0; i < totalSeq; i++)
             {
-                string gpath = DependencyService.Get<LocalIO>().GetDir(1, code + "_" + chapter.ToString() + "_" + i.ToString());
-                if (!File.Exists(gpath))
+                string partPath = DependencyService.Get<LocalIO>().GetDir(1, code + "_" + chapter.ToString() + "_" + i.ToString());
+                if (!File.Exists(partPath))
                 {
                     err = true;
                 }
@@ -192,7 +192,7 @@ namespace ProjectKR
         /// </summary>
         public void Cancel()
         {
-            isCacncel = true;
+            isCancelled = true;
             for (int i = 0; i < downloaders.Count; i++)
             {
                 try
@@ -210,15 +210,15 @@ namespace ProjectKR
                 {
                     for (int i = 0; i < totalSeq; i++)
                     {
-                        string gpath = DependencyService.Get<LocalIO>().GetDir(1, code + "_" + chapter.ToString() + "_" + i.ToString());
-                        if (File.Exists(gpath))
+                        string partPath = DependencyService.Get<LocalIO>().GetDir(1, code + "_" + chapter.ToString() + "_" + i.ToString());
+                        if (File.Exists(partPath))
                         {
-                            File.Delete(gpath);
+                            File.Delete(partPath);
                         }
-                        gpath = DependencyService.Get<LocalIO>().GetDir(1, code + "_" + chapter.ToString() + "_" + i.ToString() + ".tmp");
-                        if (File.Exists(gpath))
+                        partPath = DependencyService.Get<LocalIO>().GetDir(1, code + "_" + chapter.ToString() + "_" + i.ToString() + ".tmp");
+                        if (File.Exists(partPath))
                         {
-                            File.Delete(gpath);
+                            File.Delete(partPath);
                         }
                     }
                 }
