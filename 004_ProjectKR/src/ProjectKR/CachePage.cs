@@ -18,7 +18,7 @@ namespace ProjectKR
         {
             this.WidthRequest = App.PageWidth;
             this.HeightRequest = App.PageHeight;
-            Image m = new Image
+            Image cacheImg = new Image
             {
                 HorizontalOptions = LayoutOptions.Start,
                 VerticalOptions = LayoutOptions.CenterAndExpand,
@@ -33,14 +33,14 @@ namespace ProjectKR
                 Font = Font.SystemFontOfSize(Config.TopNavHeight * 0.3),
                 HorizontalOptions = LayoutOptions.StartAndExpand,
             };
-            Image setting = new Image
+            Image clearBtn = new Image
             {
                 HorizontalOptions = LayoutOptions.End,
                 VerticalOptions = LayoutOptions.CenterAndExpand,
                 HeightRequest = Config.TopNavHeight * 0.8,
                 Source = ImageSource.FromFile("clear.png"),
             };
-            var tapGestureRecognizerSetting = new TapGestureRecognizer
+            var clearTap = new TapGestureRecognizer
             {
                 Command = new Command(async () =>
                 {
@@ -63,7 +63,7 @@ namespace ProjectKR
                     }
                 })
             };
-            setting.GestureRecognizers.Add(tapGestureRecognizerSetting);
+            clearBtn.GestureRecognizers.Add(clearTap);
             stack = new HStack
             {
                 Padding = new Thickness(0, Config.TopNavPadding, 0, 0),
@@ -75,9 +75,9 @@ namespace ProjectKR
                 BackgroundColor = Color.FromHex("FC75A2"),
                 Children = {
                     new SpaceLabel(10,0),
-                    m,
+                    cacheImg,
                     title,
-                    setting,
+                    clearBtn,
                     new SpaceLabel(10,0),
                 },
             };
@@ -116,8 +116,8 @@ namespace ProjectKR
                 {
                     if (offlineVideoStack.Children[i] is ListCell_OfflineVideoList)
                     {
-                        ListCell_OfflineVideoList run = (ListCell_OfflineVideoList)offlineVideoStack.Children[i];
-                        run.Update();
+                        ListCell_OfflineVideoList cell = (ListCell_OfflineVideoList)offlineVideoStack.Children[i];
+                        cell.Update();
                     }
                 }
             return true;
@@ -145,9 +145,9 @@ namespace ProjectKR
                 {
                     for (int i = 0; i < App.account.caches.Count; i++)
                     {
-                        ListCell_OfflineVideoList tmp = new ListCell_OfflineVideoList();
-                        tmp.BindingContext = App.account.caches[i];
-                        offlineVideoStack.Children.Add(tmp);
+                        ListCell_OfflineVideoList cell = new ListCell_OfflineVideoList();
+                        cell.BindingContext = App.account.caches[i];
+                        offlineVideoStack.Children.Add(cell);
                     }
 
                     string dir = DependencyService.Get<LocalIO>().GetDir(1, string.Empty); 
