@@ -38,7 +38,7 @@ namespace BriroVel
 			{ "By Genre", "type" }
 		};
 
-		string[] cata = { "Action", "Comedy","Romance","Shounen","School","Fantasy","Sci-Fi","Comedy","Supernatural","Drama","Slice of Life","Ecchi","Adventure","Adventure","Mecha","Magic","Seinen","Harem","Shoujo","Super Power" ,"Drama", "Mystery"};
+		string[] genres = { "Action", "Comedy","Romance","Shounen","School","Fantasy","Sci-Fi","Comedy","Supernatural","Drama","Slice of Life","Ecchi","Adventure","Adventure","Mecha","Magic","Seinen","Harem","Shoujo","Super Power" ,"Drama", "Mystery"};
 
 		public CatalogPage()
 		{
@@ -104,7 +104,7 @@ namespace BriroVel
 				HeightRequest = 0
 			};
 
-			foreach (var item in cata)
+			foreach (var item in genres)
 			{
 				picker.Items.Add(item);
 			}	
@@ -366,14 +366,14 @@ namespace BriroVel
 		async void PickerChange(object sender, EventArgs args)
 		{
 			Picker p = (Picker)sender;
-			// A cleared selection reports -1 and must not be used to index cata.
+			// A cleared selection reports -1 and must not be used to index genres.
 			if( p.SelectedIndex == -1 ) { p.Unfocus(); return; }
 
 			if(App.root.isTapped == true) return;
 			App.root.SetBusy(true,false);
-			// The picker items were filled from cata in order, so SelectedIndex indexes cata
+			// The picker items were filled from genres in order, so SelectedIndex indexes genres
 			// directly.
-			await Showed( "type",cata[p.SelectedIndex] );
+			await Showed( "type",genres[p.SelectedIndex] );
 			App.root.SetBusy(false,false);
 			isSearch = 1;
 			refreshBtn.Source=null;

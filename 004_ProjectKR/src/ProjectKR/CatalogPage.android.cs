@@ -35,7 +35,7 @@ namespace ProjectKR
             {"By Completed", "endHot"}
         };
 
-        string[] cata = new string[]{
+        string[] genres = new string[]{
             "Action",
             "Comedy",
             "Romance",
@@ -163,9 +163,9 @@ namespace ProjectKR
                 WidthRequest = 0,
                 HeightRequest = 0
             };
-            // The genre list contains duplicate names; SelectedIndex maps straight back into cata,
+            // The genre list contains duplicate names; SelectedIndex maps straight back into genres,
             // so any order works.
-            foreach (string str in cata)
+            foreach (string str in genres)
             {
                 picker.Items.Add(str);
             }
@@ -180,7 +180,7 @@ namespace ProjectKR
                     if (App.root.isTapped) return;
                     App.root.SetBusy(true);
 
-                    await Showed("type", cata[srPicker.SelectedIndex]);
+                    await Showed("type", genres[srPicker.SelectedIndex]);
 
                     App.root.SetBusy(false);
 

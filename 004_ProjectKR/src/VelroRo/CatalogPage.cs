@@ -25,7 +25,7 @@ namespace VelroRo
 			{"MÁS VISTO",          "playCnt"},
 			{"GÉNEROS",            "type"},
 		};
-		string[] cata = {"Accion","Artes Marciales","Autos","Aventura","Colegial","Comedia","Cosas de la vida","Dementia","Demonios","Deportes","Drama","Ecchi","Fantasia","Harem","Historico","Josei","Juegos","Magia","Mecha","Militar","Misterio","Musica","Ninos","Parodia","Policial","Psicologico","Romance","Samurai","Sci-Fi","Seinen","Shoujo","Shoujo Ai","Shounen","Shounen Ai","Sobrenatural","Space","Super Poderes","Terror","Thriller","Vampiros","Yaoi","Yuri"};
+		string[] genres = {"Accion","Artes Marciales","Autos","Aventura","Colegial","Comedia","Cosas de la vida","Dementia","Demonios","Deportes","Drama","Ecchi","Fantasia","Harem","Historico","Josei","Juegos","Magia","Mecha","Militar","Misterio","Musica","Ninos","Parodia","Policial","Psicologico","Romance","Samurai","Sci-Fi","Seinen","Shoujo","Shoujo Ai","Shounen","Shounen Ai","Sobrenatural","Space","Super Poderes","Terror","Thriller","Vampiros","Yaoi","Yuri"};
 		public CatalogPage(string _catalog)
 		{
 			catalog = _catalog;
@@ -73,7 +73,7 @@ namespace VelroRo
 			searchBtn.GestureRecognizers.Add(searchGuer);
 			// A picker with zero size is kept invisible; the sort sheet opens it through Focus.
 			var picker = new Picker {Title = "GÉNEROS", WidthRequest=0,HeightRequest=0};
-			foreach(string s in cata){
+			foreach(string s in genres){
 				picker.Items.Add (s);
 			}
 			picker.SelectedIndexChanged +=async(object sender, EventArgs args) => {
@@ -84,7 +84,7 @@ namespace VelroRo
 					// in that case.
 					if(App.root.isTapped)return;
 					App.root.SetBusy(true,false);
-					await Showed("type",cata[picker.SelectedIndex]);
+					await Showed("type",genres[picker.SelectedIndex]);
 					App.root.SetBusy(false,false);
 					// The search flag and the clear icon are set after loading, so the refresh
 					// button then resets the default sort.
