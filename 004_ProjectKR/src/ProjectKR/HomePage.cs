@@ -16,7 +16,7 @@ namespace ProjectKR
 		bool isInit = false;
 		public HomePage ()
         {
-            Image _logo = new Image 
+            Image logoImg = new Image 
 			{	
 				HorizontalOptions = LayoutOptions.Start, 
 				VerticalOptions = LayoutOptions.CenterAndExpand, 
@@ -24,7 +24,7 @@ namespace ProjectKR
 				Source = ImageSource.FromFile("banner.png")
 			};
 
-            var logo = new SmallLabel 
+            var logoLabel = new SmallLabel 
 			{ 
 				Text = "bubuTv!",
 				TextColor = Color.White,
@@ -34,8 +34,8 @@ namespace ProjectKR
 				VerticalOptions = LayoutOptions.CenterAndExpand 
 			};
 
-			#region annouece
-			Image _announce = new Image 
+			#region announce
+			Image announceBtn = new Image 
 			{	
 				HorizontalOptions = LayoutOptions.End, 
 				VerticalOptions = LayoutOptions.CenterAndExpand, 
@@ -44,7 +44,7 @@ namespace ProjectKR
 
 			};
 
-			_announce.GestureRecognizers.Add (new TapGestureRecognizer { Command = new Command(()=>{
+			announceBtn.GestureRecognizers.Add (new TapGestureRecognizer { Command = new Command(()=>{
 
 				// The notice page address goes after the "web@" route prefix, plus an action
 				// marker in the query.
@@ -53,7 +53,7 @@ namespace ProjectKR
 			})});
 			#endregion
 			#region favourite
-			Image _favourite = new Image 
+			Image favouriteBtn = new Image 
 			{	
 				HorizontalOptions = LayoutOptions.End, 
 				VerticalOptions = LayoutOptions.CenterAndExpand, 
@@ -62,7 +62,7 @@ namespace ProjectKR
 
 			};
 
-			_favourite.GestureRecognizers.Add (new TapGestureRecognizer { Command = new Command(()=>{
+			favouriteBtn.GestureRecognizers.Add (new TapGestureRecognizer { Command = new Command(()=>{
 
 				
 				App.root.NavTo("favourite", false);	
@@ -80,12 +80,12 @@ namespace ProjectKR
                 BackgroundColor = Color.FromHex("FC75A2"),
 				Children = {
 					new SpaceLabel(10,0),
-					_logo,  
-					logo, 
+					logoImg,  
+					logoLabel, 
 					new SpaceLabel(10,0),
-					_announce, 
+					announceBtn, 
 					new SpaceLabel(10,0),
-					_favourite,
+					favouriteBtn,
 					new SpaceLabel(10,0)
 				}
 			};	
@@ -104,30 +104,30 @@ namespace ProjectKR
 			mainList.ItemTapped += async (sender, e) => {
 				if(e.Item != null)
 				{
-					Drama lessonGroup = (Drama)e.Item;
-					if(lessonGroup != null && lessonGroup != null && lessonGroup.code != null && lessonGroup.code != string.Empty){
+					Drama drama = (Drama)e.Item;
+					if(drama != null && drama.code != null && drama.code != string.Empty){
 						// Codes with "nav=" are section links: the prefix is removed and the rest
 						// is used as the route.
-						if(lessonGroup.code.IndexOf("nav=") >= 0)
-							App.root.NavTo(lessonGroup.code.Replace("nav=",string.Empty));
+						if(drama.code.IndexOf("nav=") >= 0)
+							App.root.NavTo(drama.code.Replace("nav=",string.Empty));
 						else{
 							App.account.watchCnt++;
 							// Same show as before: the cached album is reused and only navigation
 							// runs.
-							if(string.Compare(App.DetailCodeNow, lessonGroup.code) != 0)
+							if(string.Compare(App.DetailCodeNow, drama.code) != 0)
 							{
 								App.root.SetBusy(true);
 
 								// Cleared first so a failed fetch leaves null, not the previous
 								// show's album.
 								App.detailAlbum = null;
-								App.detailAlbum = await WebIO.shared.getAlbum(lessonGroup.code);
+								App.detailAlbum = await WebIO.shared.getAlbum(drama.code);
 								App.root.SetBusy(false);
 								if(App.detailAlbum != null)
 								{
 									// Set only after a successful fetch; a failed fetch clears it
 									// below, so any show is fetched again on the next tap.
-									App.DetailCodeNow = lessonGroup.code;
+									App.DetailCodeNow = drama.code;
 									App.root.detailPage.title.Text = App.detailAlbum.titleEx;
 
 									App.root.detailPage.commentStack.IsVisible = false;
