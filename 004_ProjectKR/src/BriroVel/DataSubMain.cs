@@ -28,12 +28,12 @@ namespace BriroVel
 				var row = (ListRow)BindingContext;
 				if (row != null)
 				{
-					RandomInt = row.i;
+					rowIndex = row.i;
 				}
 			};
 		}
 		HStack mainStack;
-		int RandomInt;
+		int rowIndex;
 
 		async Task DelayLoadImage()
 		{
@@ -91,7 +91,7 @@ namespace BriroVel
 		{
 			// Only rows whose index is above 6 run the base handler and drop their posters, so the
 			// first rows keep their images once loaded.
-			if(RandomInt>6)
+			if(rowIndex>6)
 			{
 				base.OnDisappearing();
 				visible = false;
@@ -104,11 +104,11 @@ namespace BriroVel
 
 	public class ListCellAlbum:AbsoluteLayout
 	{
-		public ListCellAlbum(double w, int _i)
+		public ListCellAlbum(double w, int _column)
 		{
 			WidthRequest = w;
 			MinimumHeightRequest = 320;
-			rowI = _i;
+			column = _column;
 
 			title = new MediumLabel
 			{ 
@@ -127,7 +127,7 @@ namespace BriroVel
 				WidthRequest = (w - 10) * 0.5,
 				Font = Font.BoldSystemFontOfSize(w * 0.15)
 			};
-			var chapterStoke = new LargeLabel
+			var chapterStroke = new LargeLabel
 			{
 				Text = string.Empty,
 				XAlign = TextAlignment.End,
@@ -157,7 +157,7 @@ namespace BriroVel
 			Children.Add(title, new Point(0,0));
 			// The black label is offset one point right and down behind the yellow one to draw an
 			// outline around the episode count.
-			Children.Add(chapterStoke,new Point(image.WidthRequest * 0.5 + 1, 26));
+			Children.Add(chapterStroke,new Point(image.WidthRequest * 0.5 + 1, 26));
 			Children.Add(chapter, new Point(image.WidthRequest * 0.5, 25));
 
 
@@ -244,8 +244,8 @@ namespace BriroVel
 
 					// A row can hold fewer albums than there are columns; the cells past its end
 					// are hidden, not left empty.
-					if (row != null && rowI < row.albums.Count) {
-						var data = row.albums[rowI];
+					if (row != null && column < row.albums.Count) {
+						var data = row.albums[column];
 						poster = data.poster_s.img;
 						code = data.code;
 
@@ -279,12 +279,12 @@ namespace BriroVel
 						if(data.maxEps>=0)
 						{
 							chapter.Text = data.maxEps.ToString();
-							chapterStoke.Text = data.maxEps.ToString();
+							chapterStroke.Text = data.maxEps.ToString();
 						}
 						else
 						{
 							chapter.Text = string.Empty;
-							chapterStoke.Text = string.Empty;
+							chapterStroke.Text = string.Empty;
 						}
 
 						if(data.updateString != null && data.updateString != string.Empty)
@@ -331,7 +331,7 @@ namespace BriroVel
 		public MediumLabel title;
 		public Image image;
 		string poster = string.Empty;
-		int rowI;
+		int column;
 		public async void DelayLoadImage()
 		{
 			await Task.Delay(500);

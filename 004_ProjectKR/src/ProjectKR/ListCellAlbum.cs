@@ -11,7 +11,7 @@ namespace ProjectKR
     {
         private bool visible = false;
         private HStack mainStack;
-        private int RandomInt;
+        private int rowIndex;
         public ListPageTemplate()
         {
             mainStack = new HStack
@@ -25,18 +25,18 @@ namespace ProjectKR
                 // Cell width is the page width minus 10 padding on each side and 10 spacing
                 // between columns, split evenly. For example, a 360-wide page with 3 columns gives
                 // (360 - 20 - 20) / 3 = 106.67 per cell.
-                ListCellAlbum cel = new ListCellAlbum(((App.PageWidth - 20 - (10 * (Config.Columns - 1))) / Config.Columns), i);
-                mainStack.Children.Add(cel);
+                ListCellAlbum cell = new ListCellAlbum(((App.PageWidth - 20 - (10 * (Config.Columns - 1))) / Config.Columns), i);
+                mainStack.Children.Add(cell);
             }
             View = mainStack;
             this.BindingContextChanged += (sender, e) =>
             {
-                ListRow lr = (ListRow)this.BindingContext;
-                if (lr != null)
+                ListRow row = (ListRow)this.BindingContext;
+                if (row != null)
                 {
                     // The row index is stored for OnDisappearing, which uses it to decide whether
                     // posters are released.
-                    RandomInt = lr.i;
+                    rowIndex = row.i;
                 }
             };
         }
@@ -51,8 +51,8 @@ namespace ProjectKR
                 {
                     for (int i = 0; i < mainStack.Children.Count; ++i)
                     {
-                        ListCellAlbum cel = (ListCellAlbum)mainStack.Children[i];
-                        cel.LoadImage();
+                        ListCellAlbum cell = (ListCellAlbum)mainStack.Children[i];
+                        cell.LoadImage();
                     }
                 }
             }
@@ -74,8 +74,8 @@ namespace ProjectKR
                 {
                     for (int i = 0; i < mainStack.Children.Count; ++i)
                     {
-                        ListCellAlbum cel = (ListCellAlbum)mainStack.Children[i];
-                        cel.RemoveImage();
+                        ListCellAlbum cell = (ListCellAlbum)mainStack.Children[i];
+                        cell.RemoveImage();
                     }
                 }
             }
@@ -94,7 +94,7 @@ namespace ProjectKR
         {
             // Images are released and base.OnDisappearing is called only for rows whose index is
             // above 6. Rows up to index 6 keep their posters loaded after they scroll out of view.
-            if (RandomInt > 6)
+            if (rowIndex > 6)
             {
                 base.OnDisappearing();
                 visible = false;
@@ -109,13 +109,13 @@ namespace ProjectKR
         public MediumLabel title;
         public Image image;
         string poster = string.Empty;
-        int rowI;
-        public ListCellAlbum(double w, int _i)
+        int column;
+        public ListCellAlbum(double w, int _column)
         {
             WidthRequest = w;
             HeightRequest = 250;
             
-            rowI = _i;
+            column = _column;
             
             image = new Image
             {
@@ -144,7 +144,7 @@ namespace ProjectKR
                 FontSize = (w * 0.12),
                 FontAttributes = FontAttributes.Bold
             };
-            LargeLabel chapterStoke = new LargeLabel
+            LargeLabel chapterStroke = new LargeLabel
             {
                 Text = string.Empty, 
                 HorizontalTextAlignment= TextAlignment.Center,
@@ -177,7 +177,7 @@ namespace ProjectKR
             
             // The stroke label sits 1 unit right and 1 unit down from the episode count, which
             // gives the white number a dark outline. Both labels start at 70% of the image width.
-            Children.Add(chapterStoke, Constraint.RelativeToView(image, (parent, sibling) => { return sibling.X + sibling.Width * 0.7 + 1; }),
+            Children.Add(chapterStroke, Constraint.RelativeToView(image, (parent, sibling) => { return sibling.X + sibling.Width * 0.7 + 1; }),
                 Constraint.RelativeToView(image, (parent, sibling) => { return sibling.Y + 9; }));
             Children.Add(chapter, Constraint.RelativeToView(image, (parent, sibling) => { return sibling.X + sibling.Width * 0.7; }),
                 Constraint.RelativeToView(image, (parent, sibling) => { return sibling.Y + 8; }));
@@ -236,60 +236,60 @@ namespace ProjectKR
             {
                 try
                 {
-                    ListRow lr = (ListRow)this.BindingContext;
+                    ListRow row = (ListRow)this.BindingContext;
                     // Each cell shows the album at its own column index. A row with fewer albums
                     // than columns hides the cells that have nothing to show.
-                    if (lr != null && lr != null && rowI < lr.albums.Count)
+                    if (row != null && column < row.albums.Count)
                     {
-                        Drama k = lr.albums[rowI];
-                        poster = k.poster_s.img;
-                        code = k.code;
+                        Drama album = row.albums[column];
+                        poster = album.poster_s.img;
+                        code = album.code;
                         // The scale reduces to WidthRequest / poster width, so the poster fills
                         // the cell width and keeps its aspect. For example, a 106.67-wide cell and
                         // a 100x150 poster give scale 1.0667, an image of 106.67x160 and a cell
                         // height of 160 + 2 + 50 = 212.
-                        double scale = 1 + (WidthRequest - k.poster_s.w) / k.poster_s.w;
+                        double scale = 1 + (WidthRequest - album.poster_s.w) / album.poster_s.w;
                         // When the poster has no positive size, the cell is hidden and the method
                         // returns before the cell size and labels are set.
-                        if (k.poster_s.w <= 0 || k.poster_s.h <= 0)
+                        if (album.poster_s.w <= 0 || album.poster_s.h <= 0)
                         {
                             IsVisible = false;
                             return;
                         }
                         // The extra 50 is the white BoxView strip under the image that holds the
                         // title and info labels, plus 2 of spacing.
-                        HeightRequest = k.poster_s.h * scale + 2 + 50;
-                        image.WidthRequest = k.poster_s.w * scale;
-                        image.HeightRequest = k.poster_s.h * scale;
+                        HeightRequest = album.poster_s.h * scale + 2 + 50;
+                        image.WidthRequest = album.poster_s.w * scale;
+                        image.HeightRequest = album.poster_s.h * scale;
                         // Row heights here only ever grow, so a tall poster in any cell raises the
                         // row height for every later row on both lists.
                         if (App.root.dramasPage.mainList.RowHeight < HeightRequest)
                             App.root.dramasPage.mainList.RowHeight = (int)HeightRequest;
                         if (App.root.favouritePage.mainList.RowHeight < HeightRequest)
                             App.root.favouritePage.mainList.RowHeight = (int)HeightRequest;
-                        if (k.maxEps >= 0)
+                        if (album.maxEps >= 0)
                         {
-                            chapter.Text = k.maxEps.ToString();
-                            chapterStoke.Text = k.maxEps.ToString();
+                            chapter.Text = album.maxEps.ToString();
+                            chapterStroke.Text = album.maxEps.ToString();
                         }
                         else
                         {
                             chapter.Text = string.Empty;
-                            chapterStoke.Text = string.Empty;
+                            chapterStroke.Text = string.Empty;
                         }
-                        if (k.updateString != null && k.updateString != string.Empty)
+                        if (album.updateString != null && album.updateString != string.Empty)
                         {
-                            info.Text = k.updateString;
+                            info.Text = album.updateString;
                         }
                         else
                         {
                             info.Text = string.Empty;
                         }
                         // When the row has no title, the title label keeps its previous text.
-                        if (k.titleEx != null && k.titleEx != string.Empty)
+                        if (album.titleEx != null && album.titleEx != string.Empty)
                         {
-                            title.Text = k.titleEx;
-                            _title = k.titleEx;
+                            title.Text = album.titleEx;
+                            _title = album.titleEx;
                         }
                         IsVisible = true;
                     }
