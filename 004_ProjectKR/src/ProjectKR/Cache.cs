@@ -64,7 +64,7 @@ namespace ProjectKR
 
             for (int i = 0; i < v.files.Count; i++)
             {
-                string partPath = DependencyService.Get<LocalIO>().GetDir(1, code + "_" + chapter.ToString() + "_" + i.ToString());
+                string partPath = DependencyService.Get<LocalIO>().GetDir((int)CommonLib.Enums.VideoSrcType.File, code + "_" + chapter.ToString() + "_" + i.ToString());
 
                 Downloader downloader = new Downloader(v.files[i].furl, partPath + ".tmp", i);
                 // Headers are '|'-separated. In each one the first ':' becomes '$' and the text is
@@ -173,7 +173,7 @@ namespace ProjectKR
             bool err = false;
             for (int i = 0; i < totalSeq; i++)
             {
-                string partPath = DependencyService.Get<LocalIO>().GetDir(1, code + "_" + chapter.ToString() + "_" + i.ToString());
+                string partPath = DependencyService.Get<LocalIO>().GetDir((int)CommonLib.Enums.VideoSrcType.File, code + "_" + chapter.ToString() + "_" + i.ToString());
                 if (!File.Exists(partPath))
                 {
                     err = true;
@@ -210,12 +210,12 @@ namespace ProjectKR
                 {
                     for (int i = 0; i < totalSeq; i++)
                     {
-                        string partPath = DependencyService.Get<LocalIO>().GetDir(1, code + "_" + chapter.ToString() + "_" + i.ToString());
+                        string partPath = DependencyService.Get<LocalIO>().GetDir((int)CommonLib.Enums.VideoSrcType.File, code + "_" + chapter.ToString() + "_" + i.ToString());
                         if (File.Exists(partPath))
                         {
                             File.Delete(partPath);
                         }
-                        partPath = DependencyService.Get<LocalIO>().GetDir(1, code + "_" + chapter.ToString() + "_" + i.ToString() + ".tmp");
+                        partPath = DependencyService.Get<LocalIO>().GetDir((int)CommonLib.Enums.VideoSrcType.File, code + "_" + chapter.ToString() + "_" + i.ToString() + ".tmp");
                         if (File.Exists(partPath))
                         {
                             File.Delete(partPath);
