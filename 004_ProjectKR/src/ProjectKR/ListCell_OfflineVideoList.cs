@@ -42,7 +42,7 @@ namespace ProjectKR
             this.Children.Add(chapter);
             this.BindingContextChanged += delegate {
                 Cache cache = (Cache)this.BindingContext;
-                if (cache != null && cache != null)
+                if (cache != null)
                 {
                     // cache.chapter is zero-based, so chapter 0 displays as "Ep:1".
                     int ep = cache.chapter + 1;
@@ -54,13 +54,13 @@ namespace ProjectKR
                         this.info.Text = "Completed";
                 }
             };
-            TapGestureRecognizer tapR = new TapGestureRecognizer
+            TapGestureRecognizer tap = new TapGestureRecognizer
             {
                 Command = new Command(async () =>
                 {
 
                     var cache = (Cache)BindingContext;
-                    if (cache != null && cache != null)
+                    if (cache != null)
                     {
                         // Overwritten in both branches below; the branch taken decides how many
                         // choices exist and which index means what.
@@ -129,8 +129,8 @@ namespace ProjectKR
                                 }
                                 else if (result == choice[2])
                                 {
-                                    var re = await App.root.DisplayAlert(string.Empty, "Delete this cache file？", "Yes", "No");
-                                    if (re)
+                                    var confirmed = await App.root.DisplayAlert(string.Empty, "Delete this cache file？", "Yes", "No");
+                                    if (confirmed)
                                     {
                                         // The delete runs off the UI thread, so the page refresh
                                         // is sent back to the main thread, while the save keeps
@@ -169,8 +169,8 @@ namespace ProjectKR
                                 }
                                 else if (result == choice[1])
                                 {
-                                    var re = await App.root.DisplayAlert(string.Empty, "Delete this cache file？", "Yes", "No");
-                                    if (re)
+                                    var confirmed = await App.root.DisplayAlert(string.Empty, "Delete this cache file？", "Yes", "No");
+                                    if (confirmed)
                                     {
                                         
                                         Task.Factory.StartNew(delegate
@@ -193,7 +193,7 @@ namespace ProjectKR
                     }
                 })
             };
-            GestureRecognizers.Add(tapR);
+            GestureRecognizers.Add(tap);
         }
 
         /// <summary>
@@ -203,7 +203,7 @@ namespace ProjectKR
         public void Update()
         {
             Cache cache = (Cache)this.BindingContext;
-            if (cache != null && cache != null)
+            if (cache != null)
             {
                 if (cache.isFinished)
                 {
@@ -241,7 +241,7 @@ namespace ProjectKR
                     // Integer division makes the size show whole megabytes; 5,500,000 bytes
                     // displays as 5MB.
                     this.info.Text = cache.totalSize / 1024 / 1024 + "MB - caching " + proc + " %";
-                    pBar.Progress = (double)pe;
+                    pBar.Progress = pe;
 
                     // The finished flag is checked again because it may have changed since the
                     // first check; this draws completion right away instead of waiting for the
