@@ -53,14 +53,14 @@ namespace ProjectKR
 			};
 
 			int bg_width =1024;
-			int bg_heigth = 1024;
+			int bg_height = 1024;
 			// Scales the 1024-wide artwork to the popup width; ratio reduces to WidthRequest /
 			// 1024, e.g. a 900 width gives 0.879, so 1024x1024 becomes about 900x900.
 			double ratio = 1 + (WidthRequest - bg_width) / bg_width;
 
 			var okBg = new Image{
 				WidthRequest=bg_width*ratio,
-				HeightRequest =bg_heigth*ratio,
+				HeightRequest =bg_height*ratio,
 				Aspect=Aspect.AspectFit,							
 				Source=ImageSource.FromFile("menu100.png")
 			};
@@ -78,12 +78,12 @@ namespace ProjectKR
 			};
 
 			bg_width =1024;
-			bg_heigth = 150;
+			bg_height = 150;
 			ratio = 1 + (WidthRequest - bg_width) / bg_width;
 
 			okBtn= new Image{
 				WidthRequest=bg_width*ratio,
-				HeightRequest =bg_heigth*ratio,
+				HeightRequest =bg_height*ratio,
 				Source=ImageSource.FromFile("menuOK.png"),
 				GestureRecognizers={
 					new TapGestureRecognizer{Command=new Command(async()=>{						
