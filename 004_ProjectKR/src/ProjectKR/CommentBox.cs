@@ -14,7 +14,7 @@ namespace ProjectKR
 		public Editor entry;
 		public Button btnok;
 		public LargeLabel header;
-		Entry title;
+		Entry nameEntry;
 		public string parentid = string.Empty;
 		public CommentBox(double X,double Y)
 		{
@@ -22,7 +22,7 @@ namespace ProjectKR
 			InitY = Y;
 
 			header = new LargeLabel (){ HorizontalOptions = LayoutOptions.CenterAndExpand, Text = "Comment", FontAttributes = FontAttributes.Bold };
-			title = new Entry () {
+			nameEntry = new Entry () {
 				Text = string.Empty, 
 				WidthRequest = App.PageWidth - 20,
 				Placeholder = "Name",
@@ -42,7 +42,7 @@ namespace ProjectKR
 				HorizontalOptions = LayoutOptions.FillAndExpand, 
 				VerticalOptions = LayoutOptions.Start,
 				Children = {
-					title,
+					nameEntry,
 					new SpaceLabel(0, 10),
 					entry
 				}
@@ -50,7 +50,7 @@ namespace ProjectKR
 			// Prefill with the saved name and clear the "content:" hint, so a returning user
 			// starts with an empty editor.
 			if (App.account.name.Length > 0) {
-				title.Text = App.account.name;
+				nameEntry.Text = App.account.name;
 				entry.Text = string.Empty;
 			}
 
@@ -75,8 +75,8 @@ namespace ProjectKR
 				Command = new Command(async()=>{
 					// The name limit of 2 to 8 characters is enforced only while the name field is
 					// editable; once a linked name has locked it, any length passes.
-					if (title.Text.Length < 2 || title.Text.Length > 8) {
-						if (title.IsEnabled) {
+					if (nameEntry.Text.Length < 2 || nameEntry.Text.Length > 8) {
+						if (nameEntry.IsEnabled) {
 							App.root.NavTo("message@Your name too short / long@6000", true);
 							return;
 						}
@@ -95,17 +95,17 @@ namespace ProjectKR
 						App.root.NavTo("message@Reply content is too long\n24 words limit for reply.@6000", true);
 						return;
 					}
-					var tmp = new Comment(){parent=parentid, code = App.DetailCodeNow, author = title.Text, content = entry.Text };
+					var comment = new Comment(){parent=parentid, code = App.DetailCodeNow, author = nameEntry.Text, content = entry.Text };
 					// A linked account overrides the typed name, so the author becomes "name@id";
 					// the typed name is still the one saved to App.account.name.
-					if (App.account.facebookId != string.Empty) tmp.author = App.account.facebookName + "@" + App.account.facebookId;
+					if (App.account.facebookId != string.Empty) comment.author = App.account.facebookName + "@" + App.account.facebookId;
 					// Disabled while the post runs, so a second tap does not post it twice.
 					btnok.IsEnabled = false;
-					var x = await WebIO.shared.postComment(tmp);
+					var posted = await WebIO.shared.postComment(comment);
 					btnok.IsEnabled = true;
-					if (x) {
+					if (posted) {
 						App.root.NavTo("message@Post success.@6000", true);
-						App.account.name = title.Text;
+						App.account.name = nameEntry.Text;
 						entry.Text = string.Empty;
 						// Cleared before the reload, so a failed fetch leaves it null rather than
 						// stale; UpdateCommentStack then reads whatever came back.
@@ -157,12 +157,12 @@ namespace ProjectKR
 				// they take effect once the box is in place.
 				await Task.Delay (500);
 				if (App.account.facebookName.Length > 0) {
-					title.IsEnabled = false;
-					title.Text = App.account.facebookName;
+					nameEntry.IsEnabled = false;
+					nameEntry.Text = App.account.facebookName;
 					entry.Text = string.Empty;
 				}
-				if (title.Text.Length == 0) {
-					title.Focus ();
+				if (nameEntry.Text.Length == 0) {
+					nameEntry.Focus ();
 				} else {
 					entry.Focus ();
 				}
