@@ -62,7 +62,7 @@ namespace ProjectKR
 			}
 
 
-			var mycomments = new CommonLib.SmallLabel {
+			var myauthor = new CommonLib.SmallLabel {
 				VerticalOptions = LayoutOptions.FillAndExpand,
 				HorizontalOptions = LayoutOptions.Fill,
 				Text = _comment.author,
@@ -72,7 +72,7 @@ namespace ProjectKR
 			// Without an avatar, the name label stands in as the anchor that the content, reply
 			// link and divider line up under.
 			if (myhead == null) {
-				myhead = mycomments;
+				myhead = myauthor;
 			}
 			var mydate = new CommonLib.SmallLabel {
 				Text=_comment.date
@@ -97,24 +97,24 @@ namespace ProjectKR
 			};
 			this.GestureRecognizers.Add (new TapGestureRecognizer {
 				Command = new Command(async()=>{
-					string mytodo = string.Empty;
+					string myaction = string.Empty;
 					// Only the comment's author is offered Delete.
 					if(_comment.isAuthor){
-						mytodo = await App.root.DisplayActionSheet(_comment.author+"'s comment","No",null,new string[]{
+						myaction = await App.root.DisplayActionSheet(_comment.author+"'s comment","No",null,new string[]{
 							"〉Reply",
 							"〉Like",
 							"〉Delete"
 						});
 					}else{
-					mytodo = await App.root.DisplayActionSheet(_comment.author+"'s comment","No",null,new string[]{
+					myaction = await App.root.DisplayActionSheet(_comment.author+"'s comment","No",null,new string[]{
 							"〉Reply",
 							"〉Like"
 						});
 					}
 					// A null result means the sheet was dismissed without picking an option, so
 					// nothing happens.
-					if(mytodo!=null){
-						if(string.Compare(mytodo,"〉Reply")==0){
+					if(myaction!=null){
+						if(string.Compare(myaction,"〉Reply")==0){
 							App.root.commentBox.header.Text = "Reply"+_comment.author+string.Empty;
 							// Replies to a reply are attached to its top-level parent, so threads
 							// only ever nest one level deep.
@@ -124,7 +124,7 @@ namespace ProjectKR
 								App.root.commentBox.parentid = _comment.id;
 							}
 							App.root.NavTo("comment",false);						
-						}else if(string.Compare(mytodo,"〉Like")==0){
+						}else if(string.Compare(myaction,"〉Like")==0){
 							var result = await WebIO.shared.postLike(_comment.id,1);
 							if(result == true){
 								// The album is cleared before the refetch, so other readers see
@@ -139,7 +139,7 @@ namespace ProjectKR
 								});
 							}
 
-						}else if(string.Compare(mytodo,"〉Delete")==0){
+						}else if(string.Compare(myaction,"〉Delete")==0){
 							var result = await WebIO.shared.deleteComment(_comment.id);
 							if(result == true){
 								App.detailAlbum = null;
@@ -155,22 +155,22 @@ namespace ProjectKR
 			// An empty parent marks a top-level comment; replies get the compact layout in the
 			// else branch.
 			if (_comment.parent.Length == 0) {
-				mycomments.Text = "#1" + ": " + mycomments.Text;
+				myauthor.Text = "#1" + ": " + myauthor.Text;
 				if (myheadpic != null) {
 
 					this.Children.Add (myheadpic, Constraint.Constant (10), Constraint.Constant (2));
-					this.Children.Add (mycomments, Constraint.Constant (50), Constraint.Constant (0));
+					this.Children.Add (myauthor, Constraint.Constant (50), Constraint.Constant (0));
 				} else {
-					this.Children.Add (mycomments, Constraint.Constant (10), Constraint.Constant (0));
+					this.Children.Add (myauthor, Constraint.Constant (10), Constraint.Constant (0));
 				}
-				this.Children.Add (mydate, Constraint.RelativeToView (mycomments, (parent, sibling) => {
+				this.Children.Add (mydate, Constraint.RelativeToView (myauthor, (parent, sibling) => {
 					return sibling.X + sibling.Width + 10;
-				}), Constraint.RelativeToView (mycomments, (parent, sibling) => {
+				}), Constraint.RelativeToView (myauthor, (parent, sibling) => {
 					return sibling.Y;
 				}));
 				// The like count sits at 70% of the usable width, after the name and date, on the
 				// same row as the name.
-				this.Children.Add (mylikecount, Constraint.Constant ((App.PageWidth - 20) * 0.7), Constraint.RelativeToView (mycomments, (parent, sibling) => {
+				this.Children.Add (mylikecount, Constraint.Constant ((App.PageWidth - 20) * 0.7), Constraint.RelativeToView (myauthor, (parent, sibling) => {
 					return sibling.Y;
 				}));
 				this.Children.Add (mycontent, Constraint.RelativeToView (myhead, (parent, sibling) => {
@@ -188,10 +188,10 @@ namespace ProjectKR
 				View mypreview = myreply;
 				if (_comment.replys.Count > 0) {
 					for (int j = 0; j < _comment.replys.Count; j++) {
-						var x = _comment.replys [j];
+						var reply = _comment.replys [j];
 						// Each reply is built recursively as its own CommentFrame; it takes the
 						// reply branch because its parent is non-empty.
-						var newreply = new CommentFrame (x);
+						var newreply = new CommentFrame (reply);
 						this.Children.Add (newreply, Constraint.RelativeToView (myhead, (parent, sibling) => {
 							return sibling.X + 20;
 						}), Constraint.RelativeToView (mypreview, (parent, sibling) => {
@@ -208,17 +208,17 @@ namespace ProjectKR
 					return sibling.Y + sibling.Height + 5;
 				}));
 			} else {
-				mycomments.Text = mycomments.Text + ":";
-				mycomments.FontAttributes=FontAttributes.None;
-				this.Children.Add (mycomments, Constraint.Constant (10), Constraint.Constant (0));
-				this.Children.Add (mydate, Constraint.RelativeToView (mycomments, (parent, sibling) => {
+				myauthor.Text = myauthor.Text + ":";
+				myauthor.FontAttributes=FontAttributes.None;
+				this.Children.Add (myauthor, Constraint.Constant (10), Constraint.Constant (0));
+				this.Children.Add (mydate, Constraint.RelativeToView (myauthor, (parent, sibling) => {
 					return sibling.X + sibling.Width + 10;				
-				}), Constraint.RelativeToView (mycomments, (parent, sibling) => {
+				}), Constraint.RelativeToView (myauthor, (parent, sibling) => {
 					return sibling.Y;
 				}));
-				this.Children.Add (mycontent, Constraint.RelativeToView (mycomments, (parent, sibling) => {
+				this.Children.Add (mycontent, Constraint.RelativeToView (myauthor, (parent, sibling) => {
 					return sibling.X ;
-				}), Constraint.RelativeToView (mycomments, (parent, sibling) => {
+				}), Constraint.RelativeToView (myauthor, (parent, sibling) => {
 					return sibling.Y + sibling.Height + 3;
 				}));
 				this.Children.Add (mylikecount, Constraint.RelativeToView (mycontent, (parent, sibling) => {
