@@ -28,7 +28,7 @@ namespace ProjectKR
                             // A tap opens the menu only when the text contains the marker word.
                             if(this.message.Text.IndexOf("推廣")>=0)
                             {
-                                App.root.NavTo("menu", true); ;
+                                App.root.NavTo("menu", true);
                             }
                         })
                     }
