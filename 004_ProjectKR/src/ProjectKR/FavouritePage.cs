@@ -71,7 +71,7 @@ namespace ProjectKR
             };
 
             var cell = new DataTemplate (typeof(ListPageTemplate));
-            var l = cell.CreateContent ();
+            cell.CreateContent ();
 
             mainList = new ListView { 
                 HorizontalOptions = LayoutOptions.FillAndExpand,
