@@ -11,8 +11,8 @@ namespace ProjectKR
 		/// </summary>
 		public GifView(string gif, int w, int h, string _action)
 		{
-			WidthRequest = w*1;
-			HeightRequest = h*1;
+			WidthRequest = w;
+			HeightRequest = h;
 			Aspect = Aspect.AspectFill;
 			HorizontalOptions = LayoutOptions.Center;
 			VerticalOptions = LayoutOptions.Center;

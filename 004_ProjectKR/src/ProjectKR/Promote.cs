@@ -16,7 +16,8 @@ namespace ProjectKR
         public string title { get; set; }
         public string image { get; set; }
         public string link { get; set; }
-    } public class ListRow
+    }
+    public class ListRow
     {
         public int i;
         /// <summary>
