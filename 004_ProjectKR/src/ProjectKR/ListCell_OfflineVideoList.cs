@@ -106,21 +106,19 @@ namespace ProjectKR
                                     App.playerVideo = _video;
                                     App.root.SetBusy(true);
                                     App.root.SetBusy(false);
+                                    // An ad is shown only when an ad ID is configured, the app
+                                    // is not locked and more than 2700 units of GetTimeNow
+                                    // have passed since lastVideoShowTime; otherwise the
+                                    // player starts directly.
+                                    if (App.config != null && !App.isLocked && App.config.tamediaID != null && App.config.tamediaID != string.Empty &&
+                                        CommonLib.Utility.GetTimeNow() - App.account.lastVideoShowTime > 2700)
                                     {
-                                        // An ad is shown only when an ad ID is configured, the app
-                                        // is not locked and more than 2700 units of GetTimeNow
-                                        // have passed since lastVideoShowTime; otherwise the
-                                        // player starts directly.
-                                        if (App.config != null && !App.isLocked && App.config.tamediaID != null && App.config.tamediaID != string.Empty &&
-                                            CommonLib.Utility.GetTimeNow() - App.account.lastVideoShowTime > 2700)
-                                        {
-                                            App.OpenVideoADEx();
-                                            App.isADPlaying = true;
-                                        }
-                                        else
-                                        {
-                                            Xamarin.Forms.DependencyService.Get<LocalIO>().StartPlayer();
-                                        }
+                                        App.OpenVideoADEx();
+                                        App.isADPlaying = true;
+                                    }
+                                    else
+                                    {
+                                        Xamarin.Forms.DependencyService.Get<LocalIO>().StartPlayer();
                                     }
                                 }
                                 else if (result == choice[1])
