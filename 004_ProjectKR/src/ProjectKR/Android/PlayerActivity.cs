@@ -40,7 +40,7 @@ namespace ProjectKR.Android
       
 
         private bool isLock;
-        private static ImageButton prevBtn, nextBtn, playBtn,backBtn,lockBtn,glockBtn,sizeBtn;
+        private static ImageButton prevBtn, nextBtn, playBtn,backBtn,lockBtn,unlockBtn,sizeBtn;
 
         private bool isRunning = true;
         private static SeekBar bar;
@@ -117,11 +117,11 @@ namespace ProjectKR.Android
             backBtn = (ImageButton)FindViewById(Resource.Id.backBtn);
             sizeBtn = (ImageButton)FindViewById(Resource.Id.sizeBtn);
             lockBtn = (ImageButton)FindViewById(Resource.Id.videolockBtn);
-            glockBtn = (ImageButton)FindViewById(Resource.Id.videoglockBtn);
+            unlockBtn = (ImageButton)FindViewById(Resource.Id.videoglockBtn);
             // The unlock button stays hidden until the lock is used. It is raised so it stays
             // above the video surface.
-            glockBtn.Visibility = ViewStates.Invisible;
-            glockBtn.BringToFront();
+            unlockBtn.Visibility = ViewStates.Invisible;
+            unlockBtn.BringToFront();
 
             mNextLayout.BringToFront();
             mTopLayout.BringToFront();
@@ -162,7 +162,7 @@ namespace ProjectKR.Android
                 mTopLayout.Visibility = ViewStates.Invisible;
                 mVolumeBrightnessLayout.Visibility = ViewStates.Invisible;
 
-                glockBtn.Visibility = ViewStates.Visible;
+                unlockBtn.Visibility = ViewStates.Visible;
 
                 // Each hide request gets a fresh token from 1 to 998. A pending delayed hide only
                 // acts if its token is still the latest, so a newer tap cancels older timers
@@ -182,12 +182,12 @@ namespace ProjectKR.Android
                 mVideoView.SetVideoLayout(layoutType, 0);
             };
 
-            glockBtn.Click += delegate
+            unlockBtn.Click += delegate
             {
                 isLock = false;
                 mNextLayout.Visibility = ViewStates.Visible;
                 mTopLayout.Visibility = ViewStates.Visible;
-                glockBtn.Visibility = ViewStates.Invisible;
+                unlockBtn.Visibility = ViewStates.Invisible;
             };
 
             // Sets a 32-bit surface format before the listeners are set and playback starts.
@@ -781,7 +781,7 @@ namespace ProjectKR.Android
             
         }
 
-        public void OnSeekComplete(MediaPlayer arg0)
+        public void OnSeekComplete(MediaPlayer mp)
         {
             var position = mVideoView.CurrentPosition;
             
@@ -789,7 +789,7 @@ namespace ProjectKR.Android
         #endregion
 
         #region OnCompletion
-        public void OnCompletion(MediaPlayer arg0)
+        public void OnCompletion(MediaPlayer mp)
         {
             try
             {
@@ -815,9 +815,9 @@ namespace ProjectKR.Android
         #endregion
 
         #region OnInfo
-        public bool OnInfo(MediaPlayer arg0, int arg1, int arg2)
+        public bool OnInfo(MediaPlayer mp, int what, int extra)
         {
-            switch (arg1)
+            switch (what)
             {
                 case MediaPlayer.MediaInfoBufferingStart:
                     // Playback is paused during buffering and needResume is remembered, so it only
@@ -848,7 +848,7 @@ namespace ProjectKR.Android
                 case MediaPlayer.MediaInfoDownloadRateChanged:
                   
 
-                    rate = arg2;
+                    rate = extra;
                     mLoadingText.Text = "Caching " + rate + " kb/s " + percent + "%";
                    
 
@@ -860,7 +860,7 @@ namespace ProjectKR.Android
         #endregion
 
         #region OnPrepared
-        public void OnPrepared(MediaPlayer arg0)
+        public void OnPrepared(MediaPlayer mp)
         {
            
             mTitle.Text = App.playerTitle + " - Part:" + (App.playerPartNow + 1) + " / " + App.playerVideo.files.Count + string.Empty;
@@ -891,7 +891,7 @@ namespace ProjectKR.Android
         #endregion
 
         #region OnBufferingUpdate
-        public void OnBufferingUpdate(MediaPlayer arg0, int _percent)
+        public void OnBufferingUpdate(MediaPlayer mp, int _percent)
         {
             percent = _percent;
 			mLoadingText.Text = "Caching " + rate + " kb/s " + percent + "%";
