@@ -79,7 +79,7 @@ namespace ProjectKR.Android
 				var downloadDir = new Java.IO.File(global::Android.OS.Environment.ExternalStorageDirectory.AbsolutePath + "/bubuTV/");
 				if (!System.IO.Directory.Exists(downloadDir.Path))
 				{
-					var newDir = System.IO.Directory.CreateDirectory(downloadDir.Path);
+					System.IO.Directory.CreateDirectory(downloadDir.Path);
 				}
 				return System.IO.Path.Combine(downloadDir.Path, filename);
 			}
@@ -118,17 +118,17 @@ namespace ProjectKR.Android
 
 		public void FacebookLogin()
 		{
-			var fbactivity_tmp = MainActivity.MainContext;
-			Intent intent = new Intent(fbactivity_tmp, typeof(FBWebViewAuthActivity));
-			fbactivity_tmp.StartActivity(intent);
+			var context = MainActivity.MainContext;
+			Intent intent = new Intent(context, typeof(FBWebViewAuthActivity));
+			context.StartActivity(intent);
 		}
 
 		public void FacebookLogout()
 		{
-			var fbactivity_tmp = MainActivity.MainContext;
+			var context = MainActivity.MainContext;
 
-			Intent intent = new Intent(fbactivity_tmp, typeof(FBWebLogoutViewAuthActivity));
-			fbactivity_tmp.StartActivity(intent);
+			Intent intent = new Intent(context, typeof(FBWebLogoutViewAuthActivity));
+			context.StartActivity(intent);
 		}
 
 		public async void DownloadPackage(string url)
