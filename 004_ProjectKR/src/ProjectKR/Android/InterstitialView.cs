@@ -176,7 +176,7 @@ namespace ProjectKR.Android
                         admobInterstitialAd.AdUnitId =
                             App.config.adInitInterstitialGroup[adIndex].id;
 
-                        admonListener adlistener = new admonListener();
+                        admobListener adlistener = new admobListener();
                         adlistener.AdLoaded = delegate
                         {
                             WebIO.shared.sendError("AdInterstrialLoadOK_"+App.config.adInitInterstitialGroup[adIndex].sdk);
@@ -209,7 +209,7 @@ namespace ProjectKR.Android
                 }
             }
         }
-        class admonListener : AdListener
+        class admobListener : AdListener
         {
             public AdLoadedEvent AdLoaded { get; set; }
             public AdLoadFailedEvent AdLoadFailed { get; set; }
