@@ -23,7 +23,7 @@ namespace BriroVel
 
         public string GetRedirectUrl(string url)
         {
-            string tmp = string.Empty;
+            string redirectUrl = string.Empty;
             try
             {
                 HttpWebRequest request = (HttpWebRequest)WebRequest.Create(url);
@@ -34,7 +34,7 @@ namespace BriroVel
                 {
                     if ((int)response.StatusCode >= 300 && (int)response.StatusCode <= 399)
                     {
-                        tmp = response.Headers["Location"];
+                        redirectUrl = response.Headers["Location"];
                         response.Close();
                     }
                 }
@@ -44,7 +44,7 @@ namespace BriroVel
             {
                 Console.WriteLine("[ERROR]GetRedirectUrl:" + ex.Message);
             }
-            return tmp;
+            return redirectUrl;
         }
 
         public async Task<Video> getGGVideo(string url,int hd)
@@ -59,43 +59,43 @@ namespace BriroVel
                     {
                         return null;
                     }
-                    string json = Newtonsoft.Json.Linq.JObject.Parse(Utility.Search(result, "var info = (.*),\n            fields ="))["stream_h264_hd_url"].ToString();
-                    string json2 = Newtonsoft.Json.Linq.JObject.Parse(Utility.Search(result, "var info = (.*),\n            fields ="))["stream_h264_hq_url"].ToString();
-                    string json3 = Newtonsoft.Json.Linq.JObject.Parse(Utility.Search(result, "var info = (.*),\n            fields ="))["stream_h264_url"].ToString();
-                    if (!Utility.isNull(json))
+                    string stream_h264_hd_url = Newtonsoft.Json.Linq.JObject.Parse(Utility.Search(result, "var info = (.*),\n            fields ="))["stream_h264_hd_url"].ToString();
+                    string stream_h264_hq_url = Newtonsoft.Json.Linq.JObject.Parse(Utility.Search(result, "var info = (.*),\n            fields ="))["stream_h264_hq_url"].ToString();
+                    string stream_h264_url = Newtonsoft.Json.Linq.JObject.Parse(Utility.Search(result, "var info = (.*),\n            fields ="))["stream_h264_url"].ToString();
+                    if (!Utility.isNull(stream_h264_hd_url))
                     {
-                        var vide = new Video();
-                        vide.quality = "HD";
-                        vide.size = 0;
-                        VideoFile geted = new VideoFile();
-                        geted.furl = json;
-                        geted.seq = 0;
-                        vide.files.Add(geted);
-                        if(hd>=3)return vide;
+                        var video = new Video();
+                        video.quality = "HD";
+                        video.size = 0;
+                        VideoFile vf = new VideoFile();
+                        vf.furl = stream_h264_hd_url;
+                        vf.seq = 0;
+                        video.files.Add(vf);
+                        if(hd>=(int)Config.VideoHD.HD)return video;
                     }
 
-                    if (!Utility.isNull(json2))
+                    if (!Utility.isNull(stream_h264_hq_url))
                     {
-                        var vide = new Video();
-                        vide.quality = "DVD";
-                        vide.size = 0;
-                        VideoFile geted = new VideoFile();
-                        geted.furl = json2;
-                        geted.seq = 0;
-                        vide.files.Add(geted);
-                        if(hd>=2)return vide;
+                        var video = new Video();
+                        video.quality = "DVD";
+                        video.size = 0;
+                        VideoFile vf = new VideoFile();
+                        vf.furl = stream_h264_hq_url;
+                        vf.seq = 0;
+                        video.files.Add(vf);
+                        if(hd>=(int)Config.VideoHD.DVD)return video;
                     }
 
-                    if (!Utility.isNull(json3))
+                    if (!Utility.isNull(stream_h264_url))
                     {
-                        var vide = new Video();
-                        vide.quality = "VCD";
-                        vide.size = 0;
-                        VideoFile geted = new VideoFile();
-                        geted.furl = json3;
-                        geted.seq = 0;
-                        vide.files.Add(geted);
-                        if(hd>=1)return vide;
+                        var video = new Video();
+                        video.quality = "VCD";
+                        video.size = 0;
+                        VideoFile vf = new VideoFile();
+                        vf.furl = stream_h264_url;
+                        vf.seq = 0;
+                        video.files.Add(vf);
+                        if(hd>=(int)Config.VideoHD.VCD)return video;
                     }
 
                     return null;
@@ -120,43 +120,43 @@ namespace BriroVel
                     {
                         return null;
                     }
-                    string json = Newtonsoft.Json.Linq.JObject.Parse(Utility.Search(result, "var info = (.*),\n            fields ="))["stream_h264_hd_url"].ToString();
-                    string json2 = Newtonsoft.Json.Linq.JObject.Parse(Utility.Search(result, "var info = (.*),\n            fields ="))["stream_h264_hq_url"].ToString();
-                    string json3 = Newtonsoft.Json.Linq.JObject.Parse(Utility.Search(result, "var info = (.*),\n            fields ="))["stream_h264_url"].ToString();
-                    if (!Utility.isNull(json))
+                    string stream_h264_hd_url = Newtonsoft.Json.Linq.JObject.Parse(Utility.Search(result, "var info = (.*),\n            fields ="))["stream_h264_hd_url"].ToString();
+                    string stream_h264_hq_url = Newtonsoft.Json.Linq.JObject.Parse(Utility.Search(result, "var info = (.*),\n            fields ="))["stream_h264_hq_url"].ToString();
+                    string stream_h264_url = Newtonsoft.Json.Linq.JObject.Parse(Utility.Search(result, "var info = (.*),\n            fields ="))["stream_h264_url"].ToString();
+                    if (!Utility.isNull(stream_h264_hd_url))
                     {
-                        var vide = new Video();
-                        vide.quality = "HD";
-                        vide.size = 0;
-                        VideoFile geted = new VideoFile();
-                        geted.furl = json;
-                        geted.seq = 0;
-                        vide.files.Add(geted);
-                        if(hd>=3)return vide;
+                        var video = new Video();
+                        video.quality = "HD";
+                        video.size = 0;
+                        VideoFile vf = new VideoFile();
+                        vf.furl = stream_h264_hd_url;
+                        vf.seq = 0;
+                        video.files.Add(vf);
+                        if(hd>=(int)Config.VideoHD.HD)return video;
                     }
 
-                    if (!Utility.isNull(json2))
+                    if (!Utility.isNull(stream_h264_hq_url))
                     {
-                        var vide = new Video();
-                        vide.quality = "DVD";
-                        vide.size = 0;
-                        VideoFile geted = new VideoFile();
-                        geted.furl = json2;
-                        geted.seq = 0;
-                        vide.files.Add(geted);
-                        if(hd>=2)return vide;
+                        var video = new Video();
+                        video.quality = "DVD";
+                        video.size = 0;
+                        VideoFile vf = new VideoFile();
+                        vf.furl = stream_h264_hq_url;
+                        vf.seq = 0;
+                        video.files.Add(vf);
+                        if(hd>=(int)Config.VideoHD.DVD)return video;
                     }
 
-                    if (!Utility.isNull(json3))
+                    if (!Utility.isNull(stream_h264_url))
                     {
-                        var vide = new Video();
-                        vide.quality = "VCD";
-                        vide.size = 0;
-                        VideoFile geted = new VideoFile();
-                        geted.furl = json3;
-                        geted.seq = 0;
-                        vide.files.Add(geted);
-                        if(hd>=1)return vide;
+                        var video = new Video();
+                        video.quality = "VCD";
+                        video.size = 0;
+                        VideoFile vf = new VideoFile();
+                        vf.furl = stream_h264_url;
+                        vf.seq = 0;
+                        video.files.Add(vf);
+                        if(hd>=(int)Config.VideoHD.VCD)return video;
                     }
 
                     return null;
@@ -174,48 +174,48 @@ namespace BriroVel
         {
             return await Task.Factory.StartNew<List<Drama>>(() =>
             {
-                int itime = -1;
-                int recache = 0;
+                int cache = -1;
+                int retry = 0;
 
                 while (true)
                 {
                     try
                     {
                         string result = string.Empty;
-                        string _args = string.Empty;
+                        string listArgs = string.Empty;
                         if (args != null)
                         {
-                            _args = args;
+                            listArgs = args;
                         }
 
-                        string cName = "LIST" + index + _args;
-                        itime = ICache.Shared.GetFileTime(cName);
-                        if (itime > 0)
+                        string cacheName = "LIST" + index + listArgs;
+                        cache = ICache.Shared.GetFileTime(cacheName);
+                        if (cache > 0)
                         {
-                            if (recache == 1 || (Utility.GetTimeNow() - itime < 1800))
+                            if (retry == 1 || (Utility.GetTimeNow() - cache < 1800))
                             {
-                                result = ICache.Shared.GetCache(cName);
+                                result = ICache.Shared.GetCache(cacheName);
                             }
                             else
                             {
-                                string url = "http://media.example/v1/app.php?ver="+Config.Ver+"&account=" + App.account.account + "&action=list&name=" + index + "&args=" + _args + "&device=" + HttpUtility.UrlEncode(App.account.modelName) + "&lang="+App.account.language;
+                                string url = "http://media.example/v1/app.php?ver="+Config.Ver+"&account=" + App.account.account + "&action=list&name=" + index + "&args=" + listArgs + "&device=" + HttpUtility.UrlEncode(App.account.modelName) + "&lang="+App.account.language;
                                 result = webClient.GetHttpWebResponse(url, "GET", null, string.Empty, string.Empty, string.Empty);
                             }
                         }
                         else
                         {
-                            string url = "http://media.example/v1/app.php?ver="+Config.Ver+"&account=" + App.account.account + "&action=list&name=" + index + "&args=" + _args + "&device=" + HttpUtility.UrlEncode(App.account.modelName) + "&lang="+App.account.language;
+                            string url = "http://media.example/v1/app.php?ver="+Config.Ver+"&account=" + App.account.account + "&action=list&name=" + index + "&args=" + listArgs + "&device=" + HttpUtility.UrlEncode(App.account.modelName) + "&lang="+App.account.language;
                             result = webClient.GetHttpWebResponse(url, "GET", null, string.Empty, string.Empty, string.Empty);
                         }
-                        List<Drama> tmp = JsonConvert.DeserializeObject<List<Drama>>(result);
-                        ICache.Shared.SetCache(cName, result);
-                        return tmp;
+                        List<Drama> list = JsonConvert.DeserializeObject<List<Drama>>(result);
+                        ICache.Shared.SetCache(cacheName, result);
+                        return list;
                     }
                     catch (Exception ex)
                     {
-                        if (itime != -1 && recache == 0)
+                        if (cache != -1 && retry == 0)
                         {
-                            recache = 1;
+                            retry = 1;
                             continue;
                         }
                         Console.WriteLine("[HTTP]" + ex.Message);
@@ -293,53 +293,53 @@ namespace BriroVel
                 {
                     return null;
                 }
-                string text = Utility.Search(result, "ytplayer.config = (.*);ytplayer.load = function");
-                string text2 = Newtonsoft.Json.Linq.JObject.Parse(text)["args"]["url_encoded_fmt_stream_map"].ToString();
-                string[] array = text2.Split(new char[]
+                string mContent = Utility.Search(result, "ytplayer.config = (.*);ytplayer.load = function");
+                string url_stream_map = Newtonsoft.Json.Linq.JObject.Parse(mContent)["args"]["url_encoded_fmt_stream_map"].ToString();
+                string[] streams = url_stream_map.Split(new char[]
 			    {
 				    ','
                 });
-                if (App.playerHD >= 3)
+                if (App.playerHD >= (int)Config.VideoHD.HD)
                 {
-                    for (int k = 0; k < array.Length; k++)
+                    for (int k = 0; k < streams.Length; k++)
                     {
-                        if (array[k].IndexOf("http") >= 0)
+                        if (streams[k].IndexOf("http") >= 0)
                         {
-                            if (array[k].IndexOf("flv") >= 0 || array[k].IndexOf("mp4") >= 0)
+                            if (streams[k].IndexOf("flv") >= 0 || streams[k].IndexOf("mp4") >= 0)
                             {
-                                System.Collections.Specialized.NameValueCollection nameValueCollection = System.Web.HttpUtility.ParseQueryString(array[k], System.Text.Encoding.UTF8);
-                                if (nameValueCollection["quality"].IndexOf("hd") >= 0)
+                                System.Collections.Specialized.NameValueCollection query = System.Web.HttpUtility.ParseQueryString(streams[k], System.Text.Encoding.UTF8);
+                                if (query["quality"].IndexOf("hd") >= 0)
                                 {
-                                    return nameValueCollection["url"];
+                                    return query["url"];
                                 }
                             }
                         }
                     }
                 }
-                for (int k = 0; k < array.Length; k++)
+                for (int k = 0; k < streams.Length; k++)
                 {
-                    if (array[k].IndexOf("http") >= 0)
+                    if (streams[k].IndexOf("http") >= 0)
                     {
-                        if (array[k].IndexOf("flv") >= 0 || array[k].IndexOf("mp4") >= 0)
+                        if (streams[k].IndexOf("flv") >= 0 || streams[k].IndexOf("mp4") >= 0)
                         {
-                            System.Collections.Specialized.NameValueCollection nameValueCollection = System.Web.HttpUtility.ParseQueryString(array[k], System.Text.Encoding.UTF8);
-                            if (nameValueCollection["quality"].IndexOf("medium") >= 0)
+                            System.Collections.Specialized.NameValueCollection query = System.Web.HttpUtility.ParseQueryString(streams[k], System.Text.Encoding.UTF8);
+                            if (query["quality"].IndexOf("medium") >= 0)
                             {
-                                return nameValueCollection["url"];
+                                return query["url"];
                             }
                         }
                     }
                 }
-                for (int k = 0; k < array.Length; k++)
+                for (int k = 0; k < streams.Length; k++)
                 {
-                    if (array[k].IndexOf("http") >= 0)
+                    if (streams[k].IndexOf("http") >= 0)
                     {
-                        if (array[k].IndexOf("flv") >= 0 || array[k].IndexOf("mp4") >= 0 || array[k].IndexOf("3gp") >= 0)
+                        if (streams[k].IndexOf("flv") >= 0 || streams[k].IndexOf("mp4") >= 0 || streams[k].IndexOf("3gp") >= 0)
                         {
-                            System.Collections.Specialized.NameValueCollection nameValueCollection = System.Web.HttpUtility.ParseQueryString(array[k], System.Text.Encoding.UTF8);
-                            if (nameValueCollection["quality"].IndexOf("small") >= 0)
+                            System.Collections.Specialized.NameValueCollection query = System.Web.HttpUtility.ParseQueryString(streams[k], System.Text.Encoding.UTF8);
+                            if (query["quality"].IndexOf("small") >= 0)
                             {
-                                return nameValueCollection["url"];
+                                return query["url"];
                             }
                         }
                     }
@@ -366,20 +366,20 @@ namespace BriroVel
                 {
                     return null;
                 }
-                string json = Newtonsoft.Json.Linq.JObject.Parse(Utility.Search(result, "var info = (.*),\n            fields ="))["stream_h264_hd_url"].ToString();
-                string json2 = Newtonsoft.Json.Linq.JObject.Parse(Utility.Search(result, "var info = (.*),\n            fields ="))["stream_h264_hq_url"].ToString();
-                string json3 = Newtonsoft.Json.Linq.JObject.Parse(Utility.Search(result, "var info = (.*),\n            fields ="))["stream_h264_url"].ToString();
-                if (App.playerHD >= 3 && !Utility.isNull(json))
+                string stream_h264_hd_url = Newtonsoft.Json.Linq.JObject.Parse(Utility.Search(result, "var info = (.*),\n            fields ="))["stream_h264_hd_url"].ToString();
+                string stream_h264_hq_url = Newtonsoft.Json.Linq.JObject.Parse(Utility.Search(result, "var info = (.*),\n            fields ="))["stream_h264_hq_url"].ToString();
+                string stream_h264_url = Newtonsoft.Json.Linq.JObject.Parse(Utility.Search(result, "var info = (.*),\n            fields ="))["stream_h264_url"].ToString();
+                if (App.playerHD >= (int)Config.VideoHD.HD && !Utility.isNull(stream_h264_hd_url))
                 {
-                    return json;
+                    return stream_h264_hd_url;
                 }
-                if (!Utility.isNull(json2))
+                if (!Utility.isNull(stream_h264_hq_url))
                 {
-                    return json2;
+                    return stream_h264_hq_url;
                 }
-                if (!Utility.isNull(json3))
+                if (!Utility.isNull(stream_h264_url))
                 {
-                    return json3;
+                    return stream_h264_url;
                 }
                 return null;
             }
@@ -397,9 +397,9 @@ namespace BriroVel
             {
                 try
                 {
-                    Video vide = new Video();
-                    vide.quality = "Local";
-                    vide.size = 0;
+                    Video video = new Video();
+                    video.quality = "Local";
+                    video.size = 0;
                     for (int i = 0; i < _source.epParts.Count; i++)
                     {
                         string url = _source.epParts[i].link;
@@ -419,16 +419,16 @@ namespace BriroVel
                                 return null;
                             }
                         }
-                        VideoFile geted = new VideoFile();
-                        geted.furl = file;
-                        geted.seq = 0;
-                        vide.files.Add(geted);
+                        VideoFile vf = new VideoFile();
+                        vf.furl = file;
+                        vf.seq = 0;
+                        video.files.Add(vf);
                     }
-                    if (vide.files.Count == 0)
+                    if (video.files.Count == 0)
                     {
                         return null;
                     }
-                    return vide;
+                    return video;
                 }
                 catch (Exception ex)
                 {
@@ -472,10 +472,10 @@ namespace BriroVel
                     {
                         if (start != string.Empty && end != string.Empty)
                         {
-                            string tmp = Utility.ExtractString(html, start, end);
-                            if (tmp != null && tmp != string.Empty)
+                            string subHtml = Utility.ExtractString(html, start, end);
+                            if (subHtml != null && subHtml != string.Empty)
                             {
-                                html = tmp;
+                                html = subHtml;
                             }
                         }
                     }
@@ -492,7 +492,7 @@ namespace BriroVel
                 string[] htmls = html.Split('*');
                 if (html != null && html != string.Empty && htmls.Length > 1 && htmls != null)
                 {
-                    string tmp = string.Empty;
+                    string newData = string.Empty;
                     string sCmd = htmls[0];
                     if (string.Compare(sCmd, "getHtml") == 0)
                     {
@@ -509,7 +509,7 @@ namespace BriroVel
 
                                 string postData = Utility.Compress(HttpUtility.UrlEncode(data));
 
-                                tmp = webClient.GetHttpWebResponse(getScriptUrl, "POST", "postData=" + postData, string.Empty, string.Empty, string.Empty);
+                                newData = webClient.GetHttpWebResponse(getScriptUrl, "POST", "postData=" + postData, string.Empty, string.Empty, string.Empty);
                             }
                         }
                     }
@@ -517,15 +517,13 @@ namespace BriroVel
                     {
                         string _json = htmls[1];
 
-                        Video vv = JsonConvert.DeserializeObject<Video>(_json);
-
-                        return vv;
+                        return JsonConvert.DeserializeObject<Video>(_json);
 
                     }
 
-                    if (tmp == string.Empty) return null;
+                    if (newData == string.Empty) return null;
 
-                    return RunScript(code, tmp,isDownload);
+                    return RunScript(code, newData,isDownload);
                 }
             }
             catch (Exception ex)
@@ -584,16 +582,16 @@ namespace BriroVel
         public OtherConfig getConfig()
         {
 
-            int itime = -1;
-            int recache = 0;
+            int cache = -1;
+            int retry = 0;
 
             while (true)
             {
                 try
                 {
-                    itime = ICache.Shared.GetFileTime("CONFIG");
+                    cache = ICache.Shared.GetFileTime("CONFIG");
                     string result = string.Empty;
-                    if (itime > 0 && recache==1)
+                    if (cache > 0 && retry==1)
                     {
                         result = ICache.Shared.GetCache("CONFIG");
                     }
@@ -612,9 +610,9 @@ namespace BriroVel
                 }
                 catch (Exception ex)
                 {
-                    if (itime != -1 && recache == 0)
+                    if (cache != -1 && retry == 0)
                     {
-                        recache = 1;
+                        retry = 1;
                         continue;
                     }
 
@@ -625,7 +623,7 @@ namespace BriroVel
             }
         }
 
-        private string fl()
+        private string requestID()
         {
             try
             {
@@ -646,7 +644,7 @@ namespace BriroVel
         public async Task<string> getID()
         {
             return await Task.Factory.StartNew<string>(() => {
-                return fl();
+                return requestID();
             });
         }
 

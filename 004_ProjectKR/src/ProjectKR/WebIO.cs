@@ -188,9 +188,9 @@ namespace ProjectKR
 				try
 				{
 					string response = string.Empty;
-					string temp = string.Empty;
-					if(args != null) temp = args;
-					string cacheName = "LIST" + index + temp;
+					string listArgs = string.Empty;
+					if(args != null) listArgs = args;
+					string cacheName = "LIST" + index + listArgs;
 					cache = ICache.Shared.GetFileTime(cacheName);
 					if(cache > 0)
 					{
@@ -200,13 +200,13 @@ namespace ProjectKR
 						}
 						else
 						{
-							string url = "http://app.example/v1/app.php?ver=" + Config.Ver + "&account=" + App.account.account + "&action=list&name="+HttpUtility.UrlEncode(index)+"&args="+HttpUtility.UrlEncode(temp)+"&device=" + HttpUtility.UrlEncode(App.account.modelName) + "&lang=" + App.account.language;
+							string url = "http://app.example/v1/app.php?ver=" + Config.Ver + "&account=" + App.account.account + "&action=list&name="+HttpUtility.UrlEncode(index)+"&args="+HttpUtility.UrlEncode(listArgs)+"&device=" + HttpUtility.UrlEncode(App.account.modelName) + "&lang=" + App.account.language;
 							response = webClient.GetHttpWebResponse(url, "GET", null,string.Empty,string.Empty,string.Empty,string.Empty);
 						}
 					}
 					else
 					{
-						string url = "http://app.example/v1/app.php?ver=" + Config.Ver + "&account=" + App.account.account + "&action=list&name="+HttpUtility.UrlEncode(index)+"&args="+HttpUtility.UrlEncode(temp)+"&device=" + HttpUtility.UrlEncode(App.account.modelName) + "&lang=" + App.account.language;
+						string url = "http://app.example/v1/app.php?ver=" + Config.Ver + "&account=" + App.account.account + "&action=list&name="+HttpUtility.UrlEncode(index)+"&args="+HttpUtility.UrlEncode(listArgs)+"&device=" + HttpUtility.UrlEncode(App.account.modelName) + "&lang=" + App.account.language;
 						response = webClient.GetHttpWebResponse(url, "GET", null,string.Empty,string.Empty,string.Empty,string.Empty);
 					}
 					
