@@ -32,9 +32,9 @@ namespace BriroVel
 
 		Dictionary<string, string> listPickerData = new Dictionary<string, string>
 		{
-			{ "By "+"Newest", "updateTime" },
-			{ "By "+"Popular", "playCnt" },
-			{ "By "+"Completed", "endHot" },
+			{ "By Newest", "updateTime" },
+			{ "By Popular", "playCnt" },
+			{ "By Completed", "endHot" },
 			{ "By Genre", "type" }
 		};
 
@@ -77,11 +77,11 @@ namespace BriroVel
 				Source = ImageSource.FromFile("refresh.png")
 			};
 				
-			var refreshBg = new TapGestureRecognizer
+			var refreshTap = new TapGestureRecognizer
 			{
 				Command = new Command(TapOnRefresh)
 			};	
-			refreshBtn.GestureRecognizers.Add(refreshBg);
+			refreshBtn.GestureRecognizers.Add(refreshTap);
 
 			searchBtn = new Image
 			{
@@ -91,11 +91,11 @@ namespace BriroVel
 				Source = ImageSource.FromFile("search.png")
 			};
 				
-			var searchBg = new TapGestureRecognizer
+			var searchTap = new TapGestureRecognizer
 			{
 				Command = new Command(TapOnSearch)
 			};	
-			searchBtn.GestureRecognizers.Add(searchBg);
+			searchBtn.GestureRecognizers.Add(searchTap);
 
 			picker = new Picker
 			{
@@ -128,11 +128,11 @@ namespace BriroVel
 				listPicker[i] = item;
 				i++;
 			}
-			var sortBg = new TapGestureRecognizer
+			var sortTap = new TapGestureRecognizer
 			{
 				Command = new Command(TapOnSort)
 			};
-			rankInfo.GestureRecognizers.Add(sortBg);
+			rankInfo.GestureRecognizers.Add(sortTap);
 
 			Children.Add( navStack );
 			Children.Add( new Label{ HeightRequest = 2.0, Text = string.Empty } );
@@ -236,13 +236,13 @@ namespace BriroVel
 
 					if( index == "playCnt" || index == "default" )
 					{
-						rankLabel.Text = "By " + "Popular";
+						rankLabel.Text = "By Popular";
 						try{result.Sort((Drama x, Drama y) => { return -(x.clickTotalCnt.CompareTo(y.clickTotalCnt)); });}
 						catch(Exception e){Console.WriteLine("[SORTERROR]"+e.Message); }
 					}
 					else if( index == "updateTime")
 					{
-						rankLabel.Text = "By " + "Newest";
+						rankLabel.Text = "By Newest";
 						try{result.Sort((Drama x, Drama y) => { return -(x.updateTime.CompareTo(y.updateTime)); });}
 						catch(Exception e){Console.WriteLine("[SORTERROR]"+e.Message); }
 					}
@@ -263,13 +263,13 @@ namespace BriroVel
 						}
 						else
 						{
-							App.root.NavTo("message@"+"Get data failed.Please try again later.",true);
+							App.root.NavTo("message@Get data failed.Please try again later.",true);
 						}					
 						App.root.SetBusy(false,false);	
 					}
 					else if( index == "type")
 					{
-						var backRet = new List<Drama>();
+						var filtered = new List<Drama>();
 						
 						rankLabel.Text = "Sort by <"+args+">";
 						for( int i = 0; i < App.albums.Count; i++ )
@@ -277,49 +277,49 @@ namespace BriroVel
 							// This is a substring match on tags, so a genre name that is part of a
 							// longer tag also matches.
 							if( App.albums[i].tags.IndexOf(args) >= 0 ) 
-								backRet.Add(App.albums[i]);
+								filtered.Add(App.albums[i]);
 						}
-						try{backRet.Sort(( Drama x, Drama y ) => { return -(x.clickTotalCnt.CompareTo(y.clickTotalCnt)); });}
+						try{filtered.Sort(( Drama x, Drama y ) => { return -(x.clickTotalCnt.CompareTo(y.clickTotalCnt)); });}
 						catch(Exception e){Console.WriteLine("[SORTERROR]"+e.Message); }
-						result = backRet;
+						result = filtered;
 					}
 					else if( index == "endHot" )
 					{
-						var backRet = new List<Drama>();
+						var filtered = new List<Drama>();
 
-						rankLabel.Text = "By " + "Completed";
+						rankLabel.Text = "By Completed";
 						for( int i = 0; i < App.albums.Count; i++ )
 						{								
 							// Matches any tag containing "omplete", so both "Complete" and
 							// "complete" pass.
 							if( App.albums[i].tags.IndexOf("omplete") >= 0 ) 
-								backRet.Add(App.albums[i]);
+								filtered.Add(App.albums[i]);
 						}	
-						try{backRet.Sort(( Drama x, Drama y ) => { return -(x.clickTotalCnt.CompareTo(y.clickTotalCnt)); });}
+						try{filtered.Sort(( Drama x, Drama y ) => { return -(x.clickTotalCnt.CompareTo(y.clickTotalCnt)); });}
 						catch(Exception e){Console.WriteLine("[SORTERROR]"+e.Message); }
-						result = backRet;
+						result = filtered;
 					}
 
 					ObservableCollection<ListRow> rows = new ObservableCollection<ListRow>();
-					int i0=0;	
+					int next=0;	
 
 					// Packs the items into rows of Config.Columns cells. For example, with 3
 					// columns and 7 items the rows hold 3, 3 and 1 items, and every row's i ends
 					// at its last column's index.
-					while( i0 < result.Count)
+					while( next < result.Count)
 					{					
 						ListRow row = new ListRow();
 						for( int j=0;j<Config.Columns;j++)
 						{
-							row.i = i0;
+							row.i = next;
 
-							// The last row may be short. i0 still advances past the end, so the
+							// The last row may be short. next still advances past the end, so the
 							// while loop stops after this row.
-							if(i0<result.Count)
+							if(next<result.Count)
 							{
-								row.albums.Add( result[i0] );		
+								row.albums.Add( result[next] );		
 							}
-							i0++;
+							next++;
 
 
 						}
@@ -383,12 +383,12 @@ namespace BriroVel
 			p.Unfocus();
 		}
 		async void TapOnSort(){
-			string sactions = await App.root.DisplayActionSheet("Sort By","No",null,  listPicker);
+			string action = await App.root.DisplayActionSheet("Sort By","No",null,  listPicker);
 			// A null result means the sheet was dismissed. The "By" check drops the cancel button,
 			// whose text "No" is not a key.
-			if(sactions!=null&&sactions.IndexOf("By") >= 0)
+			if(action!=null&&action.IndexOf("By") >= 0)
 			{
-				var type = listPickerData[sactions];
+				var type = listPickerData[action];
 				// The genre option only opens the hidden zero-size picker. Loading happens later
 				// in PickerChange.
 				if( type == "type" )
