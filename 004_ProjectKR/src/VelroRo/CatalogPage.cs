@@ -31,17 +31,17 @@ namespace VelroRo
 			catalog = _catalog;
 			this.HorizontalOptions = LayoutOptions.FillAndExpand;
 			this.VerticalOptions = LayoutOptions.FillAndExpand;
-			Image rankIcon1 = new Image (){HorizontalOptions=LayoutOptions.Start,VerticalOptions=LayoutOptions.CenterAndExpand,HeightRequest=Config.TopNavHeight*0.8,Source=ImageSource.FromFile ("rank.png")};
+			Image rankIcon = new Image (){HorizontalOptions=LayoutOptions.Start,VerticalOptions=LayoutOptions.CenterAndExpand,HeightRequest=Config.TopNavHeight*0.8,Source=ImageSource.FromFile ("rank.png")};
 			rankLabel = new SmallLabel (){Text=string.Empty,TextColor=Color.White,LineBreakMode=LineBreakMode.TailTruncation,Font=Font.SystemFontOfSize(Config.TopNavHeight*0.3)};
 			HStack sortStack = new HStack ()
 			{ 
 				VerticalOptions = Xamarin.Forms.LayoutOptions.CenterAndExpand,
 				HorizontalOptions=LayoutOptions.StartAndExpand,
 				Spacing=3,
-				Children= { rankIcon1 , rankLabel }
+				Children= { rankIcon , rankLabel }
 			};
 			refreshBtn = new Image (){HorizontalOptions=LayoutOptions.End,VerticalOptions=LayoutOptions.CenterAndExpand,HeightRequest=Config.TopNavHeight*0.8,Source=ImageSource.FromFile ("refresh.png")};
-			var refreshGuer = new TapGestureRecognizer{
+			var refreshTap = new TapGestureRecognizer{
 				Command = new Command(async()=>{
 					await refreshBtn.FadeTo(0.8,100);
 					if(isSearch==1){
@@ -60,17 +60,17 @@ namespace VelroRo
 					await refreshBtn.FadeTo(1,100);
 				})
 			};
-			refreshBtn.GestureRecognizers.Add(refreshGuer);
+			refreshBtn.GestureRecognizers.Add(refreshTap);
 
 			searchBtn = new Image (){HorizontalOptions=LayoutOptions.End,VerticalOptions=LayoutOptions.CenterAndExpand,HeightRequest=Config.TopNavHeight*0.8,Source=ImageSource.FromFile ("search.png")};
-			var searchGuer = new TapGestureRecognizer{
+			var searchTap = new TapGestureRecognizer{
 				Command = new Command(async()=>{
 					await searchBtn.FadeTo(0.8,100);
 					App.root.NavTo("search",false);
 					await searchBtn.FadeTo(1,100);
 				})
 			};
-			searchBtn.GestureRecognizers.Add(searchGuer);
+			searchBtn.GestureRecognizers.Add(searchTap);
 			// A picker with zero size is kept invisible; the sort sheet opens it through Focus.
 			var picker = new Picker {Title = "GÉNEROS", WidthRequest=0,HeightRequest=0};
 			foreach(string s in genres){
@@ -148,14 +148,12 @@ namespace VelroRo
 			var myItemTemplate= new DataTemplate(typeof(ListPageTemplate));
 			// The template is built once here up front.
 			myItemTemplate.CreateContent();
-			ListView _mainList;
-			_mainList=new ListView();
-			_mainList.HorizontalOptions=LayoutOptions.FillAndExpand;
-			_mainList.VerticalOptions=LayoutOptions.FillAndExpand;
-			_mainList.HasUnevenRows = true;
-			_mainList.ItemTemplate=myItemTemplate;
-			_mainList.BackgroundColor=Color.Transparent;
-			mainList = _mainList;
+			mainList=new ListView();
+			mainList.HorizontalOptions=LayoutOptions.FillAndExpand;
+			mainList.VerticalOptions=LayoutOptions.FillAndExpand;
+			mainList.HasUnevenRows = true;
+			mainList.ItemTemplate=myItemTemplate;
+			mainList.BackgroundColor=Color.Transparent;
 			mainList.ItemTapped +=(sender, e) =>  {          
 				mainList.SelectedItem = null;
 			};
@@ -231,13 +229,13 @@ namespace VelroRo
 					}
 					List<Drama> tempAlbums = App.albums;
 					if (index == "playCnt" || index == "default") {
-						var d = new List<Drama>();
+						var sorted = new List<Drama>();
 						rankLabel.Text="MÁS VISTO";
 						for (int i = 0; i < App.albums.Count; i++) {
-							d.Add (App.albums [i]);
+							sorted.Add (App.albums [i]);
 						}
 						try{
-							d.Sort (
+							sorted.Sort (
 								delegate(Drama x, Drama y) {
 									// The negated comparison sorts in descending order, highest
 									// count first.
@@ -247,15 +245,15 @@ namespace VelroRo
 						}catch(Exception e){
 							Console.WriteLine("[SORTERROR]"+e.Message);
 						}
-						tempAlbums = d;
+						tempAlbums = sorted;
 					} else if (index == "updateTime") {
-						var d2 = new List<Drama>();
+						var sorted = new List<Drama>();
 						rankLabel.Text="ÚLTIMA ACTUALIZACIÓN";
 						for (int i = 0; i < App.albums.Count; i++) {
-							d2.Add (App.albums [i]);
+							sorted.Add (App.albums [i]);
 						}
 						try{
-							d2.Sort (
+							sorted.Sort (
 								delegate(Drama x, Drama y) {
 									return -x.updateTime.CompareTo(y.updateTime);
 								}
@@ -263,19 +261,19 @@ namespace VelroRo
 						}catch(Exception e){
 							Console.WriteLine("[SORTERROR]"+e.Message);
 						}
-						tempAlbums = d2;
+						tempAlbums = sorted;
 					} else if (index == "type") {
-						var d3 = new List<Drama>();
+						var sorted = new List<Drama>();
 						rankLabel.Text="Ordenar por <"+args+">";						
 						for (int i = 0; i < App.albums.Count; i++) {
 							// The genre name is matched as a substring of the tags text, so one
 							// genre can also match a longer tag that contains it.
 							if(App.albums[i].tags.IndexOf(args)>=0){
-								d3.Add (App.albums [i]);
+								sorted.Add (App.albums [i]);
 							}
 						}
 						try{
-							d3.Sort (
+							sorted.Sort (
 								delegate(Drama x, Drama y) {
 									return -x.clickTotalCnt.CompareTo(y.clickTotalCnt);
 								}
@@ -283,15 +281,15 @@ namespace VelroRo
 						}catch(Exception e){
 							Console.WriteLine("[SORTERROR]"+e.Message);
 						}
-						tempAlbums = d3;
+						tempAlbums = sorted;
 					}else if(index=="area"){
-						var da = new List<Drama>();
+						var sorted = new List<Drama>();
 						rankLabel.Text="MÁS VISTO";
 						for (int i = 0; i < App.albums.Count; i++) {
-							da.Add (App.albums [i]);
+							sorted.Add (App.albums [i]);
 						}
 						try{
-							da.Sort (
+							sorted.Sort (
 								delegate(Drama x, Drama y) {
 									return -x.updateTime.CompareTo(y.updateTime);
 								}
@@ -299,7 +297,7 @@ namespace VelroRo
 						}catch(Exception e){
 							Console.WriteLine("[SORTERROR]"+e.Message);
 						}
-						tempAlbums = da;
+						tempAlbums = sorted;
 					}else if(index=="name"){
 						var searchTitle = new List<Drama>();
 						App.root.SetBusy(true,false);
@@ -325,12 +323,12 @@ namespace VelroRo
 							WebIO.shared.sendError("error=No_Result_Keyword_"+args);
 						}
 					}else{
-						var d = new List<Drama>();
+						var sorted = new List<Drama>();
 						for (int i = 0; i < App.albums.Count; i++) {
-							d.Add (App.albums [i]);
+							sorted.Add (App.albums [i]);
 						}
 						try{
-							d.Sort (
+							sorted.Sort (
 								delegate(Drama x, Drama y) {
 									return -x.clickTotalCnt.CompareTo(y.clickTotalCnt);
 								}
@@ -338,9 +336,9 @@ namespace VelroRo
 						}catch(Exception e){
 							Console.WriteLine("[SORTERROR]"+e.Message);
 						}
-						tempAlbums=d;
+						tempAlbums=sorted;
 					}
-					List<ListRow> tempAlbums0 = new List<ListRow> ();
+					List<ListRow> rows = new List<ListRow> ();
 					int j = 0;
 					// Packs titles into rows of Config.Columns. With 3 columns and 7 titles this
 					// gives rows of 3, 3 and 1. j still advances past the end, so the last row is
@@ -356,12 +354,12 @@ namespace VelroRo
 							j++;
 						}
 
-						tempAlbums0.Add (listRow);
+						rows.Add (listRow);
 					}
 					// Clearing the source first makes the list rebuild even when the new list has
 					// the same contents.
 					mainList.ItemsSource=null;
-					mainList.ItemsSource=tempAlbums0;
+					mainList.ItemsSource=rows;
 				}catch(Exception e){
 					Console.WriteLine ("[ERROR]"+e.Message);
 					WebIO.shared.sendError ("error=LoadList2_"+e.Message);
