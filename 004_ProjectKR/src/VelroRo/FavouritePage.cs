@@ -21,7 +21,7 @@ namespace VelroRo
         public FavouritePage()
         {
 
-            Image image1 = new Image
+            Image icon = new Image
             {
                 HorizontalOptions = LayoutOptions.Start,
                 VerticalOptions = LayoutOptions.CenterAndExpand,
@@ -29,7 +29,7 @@ namespace VelroRo
                 Source = ImageSource.FromFile("favouriteIcon.png")
             };
 
-            var label1 = new SmallLabel
+            var title = new SmallLabel
             {
                 Text = "Mi lista de favoritos",
                 TextColor = Color.White,
@@ -88,8 +88,8 @@ namespace VelroRo
                 Children =
                 {
                         new SpaceLabel(10),
-                        image1,
-                        label1,
+                        icon,
+                        title,
                         clear,
                         new SpaceLabel(10),
                 }
@@ -167,7 +167,7 @@ namespace VelroRo
                     while (i < data.Count)
                     {
 
-                        var listRow1 = new ListRow();
+                        var row = new ListRow();
                         // Each row takes up to Config.Columns favourites. With 5 favourites and 3
                         // columns, row one gets items 0-2 and row two gets items 3-4 with one
                         // empty slot.
@@ -175,18 +175,18 @@ namespace VelroRo
                         {
                             // The row records the index of its last slot, not its first. With 3
                             // columns, row one gets 2 and row two gets 5.
-                            listRow1.i = i;
+                            row.i = i;
                             // The last row may run past the end of the list; surplus slots add
                             // nothing, but i still advances so the while loop ends.
                             if (i < data.Count)
                             {
                               
-                                listRow1.albums.Add(data[i]);
+                                row.albums.Add(data[i]);
                             }
                             i++;
                           
                         }
-                        AlbumSource.Add(listRow1);
+                        AlbumSource.Add(row);
                     }
                     mainList.ItemsSource = AlbumSource;
 
