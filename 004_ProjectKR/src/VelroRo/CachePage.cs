@@ -20,7 +20,7 @@ namespace VelroRo {
             this.WidthRequest = App.PageWidth;
             this.HeightRequest = App.PageHeight;
  
-            Image leftImg = new Image {
+            Image cacheImg = new Image {
                 HorizontalOptions = LayoutOptions.Start,
                 VerticalOptions = LayoutOptions.CenterAndExpand,
                 HeightRequest = Config.TopNavHeight * 0.8,
@@ -34,13 +34,13 @@ namespace VelroRo {
                 HorizontalOptions = LayoutOptions.StartAndExpand
             };
 
-            Image rightImg = new Image {
+            Image clearBtn = new Image {
                 HorizontalOptions = LayoutOptions.End,
                 VerticalOptions = LayoutOptions.CenterAndExpand,
                 HeightRequest = Config.TopNavHeight * 0.8,
                 Source = ImageSource.FromFile("clear.png"),
             };
-            TapGestureRecognizer rightTap = new TapGestureRecognizer {
+            TapGestureRecognizer clearTap = new TapGestureRecognizer {
                 Command = new Command(async () => {
                     // Only a "Sí" answer continues; every download is cancelled before its files
                     // are deleted so that no transfer is still writing to them.
@@ -70,7 +70,7 @@ namespace VelroRo {
                 })
 
             };
-            rightImg.GestureRecognizers.Add(rightTap);
+            clearBtn.GestureRecognizers.Add(clearTap);
 
             HStack topNav = new HStack {
                 Padding = new Thickness(0, Config.TopNavPadding, 0, 0),
@@ -82,9 +82,9 @@ namespace VelroRo {
                 BackgroundColor = Color.FromHex("00A5FF"),
                 Children = {
                     new SpaceLabel(10),
-                    leftImg,
+                    cacheImg,
                     title,
-                    rightImg,
+                    clearBtn,
                     new SpaceLabel (10),
                 }
             };

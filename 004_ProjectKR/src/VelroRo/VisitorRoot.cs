@@ -93,13 +93,13 @@ namespace VelroRo {
         public void Play(string name,string file) {
             App.playerTitle = name;
             App.playerSource = "Cache";
-            Video tmpvideo = new Video();
+            Video video = new Video();
             VideoFile vf = new VideoFile();
             // A single local file is wrapped as the first and only part of a Video.
             vf.seq = 0;
             vf.furl =file;
-            tmpvideo.files.Add(vf);
-            App.playerVideo = tmpvideo;
+            video.files.Add(vf);
+            App.playerVideo = video;
             DependencyService.Get<LocalIO>().StartPlayer();
         }
         /// <summary>
