@@ -149,15 +149,14 @@ namespace VelroRo {
             if (App.account.caches.Count > 0) {
                 // One row per cache, in list order, each bound to its Cache object.
                 for (int i = 0;i < App.account.caches.Count;i++) {
-                    ListCell_OfflineVideoList cache = new ListCell_OfflineVideoList();
-                    cache.BindingContext = App.account.caches[i];
-                    this.offlineVideoStack.Children.Add (cache);
+                    ListCell_OfflineVideoList cell = new ListCell_OfflineVideoList();
+                    cell.BindingContext = App.account.caches[i];
+                    this.offlineVideoStack.Children.Add (cell);
                 }
                 string downdir = DependencyService.Get<LocalIO> ().GetDir (1, string.Empty);
-                IList<View> tmpStack = this.offlineVideoStack.Children;
                 // The note naming the download folder is added only when there is at least one
                 // download.
-                tmpStack.Add(new VStack{
+                this.offlineVideoStack.Children.Add(new VStack{
                     VerticalOptions=LayoutOptions.EndAndExpand,
                     Padding=new Thickness(10),
                     BackgroundColor=Color.FromHex("ffcc00"),
