@@ -42,9 +42,9 @@ namespace VelroRo
 					Aspect = Aspect.AspectFit,
 					Source = ImageSource.FromUri (new Uri (comment.author.Replace ("adEx=","")))
 				};
-				var imgResizeGtr = new TapGestureRecognizer();
-				imgResizeGtr.Command = new Command ( ()=>App.root.NavTo(comment.content.Replace("nav=",string.Empty),true) );
-				adImage.GestureRecognizers.Add(imgResizeGtr);
+				var adTap = new TapGestureRecognizer();
+				adTap.Command = new Command ( ()=>App.root.NavTo(comment.content.Replace("nav=",string.Empty),true) );
+				adImage.GestureRecognizers.Add(adTap);
 				Children.Add (adImage, Constraint.Constant (0), Constraint.Constant (0));
 			} else {
 				View profileImage = null;
@@ -77,7 +77,7 @@ namespace VelroRo
 				// way.
 				if (profileImage == null)
 					profileImage = nameLbl;
-				var followLbl = new SmallLabel {
+				var dateLbl = new SmallLabel {
 					Text = comment.date
 				};
 
@@ -98,16 +98,16 @@ namespace VelroRo
 				};
 				var tapGestureRecognizer = new TapGestureRecognizer();
 				tapGestureRecognizer.Command = new Command (async () => {
-					string r = string.Empty;
+					string action = string.Empty;
 					if (comment.isAuthor)
-						r = await App.root.DisplayActionSheet (comment.author + "'s comentario", "No", null, 
+						action = await App.root.DisplayActionSheet (comment.author + "'s comentario", "No", null, 
 							new string[]{"〉Respuesta","〉Gusta","〉Borrar"});
 					else
-						r = await App.root.DisplayActionSheet (comment.author + "'s comentario", "No", null, 
+						action = await App.root.DisplayActionSheet (comment.author + "'s comentario", "No", null, 
 							new string[]{"〉Respuesta","〉Gusta"});
 					// A null result means the sheet was dismissed without a choice; matching is by
 					// the exact button text, so these strings must stay equal to the ones shown.
-					if (r != null && string.Compare (r, "〉Respuesta") == 0) {
+					if (action != null && string.Compare (action, "〉Respuesta") == 0) {
 						App.root.commentBox.header.Text = "Respuesta" + comment.author + string.Empty;
 						// Replies always attach to the top-level comment: a reply to a reply
 						// reuses its parent id, so nesting never goes deeper than one level.
@@ -116,7 +116,7 @@ namespace VelroRo
 						else
 							App.root.commentBox.parentid = comment.id;
 						App.root.NavTo ("comment",false);
-					} else if (r != null && string.Compare (r, "〉Gusta") == 0) {
+					} else if (action != null && string.Compare (action, "〉Gusta") == 0) {
 						//付喜歡
                         bool success = await WebIO.shared.postLike(comment.id, 1);
 						if (success) {
@@ -129,7 +129,7 @@ namespace VelroRo
 								App.root.detailPage.UpdateCommentStack (true);
 							});
 						}
-					} else if (r != null && string.Compare (r, "〉Borrar") == 0) {
+					} else if (action != null && string.Compare (action, "〉Borrar") == 0) {
 						//刪除
 						bool success = await WebIO.shared.deleteComment(comment.id);
 						if (success) {
@@ -151,7 +151,7 @@ namespace VelroRo
 						Children.Add (nameLbl, Constraint.Constant (50), Constraint.Constant (0));
 					} else
 						Children.Add (nameLbl, Constraint.Constant (10), Constraint.Constant (0));
-					Children.Add (followLbl, Constraint.RelativeToView (nameLbl, (parent, sibling) => {
+					Children.Add (dateLbl, Constraint.RelativeToView (nameLbl, (parent, sibling) => {
 						return sibling.X + sibling.Width + 10;
 					}), Constraint.RelativeToView (nameLbl, (parent,sibling) => {
 						return sibling.Y;
@@ -200,7 +200,7 @@ namespace VelroRo
 					nameLbl.Text = nameLbl.Text + ":";
 					nameLbl.FontAttributes = FontAttributes.None;
 					Children.Add (nameLbl, Constraint.Constant (10), Constraint.Constant (0));
-					Children.Add (followLbl, Constraint.RelativeToView (nameLbl, (parent, sibling) => {
+					Children.Add (dateLbl, Constraint.RelativeToView (nameLbl, (parent, sibling) => {
 						return sibling.X + sibling.Width + 10;
 					}), Constraint.RelativeToView (nameLbl, (parent,sibling) => {
 						return sibling.Y;
